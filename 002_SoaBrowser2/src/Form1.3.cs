@@ -480,7 +480,7 @@ namespace SoaBrowser2
             caption += bIsOk ? "successful" : "(partially) failed. Do not save the DB!";
 
             FormDlg form = new FormDlg("Spawning of the new service providing application",
-                msg, caption, FormDlg.Style.Information);
+                msg, caption, FormDlg.Style.Ok);
             form.ShowDialog(this);
         }
 
@@ -621,7 +621,7 @@ namespace SoaBrowser2
 
         private void assetsMenuSelectAgents_Click(object sender, EventArgs e)
         {
-            FormGraphic wnd = FsB.DoMenuSelectAgents(sender, this, false);
+            var wnd = FsB.DoMenuSelectAgents(sender, this, false);
             wnd.Show();
         }
 

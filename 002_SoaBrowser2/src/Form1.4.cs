@@ -69,7 +69,7 @@ namespace SoaBrowser2 {
             m_activated = true;
 
             doBeforeFirstActivate();
-            SoaGui.Doc.SET_OUTPUT(docBrowser, Doc.Context.START);
+            SoaGui.Doc.SET_OUTPUT(docBrowser, Doc.Context.F1SoaBrowser);
 
             //before first database attempt :
             getAuthParamsFromSettings(); //set authentication params and create authentications list
@@ -90,7 +90,7 @@ namespace SoaBrowser2 {
                     DatabaseSettings.Default.Save();
                 }
                 if (Properties.Settings.Default.CheckPublishedDB) {
-                    if (FsB.PROMPT("Do you want to use the published database? \r\n\r\nYou would need the web address of SoaScapeWeb (provided by the SoaScape administrator)") == DialogResult.Yes) {
+                    if (FsB.PROMPT("Do you want to use the published database? \r\n\r\nYou would need the web address of SoaScapeWeb (provided by the SoaScape administrator)", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                         isPubDbUsed = true;
                         checkPublishingAndDownload(dbComparator);
                     }
@@ -112,7 +112,7 @@ namespace SoaBrowser2 {
 
             // Must run before the saved tree choices are read, so that settings never bring back
             // choices whose key is no longer in the loaded database.
-            AssetTreeDisplayChoice.EnsureChoices();  //Do not preserve in settings choices with key no longer in DB
+            AssetTreeDisplayChoice.EnsureChoices(false);  //Do not preserve in settings choices with key no longer in DB
             FsB.GetTreeChoicesFromSettings();
             FsB.LoadLastUsedTreeChoice();
             // doBeforeFirstActivate can call Close when the work directory check fails, so the
@@ -527,7 +527,7 @@ namespace SoaBrowser2 {
 
         private void buttonDocContents_Click(object sender, EventArgs e) {
             if (sender == buttonDocStart) {
-                SoaGui.Doc.SET_OUTPUT(docBrowser, Doc.Context.START);
+                SoaGui.Doc.SET_OUTPUT(docBrowser, Doc.Context.F1SoaBrowser);
             }
 
         }

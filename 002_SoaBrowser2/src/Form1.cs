@@ -609,6 +609,6 @@ public partial class Form1 : FormMaster
             false, SoaScapeLib.SoaBrowser.AllServiceDomains.Count()
         ).ToList());
         prepareGridForLoad(dataGridApplVersions, apsVersionsCount, headerNames, headerText, cellModes,
-            readOnly);
+            readOnly, 100 / headerNames.Count);
     }
 }
