@@ -123,13 +123,8 @@ namespace SoaScapeLib {
                             if (prop.GetIndexParameters().Length != 0 || !prop.CanWrite || prop.Name == "SettingsKey") {
                                 continue;
                             }
-                            object value = prop.GetValue(group.Value);
-                            if (value is System.Collections.Specialized.StringCollection sc) {
-                                var list = new List<string>();
-                                foreach (string s in sc) list.Add(s);
-                                value = list;
-                            }
-                            file.WriteLine(prop.Name + ";" + prop.PropertyType + ";" + JsonSerializer.Serialize(value));
+                            // A StringCollection is written as a JSON array of strings.
+                            file.WriteLine(prop.Name + ";" + prop.PropertyType + ";" + JsonSerializer.Serialize(prop.GetValue(group.Value)));
                         }
                     }
                 }
