@@ -120,8 +120,8 @@ public class UnregisteredApp
 /// </summary>
 public class EndpointPolicy
 {
-    internal readonly List<string> m_keys = [];
-    internal readonly List<string> m_ips = [];
+    /// <summary>The whitelist: certificate keys and IP addresses; open when it has neither.</summary>
+    public ApiUseInfo.EndpointAccessInfo AccessInfo { get; } = new();
 
     public List<LinkEntity> RegisteredUse { get; } = [];
     public List<LinkEntity> DeletedUse { get; } = [];
@@ -129,5 +129,6 @@ public class EndpointPolicy
     public List<HostEntity> UndefinedUseIp { get; } = [];
     public List<Entity> UndefinedUseKey { get; } = [];
 
-    internal string RuleText => "keys: " + m_keys.Count + ", IP addresses: " + m_ips.Count;
+    internal string RuleText => AccessInfo.IsOpen ? "open"
+        : "certificates: " + AccessInfo.CertKeyList.Count + ", IP addresses: " + AccessInfo.IpList.Count;
 }

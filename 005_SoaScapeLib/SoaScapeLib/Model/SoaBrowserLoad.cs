@@ -1,6 +1,7 @@
 using System.IO;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using ApiUseInfo;
 
 namespace SoaScapeLib;
 
@@ -368,14 +369,23 @@ public static partial class SoaBrowser
         }
 
         /// <summary>
-        /// Analyses a whitelist against the registered use of ep: deployments in its domain are
-        /// allowed by one of their policy keys or by an address of their host.
+        /// Analyses a whitelist against the registered use of ep: an open policy allows every use;
+        /// otherwise deployments in its domain are allowed by a policy key or by an address of their host.
         /// </summary>
         private static EndpointPolicy policy(EndpointEntity ep, Rec rec)
         {
             var pol = new EndpointPolicy();
-            pol.m_keys.AddRange(rec.Keys);
-            pol.m_ips.AddRange(rec.Ips);
+            var info = pol.AccessInfo;
+            info.CertKeyList.AddRange(rec.Keys.Select(k => new AccessRestriction(RestrictionType.CertificateSubjectDN) { Key = k }));
+            info.IpList.AddRange(rec.Ips.Select(ip => new IpRestriction { IpNumber = ip, CombinedUse = CombiUse.Simple }));
+            info.IsOpen = rec.Keys.Count == 0 && rec.Ips.Count == 0;
+            info.HasRestrictions = !info.IsOpen;
+            info.AccessAlgorithmIdx = info.IsOpen ? 1 : 0;
+            if (info.IsOpen)
+            {
+                pol.RegisteredUse.AddRange(ep.m_consumedBy);
+                return pol;
+            }
             var domainApps = ep.ServiceDomain?.m_deployed ?? [];
             bool byKey(ApplEntity a) => (a.PolicyKeys ?? a.Application.PolicyKeys)?.Any(k => rec.Keys.Contains(k.Identification)) == true;
             bool byIp(ApplEntity a) => a.Host != null && a.Host.Addresses.Any(x => rec.Ips.Contains(x.Address));
