@@ -1335,7 +1335,7 @@ namespace SoaGui
             return treeNodeSoaAssetC(tree.Nodes, anEntity, txtShow, showDom, imgKey, selImgKey);
         }
 
-        public static TreeNode TreeNodeSoaAssetTop(TreeView tree, Entity anEntity, bool showDom, bool addOwner = false, Font font = null)
+        public static TreeNode TreeNodeSoaAssetTop(TreeView tree, Entity anEntity, bool showDom = false, bool addOwner = false, Font font = null)
         {
             String txtShow = anEntity.Name;
             return treeNodeSoaAssetCommon(tree.Nodes, anEntity, txtShow, font);
@@ -1353,14 +1353,14 @@ namespace SoaGui
             return treeNodeSoaAssetCommon(parentNode.Nodes, anEntity, textToShow, font);
         }
 
-        public static TreeNode TreeNodeSoaAssetAlt(TreeNode parentNode, Entity anEntity, bool showDom, bool addOwner = false, Font font = null)
+        public static TreeNode TreeNodeSoaAssetAlt(TreeNode parentNode, Entity anEntity, bool showDom = false, bool addOwner = false, Font font = null)
         {
             SoaEntity containerEntity = parentNode.Tag as SoaEntity;
             String txtShow = (containerEntity == null) ? anEntity.VerboseName : anEntity.NameInContext(containerEntity, showDom, addOwner);
             return treeNodeSoaAssetCommon(parentNode.Nodes, anEntity, txtShow, font);
         }
 
-        public static TreeNode TreeNodeSoaAssetAlt(TreeNodeCollection peerNodes, Entity anEntity, String textToShow, bool showDom, Font font = null)
+        public static TreeNode TreeNodeSoaAssetAlt(TreeNodeCollection peerNodes, Entity anEntity, String textToShow, bool showDom = false, Font font = null)
         {
             return treeNodeSoaAssetCommon(peerNodes, anEntity, textToShow, font);
         }
