@@ -1,4 +1,3 @@
-using SoaGui.Dialogs;
 using SoaScapeLib;
 using Microsoft.Win32;
 using System;
