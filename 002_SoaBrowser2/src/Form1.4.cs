@@ -13,7 +13,6 @@ using SoaScapeLib;
 using static SoaScapeLib.SoaScapeAPI;
 
 using Doc = SoaGui.Doc;
-using WHATDB = SoaGui.FsB.USE_SERVICE_DB_FOR.WHATDB;
 
 namespace SoaBrowser2 {
     public partial class Form1 : FormMaster {

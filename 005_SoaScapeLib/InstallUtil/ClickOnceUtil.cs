@@ -27,6 +27,9 @@ namespace InstallUtil {
         }
 
         public bool OnSetupExpandWeb(out string msg) {
+            // A new work folder (no web folder yet) gets the whole work archive, sample database included.
+            if (!Directory.Exists(Path.Combine(m_workDir, "web")) && expand(m_workDir, m_workZip, out msg))
+                return true;
             return expandInto(Path.Combine(m_workDir, "web"), m_webZip, out msg);
         }
 
