@@ -12,7 +12,7 @@ namespace Layer7PolicyPlugin
     public class FormL7PluginUI : Form
     {
         private readonly ILayer7PolicyPlugin m_plugin;
-        private readonly TextBox textBoxFile = new TextBox { Name = "textBoxFile", ReadOnly = true };
+        private readonly TextBox textBoxFile = new TextBox { Name = "textBoxFile", ReadOnly = true, TabStop = false };
         private readonly TabControl tabLists = new TabControl { Name = "tabLists" };
         private readonly TextBox textBoxEntry = new TextBox { Name = "textBoxEntry" };
         private readonly TextBox textBoxStatus = new TextBox { Name = "textBoxStatus", ReadOnly = true, Multiline = true, ScrollBars = ScrollBars.Vertical };
