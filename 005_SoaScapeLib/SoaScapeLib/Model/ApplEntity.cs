@@ -86,6 +86,9 @@ public class ApplEntity : ComponentEntity
     public List<EndpointEntity> ConsumedEndpoints =>
         LinksAsConsumer().Select(l => l.ConsumedEndpoint).Where(e => e != null).Distinct().ToList();
 
+    /// <summary>Links consuming its services.</summary>
+    public override List<LinkEntity> ConsumedBy => Services.SelectMany(s => s.ConsumedBy).ToList();
+
     /// <summary>Applications of the same level consuming its services.</summary>
     public List<ApplEntity> ConsumedByApplications => Services.SelectMany(s => s.ConsumedByApplications).Distinct().ToList();
 
