@@ -101,10 +101,10 @@ public class ModelTests
         Assert.Equal(["Billing", "Order Portal"], Names(App("CRM").ConsumedByApplications));
 
         ApplEntity portal = App("Order Portal");
-        Assert.Equal(["Customer API", "Invoice API", "Payments API"], Names(portal.ConsumedServices));
+        Assert.Equal(["Customer API", "Invoice API", "Payments API", "Token API"], Names(portal.ConsumedServices));
         Assert.All(portal.LinksAsConsumer(), l => Assert.Equal(Realm.Designed, l.ConsumedService.EntityRealm));
         List<LinkEntity> prodLinks = portal.LinksAsConsumerInDomain(Dom("PROD"));
-        Assert.Equal(3, prodLinks.Count);
+        Assert.Equal(4, prodLinks.Count);
         Assert.All(prodLinks, l => Assert.Same(l.ConsumedEndpoint.Parent, l.ConsumedService));
         Assert.Equal(["Customer API"], Names(portal.ServicesConsumedInDomain(Dom("TEST"))));
         Assert.Equal(["Billing", "Order Portal"], Names(customerApi.DeployedServices.Single(s => s.ServiceDomain == Dom("PROD")).ConsumedByApplications));
@@ -119,13 +119,12 @@ public class ModelTests
         ConnectorEntity deployedTopic = SoaBrowser.AllDeployedConnectors.Single(c => c.Type == ConnType.ctTopic);
         Assert.Same(Dom("PROD"), deployedTopic.ServiceDomain);
 
-        BusinessUnitEntity logistics = App("Route Planner").BusinessUnit;
-        var others = logistics.GetAllNonApiConnected(deployedTopic, out List<ApplRole> roles, Realm.Deployed, Dom("PROD"));
-        Assert.Equal([ApplRole.Publisher, ApplRole.Subscriber], roles);
-        Assert.Equal(2, others.Count);
-        Assert.Equal([deployedTopic], logistics.ConnectorsInDomain(Dom("PROD")).Where(c => c.Type == ConnType.ctTopic));
-
         ApplEntity wh = App("Warehouse Manager").ApplicationsInDomain(Dom("PROD")).Single();
+        var others = wh.GetAllNonApiConnected(deployedTopic, out List<ApplRole> roles, Realm.Deployed, Dom("PROD"));
+        Assert.Equal([ApplRole.Publisher], roles);
+        Assert.Equal([Tuple.Create(App("Route Planner").Originated[0].Originated[0], ApplRole.Subscriber)], others);
+        Assert.Equal([deployedTopic], App("Route Planner").BusinessUnit.ConnectorsInDomain(Dom("PROD")).Where(c => c.Type == ConnType.ctTopic));
+
         Assert.Contains(wh, wh.Host.Applications);
         Assert.Equal(["Route Planner", "Warehouse Manager"], Names(App("Route Planner").GetOwnContacts().Single().ManagedApplications));
         Assert.Equal(["Alice Smith", "Bob Jones"], Names(App("CRM").GetConsumersContacts()));
@@ -154,11 +153,11 @@ public class ModelTests
     public void Tools_menu_analyses_find_the_suspects()
     {
         // Form1.3.cs: unconnected, serviceless, non-mediated, unconsumed, without composite.
-        Assert.Equal(["API Gateway", "Archive Viewer", "Email Relay", "Ledger"],
+        Assert.Equal(["Archive Viewer", "Email Relay", "Ledger"],
             Names(SoaBrowser.AllApplications.FindAll(a => a.ConsumedByApplications.Count == 0 && a.ConsumedServices.Count == 0)));
-        Assert.Equal(["API Gateway", "Archive Viewer", "Email Relay"],
+        Assert.Equal(["Archive Viewer", "Email Relay"],
             Names(SoaBrowser.AllApplications.FindAll(s => !s.HasServices && s.ConsumedServices.Count == 0)));
-        Assert.Equal(["API Gateway", "Archive Viewer", "Email Relay", "Ledger", "Payment Service", "Warehouse Manager"],
+        Assert.Equal(["Archive Viewer", "Email Relay", "Ledger", "Payment Service", "Warehouse Manager"],
             Names(SoaBrowser.AllApplications.FindAll(s => s.MediatedDeployedServices.Count == 0 && s.ConsumedServices.Count == 0)));
         Assert.Equal(["Ledger API"], Names(SoaBrowser.AllServices.FindAll(s => s.ConsumedBy.Count == 0)));
         Assert.Equal(["Ledger API", "Payments API", "Stock API"], Names(SoaBrowser.AllServices.FindAll(s => !s.HasMediatedEndpoints)));
@@ -212,7 +211,7 @@ public class ModelTests
         portal.Delete();
         Assert.True(portal.Deleting);
         Assert.DoesNotContain(portal, SoaBrowser.AllApplications);
-        Assert.Equal(runtimeLinks - 4, SoaBrowser.AllRuntimeLinks.Count);
+        Assert.Equal(runtimeLinks - 5, SoaBrowser.AllRuntimeLinks.Count);
         Assert.Equal(["Billing"], Names(App("CRM").ConsumedByApplications));
         Assert.DoesNotContain(SoaBrowser.GetServiceDomain("PROD").DeployedApplications, a => a.Name == "Order Portal");
     }

@@ -40,15 +40,15 @@ public class AgentEntity : SoaEntity
         ConsumedServices.Count > 0 || Applications.Any(a => a.ConsumedByApplications.Count > 0) || Connectors.Count > 0;
 
     /// <summary>
-    /// The applications on con with their roles; roles receives the roles of the agent's own
-    /// applications (deployments in dom for the runtime realm).
+    /// The other applications on con with their roles; roles receives the roles of the agent's
+    /// own applications (its deployments in dom for the runtime realm).
     /// </summary>
     public List<Tuple<ApplEntity, ApplRole>> GetAllNonApiConnected(ConnectorEntity con, out List<ApplRole> roles, Realm realm,
         ServiceDomainEntity dom)
     {
         var own = realm == Realm.Deployed ? ApplicationsInDomain(dom) : Applications;
         roles = con.m_plugs.Where(p => own.Contains(p.Item1)).Select(p => p.Item2).ToList();
-        return [.. con.m_plugs];
+        return con.m_plugs.Where(p => !own.Contains(p.Item1)).ToList();
     }
 
     public static string SerializedAgentsSelection(string name, string description, List<AgentEntity> agents) =>

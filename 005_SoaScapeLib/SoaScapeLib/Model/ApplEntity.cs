@@ -21,7 +21,9 @@ public class ApplEntity : ComponentEntity
     /// <summary>The loaded database has add-on properties.</summary>
     public static bool HasAddOnProperties { get; internal set; }
 
-    public string Version { get; internal set; }
+    private string m_version;
+    /// <summary>Version label (a deployment gives its version's).</summary>
+    public string Version { get => m_version ?? (m_origin as ApplEntity)?.Version; internal set => m_version = value; }
     public string Alias { get; internal set; }
     public HostEntity Host { get; internal set; }
     public List<PolicyKey> PolicyKeys { get; internal set; }
@@ -41,14 +43,14 @@ public class ApplEntity : ComponentEntity
         EntityRealm switch
         {
             Realm.Designed => Name + " v" + Version,
-            Realm.Deployed => Name + " v" + ((ApplEntity)m_origin).Version + " @" + ServiceDomain?.Name + aliasText,
+            Realm.Deployed => Name + " v" + Version + " @" + ServiceDomain?.Name + aliasText,
             _ => Name,
         };
     private string aliasText => string.IsNullOrEmpty(Alias) ? "" : " (" + Alias + ")";
     public override string VerboseName2 => VerboseName + " [" + BusinessUnit?.Name + "]";
     public string VerboseName2InDomain => ServiceDomain == null ? VerboseName2 : VerboseName2 + " in " + ServiceDomain.Name;
     public string VerboseTreeName =>
-        BusinessUnit?.Name + "/" + Name + (EntityRealm == Realm.Backlog ? "" : "/" + (Version ?? ((ApplEntity)m_origin).Version))
+        BusinessUnit?.Name + "/" + Name + (EntityRealm == Realm.Backlog ? "" : "/" + Version)
         + (ServiceDomain == null ? "" : "/" + ServiceDomain.Name + aliasText);
 
     public override string DisplayImageKey() =>
@@ -120,7 +122,7 @@ public class ApplEntity : ComponentEntity
             new GridEntry("external", "External", GridCellCode.Boolean, IsExternal),
         ];
         if (EntityRealm != Realm.Backlog)
-            fields.Add(new GridEntry("version", "Version", GridCellCode.String, Version ?? ((ApplEntity)m_origin).Version));
+            fields.Add(new GridEntry("version", "Version", GridCellCode.String, Version));
         if (EntityRealm == Realm.Deployed)
         {
             fields.Add(new GridEntry("alias", "Deployment Alias", GridCellCode.String, Alias));

@@ -47,8 +47,8 @@ public abstract class Entity : IComparable
     public virtual string VerboseName => Name;
     public virtual SoaEntity Origin => null;
     public virtual SoaEntity Parent => null;
-    public virtual object OwnGridTitle => VerboseName;
-    public virtual object OwnGridIndicator => EntityClassName;
+    public string OwnGridTitle => VerboseName;
+    public string OwnGridIndicator => EntityClassName;
 
     public int ImageIndex => imageIndexOf(DisplayImageKey());
     public int SelectedImageIndex => imageIndexOf(DisplaySelectedImageKey());

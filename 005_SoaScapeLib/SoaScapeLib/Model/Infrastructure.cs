@@ -15,23 +15,17 @@ public class ServiceDomainEntity : Entity
 /// <summary>SOA/API gateway; an infrastructure application of the same name implements it.</summary>
 public class IntermediaryEntity : Entity
 {
-    internal static readonly List<string> s_configured = [];
-
     public ApplEntity InfraComponent { get; internal set; }
     public ServiceDomainEntity ServiceDomain { get; internal set; }
     public override string EntityClassName => "Intermediary";
 
     /// <summary>
-    /// Reads the intermediaries configured before the database: the names of the Intermediary
-    /// elements of the XML file at path; with no file (null) none is configured.
+    /// Reads the gateway configuration loaded before the database: the names of the
+    /// Intermediary elements of the XML file at path. With no file (null) there are none and the
+    /// gateways come from the database alone.
     /// </summary>
-    public static void GetInitialIntermediaryXml(string path)
-    {
-        s_configured.Clear();
-        if (path != null)
-            s_configured.AddRange(System.Xml.Linq.XDocument.Load(path).Descendants("Intermediary")
-                .Select(e => (string)e.Attribute("Name")));
-    }
+    public static List<string> GetInitialIntermediaryXml(string path) =>
+        path == null ? [] : System.Xml.Linq.XDocument.Load(path).Descendants("Intermediary").Select(e => (string)e.Attribute("Name")).ToList();
 }
 
 /// <summary>Non-API interconnection (queue, topic, IP or VPN link) with the applications on it.</summary>

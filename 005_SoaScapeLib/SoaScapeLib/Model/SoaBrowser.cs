@@ -1,7 +1,3 @@
-using System.IO;
-using System.Text.Json;
-using System.Text.Json.Serialization;
-
 namespace SoaScapeLib;
 
 /// <summary>Metadata of the loaded database.</summary>

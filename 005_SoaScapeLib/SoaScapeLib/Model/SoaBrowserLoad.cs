@@ -31,7 +31,7 @@ public static partial class SoaBrowser
                 throw new JsonException("'Housekeeping' is missing");
             new Loader(db).Run();
         }
-        catch (Exception ex) when (ex is JsonException or InvalidDataException or IOException or UnauthorizedAccessException)
+        catch (Exception ex)
         {
             clear();
             LastError = "Cannot read database '" + databaseName + "': " + ex.Message;
@@ -207,8 +207,8 @@ public static partial class SoaBrowser
                 var con = connector(c, Realm.Backlog, s_connectors);
                 foreach (Rec d in c.Deployments)
                 {
+                    d.Type = c.Type;
                     realise(connector(d, Realm.Deployed, s_deployedConnectors), con);
-                    s_deployedConnectors.Last().Type = con.Type;
                 }
             }
             linkEndpoints();
