@@ -86,7 +86,7 @@ public class OrgEntity : AgentEntity
 public class BusinessUnitEntity : AgentEntity
 {
     public bool Generic { get; internal set; }
-    public OrgEntity Organization => m_parent as OrgEntity;
+    internal OrgEntity Organization => m_parent as OrgEntity;
     public override string EntityClassName => "Business Unit";
     public override List<ApplEntity> Applications => m_children.OfType<ApplEntity>().ToList();
 

@@ -47,6 +47,7 @@ public class ApplEntity : ComponentEntity
             _ => Name,
         };
     private string aliasText => string.IsNullOrEmpty(Alias) ? "" : " (" + Alias + ")";
+    protected override string ShortName => EntityRealm == Realm.Backlog ? Name : Name + " v" + Version + aliasText;
     public override string VerboseName2 => VerboseName + " [" + BusinessUnit?.Name + "]";
     public string VerboseName2InDomain => ServiceDomain == null ? VerboseName2 : VerboseName2 + " in " + ServiceDomain.Name;
     public string VerboseTreeName =>

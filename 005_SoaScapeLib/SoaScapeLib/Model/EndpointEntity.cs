@@ -16,7 +16,8 @@ public class EndpointEntity : SoaEntity
     /// <summary>The deployment providing it.</summary>
     public ApplEntity ProvidingApplication => m_parent?.m_parent as ApplEntity;
     public override string EntityClassName => "Endpoint";
-    public override string VerboseName => Intermediary.Name + "/" + ResolutionPath + " <<" + m_parent?.VerboseName;
+    protected override string ShortName => Intermediary.Name + "/" + ResolutionPath;
+    public override string VerboseName => ShortName + " <<" + m_parent?.VerboseName;
 
     public override string DisplayImageKey() =>
         !IsEnabled ? "disabled" : Application?.IsExternal == true ? "EndpointEntityExt" : "EndpointEntity";

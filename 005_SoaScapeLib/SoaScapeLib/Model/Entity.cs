@@ -62,11 +62,14 @@ public abstract class Entity : IComparable
         return idx < 0 ? 0 : idx;
     }
 
-    /// <summary>Node text under the entity of the parent node: the plain name, with the
+    /// <summary>Name with the level (version, alias) where the entity has one.</summary>
+    protected virtual string ShortName => Name;
+
+    /// <summary>Node text under the entity of the parent node: the short name, with the
     /// domain or the owner added on request.</summary>
     public virtual string NameInContext(SoaEntity container, bool showDom = false, bool addOwner = false)
     {
-        string text = Name;
+        string text = ShortName;
         if (addOwner && Parent != null && Parent != container)
             text += " <<" + Parent.Name;
         return text;
@@ -184,7 +187,7 @@ public class SoaEntity : Entity
     public bool IsService => this is ServiceEntity;
 
     /// <summary>The outline entity this one realises (itself at outline level).</summary>
-    public SoaEntity OutlineOrigin => m_origin == null ? this : m_origin.OutlineOrigin;
+    internal SoaEntity OutlineOrigin => m_origin == null ? this : m_origin.OutlineOrigin;
     public string EntityClassOriginName => OutlineOrigin.EntityClassName;
 
     /// <summary>The outline application behind the entity (provider, owner or consumer).</summary>

@@ -16,7 +16,7 @@ public class ServiceDomainEntity : Entity
 public class IntermediaryEntity : Entity
 {
     public ApplEntity InfraComponent { get; internal set; }
-    public ServiceDomainEntity ServiceDomain { get; internal set; }
+    internal ServiceDomainEntity ServiceDomain { get; set; }
     public override string EntityClassName => "Intermediary";
 
     /// <summary>

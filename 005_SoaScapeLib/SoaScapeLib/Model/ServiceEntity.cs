@@ -7,11 +7,12 @@ namespace SoaScapeLib;
 /// </summary>
 public class ServiceEntity : SoaEntity
 {
-    public string Version { get; internal set; }
+    internal string Version { get; set; }
 
     public override string EntityClassName =>
         EntityRealm switch { Realm.Designed => "Service Version", Realm.Deployed => "Deployed Service", _ => "Service" };
     public string NameAndVersion => EntityRealm == Realm.Backlog ? Name : Name + " v" + Version;
+    protected override string ShortName => NameAndVersion;
     public override string VerboseName =>
         NameAndVersion + (ServiceDomain == null ? "" : " @" + ServiceDomain.Name) + " <<" + m_parent?.Name;
 
