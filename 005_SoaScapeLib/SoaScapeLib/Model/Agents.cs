@@ -41,12 +41,13 @@ public class AgentEntity : SoaEntity
 
     /// <summary>
     /// The other applications on con with their roles; roles receives the roles of the agent's
-    /// own applications (its deployments in dom for the runtime realm).
+    /// own applications (its deployments in dom for the runtime realm, else the outline ones
+    /// that design connectors join).
     /// </summary>
     public List<Tuple<ApplEntity, ApplRole>> GetAllNonApiConnected(ConnectorEntity con, out List<ApplRole> roles, Realm realm,
         ServiceDomainEntity dom)
     {
-        var own = realm == Realm.Deployed ? ApplicationsInDomain(dom) : Applications;
+        var own = realm == Realm.Deployed ? ApplicationsInDomain(dom) : Applications.ConvertAll(a => a.Application);
         roles = con.m_plugs.Where(p => own.Contains(p.Item1)).Select(p => p.Item2).ToList();
         return con.m_plugs.Where(p => !own.Contains(p.Item1)).ToList();
     }
@@ -118,6 +119,7 @@ public class CompositeApplEntity : ComponentEntity
 {
     internal readonly List<ApplEntity> m_members = [];
     public override string EntityClassName => "Composite";
+    public override string DisplayImageKey() => "cmp";
     public override List<ApplEntity> Applications => [.. m_members];
     /// <summary>Adds nothing to its single (or no) member: the member is shown instead.</summary>
     public bool IsRedundant => m_members.Count <= 1;

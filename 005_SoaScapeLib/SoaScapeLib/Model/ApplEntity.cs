@@ -55,7 +55,7 @@ public class ApplEntity : ComponentEntity
         + (ServiceDomain == null ? "" : "/" + ServiceDomain.Name + aliasText);
 
     public override string DisplayImageKey() =>
-        EntityRealm switch { Realm.Designed => "ApplEntityVer", Realm.Deployed => "ApplEntityDepl", _ => IsExternal ? "ApplEntityExt" : "ApplEntity" };
+        EntityRealm switch { Realm.Designed => "appl_ver", Realm.Deployed => "appl_depl", _ => IsExternal ? "appl_external" : "appl" };
 
     public override List<ApplEntity> Applications => [this];
     public override List<ServiceEntity> Services => m_children.OfType<ServiceEntity>().ToList();

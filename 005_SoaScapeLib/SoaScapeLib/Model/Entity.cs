@@ -26,11 +26,10 @@ public abstract class Entity : IComparable
     /// </summary>
     public static IReadOnlyList<string> ImageKeys { get; } =
     [
-        "empty", "_empty-lines", "OrgEntity", "BusinessUnitEntity", "ApplEntity", "ApplEntityExt",
-        "ApplEntityVer", "ApplEntityDepl", "CompositeApplEntity", "ServiceEntity", "ServiceEntityExt",
-        "ServiceEntityVer", "ServiceEntityDepl", "EndpointEntity", "EndpointEntityExt", "disabled",
-        "LinkEntity", "ConnectorEntity", "ctPubSub", "ctTopic", "IP", "VPN", "ServiceDomainEntity",
-        "IntermediaryEntity", "HostEntity", "AddressEntity", "AdministratorEntity", "PolicyKey",
+        "empty", "_empty-lines", "OrgEntity", "BusinessUnitEntity", "appl", "appl_external", "appl_ver",
+        "appl_depl", "cmp", "ServiceEntity", "ServiceEntityExt", "ServiceEntityVer", "ServiceEntityDepl",
+        "EndpointEntity", "EndpointEntityExt", "disabled", "link", "link_rt", "ConnectorEntity", "ctPubSub",
+        "ctTopic", "IP", "VPN", "ServiceDomainEntity", "gateway", "host", "ip", "AdministratorEntity", "PolicyKey",
     ];
 
     internal string Id;

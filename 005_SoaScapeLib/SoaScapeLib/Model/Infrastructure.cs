@@ -18,6 +18,7 @@ public class IntermediaryEntity : Entity
     public ApplEntity InfraComponent { get; internal set; }
     internal ServiceDomainEntity ServiceDomain { get; set; }
     public override string EntityClassName => "Intermediary";
+    public override string DisplayImageKey() => "gateway";
 
     /// <summary>
     /// Reads the gateway configuration loaded before the database: the names of the
@@ -67,6 +68,7 @@ public class HostEntity : SoaEntity
     public string HostingEnv { get; internal set; }
     public bool IsInfrastructureHost => Infrastructure;
     public override string EntityClassName => "Host";
+    public override string DisplayImageKey() => IsInfrastructureHost ? "gateway" : "host";
     public List<ApplEntity> Applications => [.. m_apps];
     public List<AddressEntity> Addresses => m_children.Cast<AddressEntity>().ToList();
     public List<AddressEntity> IpAddresses => Addresses.FindAll(a => System.Net.IPAddress.TryParse(a.Address, out _));
@@ -79,6 +81,7 @@ public class AddressEntity : SoaEntity
     public HostEntity Host => (HostEntity)m_parent;
     public string Address => Name;
     public override string EntityClassName => "Address";
+    public override string DisplayImageKey() => "ip";
 }
 
 /// <summary>Contact person of applications.</summary>

@@ -119,6 +119,7 @@ public class LinkEntity : SoaEntity
     public override SoaEntity Parent => Consumer;
     public override ApplEntity Application => Consumer.Application;
     public override string EntityClassName => EntityRealm == Realm.Deployed ? "Runtime Link" : "Link";
+    public override string DisplayImageKey() => EntityRealm == Realm.Deployed ? "link_rt" : "link";
     public override string VerboseName =>
         Consumer.VerboseName + " => " + ConsumedService.NameAndVersion + " <<" + ConsumedService.Parent?.VerboseName
         + (ConsumedEndpoint == null ? "" : " [" + ConsumedEndpoint.Intermediary.Name + "/" + ConsumedEndpoint.ResolutionPath + "]");
