@@ -40,15 +40,16 @@ public class AgentEntity : SoaEntity
         ConsumedServices.Count > 0 || Applications.Any(a => a.ConsumedByApplications.Count > 0) || Connectors.Count > 0;
 
     /// <summary>
-    /// The applications on con with their roles; roles receives the roles of the agent's own
-    /// applications (deployments in dom for the runtime realm).
+    /// The other applications on con with their roles; roles receives the roles of the agent's
+    /// own applications (its deployments in dom for the runtime realm, else the outline ones
+    /// that design connectors join).
     /// </summary>
     public List<Tuple<ApplEntity, ApplRole>> GetAllNonApiConnected(ConnectorEntity con, out List<ApplRole> roles, Realm realm,
         ServiceDomainEntity dom)
     {
-        var own = realm == Realm.Deployed ? ApplicationsInDomain(dom) : Applications;
+        var own = realm == Realm.Deployed ? ApplicationsInDomain(dom) : Applications.ConvertAll(a => a.Application);
         roles = con.m_plugs.Where(p => own.Contains(p.Item1)).Select(p => p.Item2).ToList();
-        return [.. con.m_plugs];
+        return con.m_plugs.Where(p => !own.Contains(p.Item1)).ToList();
     }
 
     public static string SerializedAgentsSelection(string name, string description, List<AgentEntity> agents) =>
@@ -86,7 +87,7 @@ public class OrgEntity : AgentEntity
 public class BusinessUnitEntity : AgentEntity
 {
     public bool Generic { get; internal set; }
-    public OrgEntity Organization => m_parent as OrgEntity;
+    internal OrgEntity Organization => m_parent as OrgEntity;
     public override string EntityClassName => "Business Unit";
     public override List<ApplEntity> Applications => m_children.OfType<ApplEntity>().ToList();
 
@@ -118,6 +119,7 @@ public class CompositeApplEntity : ComponentEntity
 {
     internal readonly List<ApplEntity> m_members = [];
     public override string EntityClassName => "Composite";
+    public override string DisplayImageKey() => "cmp";
     public override List<ApplEntity> Applications => [.. m_members];
     /// <summary>Adds nothing to its single (or no) member: the member is shown instead.</summary>
     public bool IsRedundant => m_members.Count <= 1;

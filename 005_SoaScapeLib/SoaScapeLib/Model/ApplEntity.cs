@@ -21,7 +21,9 @@ public class ApplEntity : ComponentEntity
     /// <summary>The loaded database has add-on properties.</summary>
     public static bool HasAddOnProperties { get; internal set; }
 
-    public string Version { get; internal set; }
+    private string m_version;
+    /// <summary>Version label (a deployment gives its version's).</summary>
+    public string Version { get => m_version ?? (m_origin as ApplEntity)?.Version; internal set => m_version = value; }
     public string Alias { get; internal set; }
     public HostEntity Host { get; internal set; }
     public List<PolicyKey> PolicyKeys { get; internal set; }
@@ -41,18 +43,19 @@ public class ApplEntity : ComponentEntity
         EntityRealm switch
         {
             Realm.Designed => Name + " v" + Version,
-            Realm.Deployed => Name + " v" + ((ApplEntity)m_origin).Version + " @" + ServiceDomain?.Name + aliasText,
+            Realm.Deployed => Name + " v" + Version + " @" + ServiceDomain?.Name + aliasText,
             _ => Name,
         };
     private string aliasText => string.IsNullOrEmpty(Alias) ? "" : " (" + Alias + ")";
+    protected override string ShortName => EntityRealm == Realm.Backlog ? Name : Name + " v" + Version + aliasText;
     public override string VerboseName2 => VerboseName + " [" + BusinessUnit?.Name + "]";
     public string VerboseName2InDomain => ServiceDomain == null ? VerboseName2 : VerboseName2 + " in " + ServiceDomain.Name;
     public string VerboseTreeName =>
-        BusinessUnit?.Name + "/" + Name + (EntityRealm == Realm.Backlog ? "" : "/" + (Version ?? ((ApplEntity)m_origin).Version))
+        BusinessUnit?.Name + "/" + Name + (EntityRealm == Realm.Backlog ? "" : "/" + Version)
         + (ServiceDomain == null ? "" : "/" + ServiceDomain.Name + aliasText);
 
     public override string DisplayImageKey() =>
-        EntityRealm switch { Realm.Designed => "ApplEntityVer", Realm.Deployed => "ApplEntityDepl", _ => IsExternal ? "ApplEntityExt" : "ApplEntity" };
+        EntityRealm switch { Realm.Designed => "appl_ver", Realm.Deployed => "appl_depl", _ => IsExternal ? "appl_external" : "appl" };
 
     public override List<ApplEntity> Applications => [this];
     public override List<ServiceEntity> Services => m_children.OfType<ServiceEntity>().ToList();
@@ -86,6 +89,9 @@ public class ApplEntity : ComponentEntity
     public List<EndpointEntity> ConsumedEndpoints =>
         LinksAsConsumer().Select(l => l.ConsumedEndpoint).Where(e => e != null).Distinct().ToList();
 
+    /// <summary>Links consuming its services.</summary>
+    public override List<LinkEntity> ConsumedBy => Services.SelectMany(s => s.ConsumedBy).ToList();
+
     /// <summary>Applications of the same level consuming its services.</summary>
     public List<ApplEntity> ConsumedByApplications => Services.SelectMany(s => s.ConsumedByApplications).Distinct().ToList();
 
@@ -117,7 +123,7 @@ public class ApplEntity : ComponentEntity
             new GridEntry("external", "External", GridCellCode.Boolean, IsExternal),
         ];
         if (EntityRealm != Realm.Backlog)
-            fields.Add(new GridEntry("version", "Version", GridCellCode.String, Version ?? ((ApplEntity)m_origin).Version));
+            fields.Add(new GridEntry("version", "Version", GridCellCode.String, Version));
         if (EntityRealm == Realm.Deployed)
         {
             fields.Add(new GridEntry("alias", "Deployment Alias", GridCellCode.String, Alias));
