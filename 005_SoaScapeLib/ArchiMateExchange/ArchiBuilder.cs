@@ -23,7 +23,7 @@ namespace ArchiMateExchange
         private readonly ArchiRepDef m_def;
         private readonly ArchiModelContent m_model = new ArchiModelContent();
         private readonly Dictionary<object, ArchiElement> m_map = new Dictionary<object, ArchiElement>();
-        private readonly HashSet<string> m_relKeys = new HashSet<string>();
+        private readonly HashSet<string> m_relKeys = new HashSet<string>(), m_ids = new HashSet<string>();
 
         private ArchiBuilder(ArchiRepDef def) { m_def = def; }
 
@@ -146,7 +146,10 @@ namespace ArchiMateExchange
         private void endpoint(EndpointEntity ep, ArchiElement apiElt, List<ArchiElement> consumers)
         {
             ArchiRepAPI rep = m_def.ApiRep;
-            ArchiElement epElt = element<ArchiOtherElement>(ep, ep, EntityType.Endpoint, rep.RepTypeEndpoint, ep.Name);
+            // Endpoints of one service share its name, so the label adds where it is exposed.
+            string path = string.IsNullOrEmpty(ep.ResolutionPath) ? "" : "/" + ep.ResolutionPath.TrimStart('/');
+            string label = ep.Intermediary == null ? ep.Name : ep.Name + " [" + ep.Intermediary.Name + path + "]";
+            ArchiElement epElt = element<ArchiOtherElement>(ep, ep, EntityType.Endpoint, rep.RepTypeEndpoint, label);
             relation("Association", apiElt, epElt);
             ArchiEltType epRel = rep.RepTypeEndpoint == ArchiEltType.RepEPEindependent ? ArchiEltType.TriggeringRelation : rep.EndpointConsumingRel;
             foreach (ArchiElement consumer in consumers)
@@ -201,7 +204,9 @@ namespace ArchiMateExchange
             if (m_map.TryGetValue(key, out ArchiElement e)) return e;
             string uuid = entity == null ? null : ArchiReconciler.UuidOf(entity);
             e = new T { Entity = entity, Bucket = bucket, ArchiType = TypeName(type), Name = name ?? "", Documentation = entity?.Description ?? "" };
-            e.Identifier = "id-" + (uuid ?? Hash(bucket + "|" + key));
+            string id = "id-" + (uuid ?? Hash(bucket + "|" + key));
+            for (int n = 2; !m_ids.Add(id); n++) id = "id-" + Hash(bucket + "|" + key + "|" + n);
+            e.Identifier = id;
             if (uuid != null) e.Properties[ArchiReconciler.UuidProperty] = uuid;
             m_map[key] = e;
             m_model.Elements.Add(e);

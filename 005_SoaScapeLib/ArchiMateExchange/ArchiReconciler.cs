@@ -167,7 +167,7 @@ namespace ArchiMateExchange
             LastError = "";
             try
             {
-                XElement root = XDocument.Load(fileName).Root;
+                XElement root = XDocument.Load(fileName, LoadOptions.SetLineInfo).Root;
                 XNamespace ns = root.Name.Namespace;
                 if (root.Name.LocalName != "model" || (ns != c_ns3 && ns != c_ns2))
                     return fail("Not an ArchiMate Model Exchange file: the root must be 'model' in namespace " + c_ns3 + " or " + c_ns2);

@@ -53,7 +53,10 @@ namespace ArchiMateExchange
             return list;
         }
 
-        public string ToJSON() { return JsonSerializer.Serialize(this); }
+        // Enums are stored by name, so stored definitions survive a change of the enums' order.
+        private static readonly JsonSerializerOptions c_json = new JsonSerializerOptions { Converters = { new JsonStringEnumConverter() } };
+
+        public string ToJSON() { return JsonSerializer.Serialize(this, c_json); }
 
         /// <summary>Reads a definition from JSON; null when the text is empty or unreadable.</summary>
         internal static ArchiRepDef FromJSON(string json)
@@ -61,7 +64,7 @@ namespace ArchiMateExchange
             if (string.IsNullOrWhiteSpace(json)) return null;
             try
             {
-                ArchiRepDef def = JsonSerializer.Deserialize<ArchiRepDef>(json);
+                ArchiRepDef def = JsonSerializer.Deserialize<ArchiRepDef>(json, c_json);
                 if (def == null || def.ApiRep == null || def.ApplRep == null || def.ConnRepList == null) return null;
                 def.ServiceDomain ??= "";
                 def.completeConnectors();
@@ -125,7 +128,7 @@ namespace ArchiMateExchange
         internal ArchiRepDifference(ArchiRepDef a, ArchiRepDef b)
         {
             if (b == null) { m_parts.Add("definition"); return; }
-            JsonElement ja = JsonSerializer.SerializeToElement(a), jb = JsonSerializer.SerializeToElement(b);
+            JsonElement ja = JsonDocument.Parse(a.ToJSON()).RootElement, jb = JsonDocument.Parse(b.ToJSON()).RootElement;
             foreach (JsonProperty p in ja.EnumerateObject())
             {
                 if (!jb.TryGetProperty(p.Name, out JsonElement q) || p.Value.GetRawText() != q.GetRawText())
