@@ -28,7 +28,7 @@ namespace SoaBrowser2
                 msg = "Nothing to save in " + fileName;
                 return false;
             }
-            using (DataGridView grid = new DataGridView())
+            using (DataGridView grid = new DataGridView { AllowUserToAddRows = false })
             {
                 UtilGrid.RedisplayGridVerbose(grid, items.Cast<Entity>().ToList(), useNewLine);
                 if (grid.Columns.Count == 0)

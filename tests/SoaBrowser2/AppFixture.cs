@@ -1,0 +1,122 @@
+using System.Windows.Forms;
+using System.IO.Compression;
+using System.Reflection;
+using System.Threading;
+using SoaBrowser2;
+using SoaGui;
+using SoaScapeLib;
+
+namespace Tests.SoaBrowser2;
+
+/// <summary>
+/// Starts SoaBrowser2 once as Program does (Program.doOnStart on an STA thread of its own), with
+/// a new, empty work folder and the sample database of work.zip as the last database, so the start
+/// fills the folder and loads the database without a dialog. Tests act on the form through Ui.
+/// </summary>
+public sealed class AppFixture : IDisposable
+{
+    public string WorkDir { get; }
+    public string SampleDb { get; }
+    public Form1 Form { get; private set; }
+
+    public AppFixture()
+    {
+        if (Environment.OSVersion.Platform == PlatformID.Unix && Environment.GetEnvironmentVariable("MONO_IOMAP") != "all")
+            throw new InvalidOperationException("SoaBrowser2 needs MONO_IOMAP=all under Mono (paths with backslashes)");
+        WorkDir = Path.Combine(Path.GetTempPath(), "sb2-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(WorkDir);
+        string dbEntry;
+        using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "work.zip")))
+            dbEntry = zip.Entries.First(e => e.FullName.StartsWith("DB/") && e.FullName.EndsWith(".json")).FullName;
+        SampleDb = Path.Combine(WorkDir, dbEntry);
+
+        global::SoaBrowser2.Properties.Settings.Default.WorkDirectory = WorkDir;
+        global::SoaBrowser2.Properties.Settings.Default.OpenDatabaseDialog = false;
+        global::SoaBrowser2.Properties.Settings.Default.CheckPublishedDB = false;
+        DatabaseSettings.Default.LastDatabase = SampleDb;
+        HiddenSettings.Default.FormsLayout = null;
+        HiddenSettings.Default.TreeDisplayChoices = null;
+
+        Thread ui = new Thread(() => typeof(Program).GetMethod("doOnStart", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.IsBackground = true;
+        ui.Start();
+        for (int i = 0; i < 600 && (Form == null || !Form.IsHandleCreated); i++)
+        {
+            Thread.Sleep(100);
+            Form = FsB.MasterForm as Form1;
+        }
+        // Invoke runs once the Shown handler (work folder, database, first display) is done.
+        Ui(() => 0);
+    }
+
+    public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
+
+    public void Ui(Action a) => Form.Invoke(a);
+
+    public T Field<T>(string name) => Ui(() => (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(Form));
+
+    public object Call(string method, params object[] args) =>
+        Ui(() => typeof(Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args));
+
+    /// <summary>
+    /// Starts action on the UI thread and answers every dialog it opens with answer, which gets
+    /// the dialog (on the UI thread) and closes it. Returns the dialogs met, in order, as their
+    /// types and texts (a message box gives its message).
+    /// </summary>
+    public List<(Form form, string text)> Dialogs(Action action, Action<Form> answer = null, int timeoutMs = 30000)
+    {
+        List<(Form, string)> met = new();
+        ManualResetEventSlim done = new();
+        Exception failure = null;
+        Form.BeginInvoke(new Action(() =>
+        {
+            try { action(); }
+            catch (Exception ex) { failure = ex; }
+            finally { done.Set(); }
+        }));
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!done.Wait(200))
+        {
+            if (watch.ElapsedMilliseconds > timeoutMs)
+                throw new TimeoutException("dialogs still open: " + string.Join(", ", met.Select(m => m.Item2)));
+            Ui(() =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form && f.Visible && f.Modal);
+                if (dlg == null)
+                    return;
+                // Mono's message box draws its message; it is read from the form's own field.
+                object message = dlg.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dlg);
+                string text = dlg.Text + " " + message + " " + string.Join(" ", All(dlg).Select(c => c.Text));
+                met.Add((dlg, text));
+                if (answer != null)
+                    answer(dlg);
+                if (!dlg.IsDisposed && dlg.Visible)
+                    dlg.Close();
+            });
+        }
+        if (failure != null)
+            throw new InvalidOperationException("the action failed: " + failure.GetBaseException().Message, failure);
+        return met;
+    }
+
+    public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+    public void Dispose()
+    {
+        try
+        {
+            Ui(() => Form.Close());
+        }
+        catch (Exception)
+        {
+            // the form may already be gone
+        }
+        try { Directory.Delete(WorkDir, true); } catch (IOException) { }
+    }
+}
+
+[CollectionDefinition("SoaBrowser2")]
+public class AppCollection : ICollectionFixture<AppFixture>
+{
+}
