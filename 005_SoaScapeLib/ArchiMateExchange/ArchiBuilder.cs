@@ -202,7 +202,7 @@ namespace ArchiMateExchange
         private ArchiElement element<T>(object key, Entity entity, EntityType bucket, ArchiEltType type, string name) where T : ArchiElement, new()
         {
             if (m_map.TryGetValue(key, out ArchiElement e)) return e;
-            string uuid = entity == null ? null : ArchiReconciler.UuidOf(entity);
+            string uuid = string.IsNullOrEmpty(entity?.Uuid) ? null : entity.Uuid;
             e = new T { Entity = entity, Bucket = bucket, ArchiType = TypeName(type), Name = name ?? "", Documentation = entity?.Description ?? "" };
             string id = "id-" + (uuid ?? Hash(bucket + "|" + key));
             for (int n = 2; !m_ids.Add(id); n++) id = "id-" + Hash(bucket + "|" + key + "|" + n);

@@ -39,6 +39,9 @@ namespace ArchiMateExchange
         private static VERSION s_version = VERSION.Archi5_10;
         private static ArchiModelContent s_soascape, s_file, s_merged;
         private static string s_fileName;
+        // The definition and matching of the last merge, repeated when an export asks for another definition.
+        private static ArchiRepDef s_mergeDef;
+        private static bool s_mergeByUuid;
         private static HashSet<ArchiElement> s_fromFile = new HashSet<ArchiElement>();
 
         public static string LastError { get; private set; } = "";
@@ -93,9 +96,6 @@ namespace ArchiMateExchange
             if (!dict.TryGetValue(e.Bucket, out List<ArchiElement> list)) dict[e.Bucket] = list = new List<ArchiElement>();
             list.Add(e);
         }
-
-        /// <summary>The export UUID of an entity.</summary>
-        internal static string UuidOf(Entity e) { return e.Uuid; }
 
         //================================================================= build, subset, verify
 
@@ -189,7 +189,6 @@ namespace ArchiMateExchange
                         : type == "BusinessActor" || type == "ApplicationCollaboration" ? new ArchiComposite() : (ArchiElement)new ArchiOtherElement();
                     e.Identifier = attr(x, "identifier"); e.ArchiType = type;
                     e.Name = text(x, nameTag); e.Documentation = text(x, ns + "documentation");
-                    e.Bucket = e is ArchiApplication ? EntityType.ApplicationComponent : e is ArchiComposite ? EntityType.CompositeApplicationComponent : EntityType.Other;
                     readProperties(x, ns, v3, propNames, e.Properties);
                     if (elements.ContainsKey(e.Identifier)) return fail("Duplicate identifier " + e.Identifier);
                     elements[e.Identifier] = e;
@@ -269,9 +268,10 @@ namespace ArchiMateExchange
             return merge(def, matchByUuid);
         }
 
+        /// <summary>A merge changes the file's elements, so a merged file is read again.</summary>
         private static bool ensureLoaded(string fileName)
         {
-            return (s_file != null && s_fileName == fileName) || LoadXml(fileName);
+            return (s_file != null && s_fileName == fileName && s_merged == null) || LoadXml(fileName);
         }
 
         /// <summary>
@@ -285,6 +285,7 @@ namespace ArchiMateExchange
             try
             {
                 s_def = def;
+                s_mergeDef = def.Spawn(); s_mergeByUuid = matchByUuid;
                 ArchiModelContent soa = ArchiBuilder.Build(def);
                 clearBuckets();
                 ArchiModelContent merged = new ArchiModelContent { Identifier = s_file.Identifier, Name = s_file.Name, Documentation = s_file.Documentation };
@@ -316,6 +317,7 @@ namespace ArchiMateExchange
                     else
                     {
                         f.Entity = null;
+                        f.Bucket = f is ArchiApplication ? EntityType.ApplicationComponent : f is ArchiComposite ? EntityType.CompositeApplicationComponent : EntityType.Other;
                         addTo(UnmatchedComponentElements, UnmatchedElements, f);
                         if (f.SoaScapeUuid != null) { invalid.Add(f); addTo(InvalidatedComponentElements, InvalidatedElements, f); continue; }
                     }
@@ -389,9 +391,18 @@ namespace ArchiMateExchange
 
         //================================================================= export
 
-        /// <summary>The model to export under def: the merged one, else a fresh build from SoaScape.</summary>
+        /// <summary>
+        /// The model to export under def: the merged one (merged again when def is another
+        /// definition than the merge's), else a fresh build from SoaScape.
+        /// </summary>
         private static ArchiModelContent exportModel(ArchiRepDef def, out List<ArchiElement> elements, out List<ArchiRelation> relations)
         {
+            if (s_merged != null && !def.Equals(s_mergeDef, out ArchiRepDifference diff))
+            {
+                ArchiRepDef imported = ImportChoices;
+                if (!ensureLoaded(s_fileName) || !merge(def.Spawn(), s_mergeByUuid)) throw new InvalidOperationException(LastError);
+                ImportChoices = imported;
+            }
             ArchiModelContent m = s_merged;
             if (m == null)
             {

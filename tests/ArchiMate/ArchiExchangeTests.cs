@@ -129,6 +129,12 @@ public class ArchiExchangeTests : IDisposable
         Assert.True(ArchiReconciler.ProcessModelFromXml(file, surrogate));
         Assert.Same(surrogate, ArchiReconciler.ImportChoices);
         AssertAllMatched(elements, relations);
+
+        // Exporting under another definition merges again under that one.
+        surrogate.ApplRep.OwnershipIncluded = false;
+        Assert.True(ArchiReconciler.SaveXML(file, surrogate, VERSION.Archi5_10));
+        Assert.NotEmpty(ArchiReconciler.UnmatchedComponentElements[EntityType.BUSINESS_UNIT]);
+        Assert.Equal(0, ArchiReconciler.TallyNewElements() + ArchiReconciler.TallyInvalidatedElements());
     }
 
     [Fact]
