@@ -9,7 +9,7 @@ namespace ArchiMateExchange
         public ArchiEltType Type { get; }
         private readonly string m_caption;
 
-        public ArchiElt(ArchiEltType type, string caption) { Type = type; m_caption = caption; }
+        internal ArchiElt(ArchiEltType type, string caption) { Type = type; m_caption = caption; }
 
         public override string ToString() { return m_caption; }
     }
@@ -17,7 +17,7 @@ namespace ArchiMateExchange
     /// <summary>A relation choice item of the export combos.</summary>
     public class ArchiRel : ArchiElt
     {
-        public ArchiRel(ArchiEltType type, string caption) : base(type, caption) { }
+        internal ArchiRel(ArchiEltType type, string caption) : base(type, caption) { }
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ namespace ArchiMateExchange
         public ArchiRepComponent() { RepresentationType = ArchiEltType.ApplicationComponent; }
 
         public override bool IsComponentType() { return true; }
-        public override string Mnemonic(ArchiRepDef def) { return OwnershipIncluded ? "Archi_appl_bu" : "Archi_appl"; }
+        public override string Mnemonic(ArchiRepDef def) { return def.ApplRep.OwnershipIncluded ? "Archi_appl_bu" : "Archi_appl"; }
         public override string ToString() { return "Application Components"; }
     }
 
@@ -109,12 +109,7 @@ namespace ArchiMateExchange
         public static List<ArchiRel> App2AppRelChoice() { return new List<ArchiRel>(c_app2AppChoice); }
 
         public override bool IsApiType() { return true; }
-        public override string Mnemonic(ArchiRepDef def)
-        {
-            string api = RepTypeApi == ArchiEltType.ApplicationService ? "service" : "interface";
-            if (!EndpointsIncluded) return "Archi_api_" + api;
-            return "Archi_api_" + api + (RepTypeEndpoint == ArchiEltType.RepEPEindependent ? "_epcomp" : "_ep");
-        }
+        public override string Mnemonic(ArchiRepDef def) { return def.Runtime && EndpointsIncluded ? "Archi_api_ep" : "Archi_api"; }
         public override string ToString() { return "APIs (Services)"; }
     }
 
@@ -134,7 +129,7 @@ namespace ArchiMateExchange
         public ArchiEltType AddonRelationA2A { get; set; } = ArchiEltType.None;
 
         public ArchiRepConnector() { }
-        public ArchiRepConnector(ConnType type)
+        internal ArchiRepConnector(ConnType type)
         {
             ConnectorType = type;
             RepresentationType = ConnectorElementChoice()[0].Type;
@@ -146,11 +141,7 @@ namespace ArchiMateExchange
         public override List<ArchiElt> ConnectorElementChoice() { return new List<ArchiElt>(IsNetwork ? c_networkChoice : c_dataChoice); }
 
         public override bool IsConnectorType() { return true; }
-        public override string Mnemonic(ArchiRepDef def)
-        {
-            if (IsNetwork) return "Archi_conn_network";
-            return RepresentationType == ArchiEltType.SystemSoftware ? "Archi_conn_software" : "Archi_conn_data";
-        }
+        public override string Mnemonic(ArchiRepDef def) { return IsNetwork ? "Archi_conn_network" : "Archi_conn_data"; }
         public override string ToString()
         {
             string name;
