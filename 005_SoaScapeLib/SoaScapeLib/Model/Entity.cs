@@ -26,11 +26,10 @@ public abstract class Entity : IComparable
     /// </summary>
     public static IReadOnlyList<string> ImageKeys { get; } =
     [
-        "empty", "_empty-lines", "OrgEntity", "BusinessUnitEntity", "ApplEntity", "ApplEntityExt",
-        "ApplEntityVer", "ApplEntityDepl", "CompositeApplEntity", "ServiceEntity", "ServiceEntityExt",
-        "ServiceEntityVer", "ServiceEntityDepl", "EndpointEntity", "EndpointEntityExt", "disabled",
-        "LinkEntity", "ConnectorEntity", "ctPubSub", "ctTopic", "IP", "VPN", "ServiceDomainEntity",
-        "IntermediaryEntity", "HostEntity", "AddressEntity", "AdministratorEntity", "PolicyKey",
+        "empty", "_empty-lines", "OrgEntity", "BusinessUnitEntity", "appl", "appl_external", "appl_ver",
+        "appl_depl", "cmp", "ServiceEntity", "ServiceEntityExt", "ServiceEntityVer", "ServiceEntityDepl",
+        "EndpointEntity", "EndpointEntityExt", "disabled", "link", "link_rt", "ConnectorEntity", "ctPubSub",
+        "ctTopic", "IP", "VPN", "ServiceDomainEntity", "gateway", "host", "ip", "AdministratorEntity", "PolicyKey",
     ];
 
     internal string Id;
@@ -47,8 +46,8 @@ public abstract class Entity : IComparable
     public virtual string VerboseName => Name;
     public virtual SoaEntity Origin => null;
     public virtual SoaEntity Parent => null;
-    public virtual object OwnGridTitle => VerboseName;
-    public virtual object OwnGridIndicator => EntityClassName;
+    public string OwnGridTitle => VerboseName;
+    public string OwnGridIndicator => EntityClassName;
 
     public int ImageIndex => imageIndexOf(DisplayImageKey());
     public int SelectedImageIndex => imageIndexOf(DisplaySelectedImageKey());
@@ -62,11 +61,14 @@ public abstract class Entity : IComparable
         return idx < 0 ? 0 : idx;
     }
 
-    /// <summary>Node text under the entity of the parent node: the plain name, with the
+    /// <summary>Name with the level (version, alias) where the entity has one.</summary>
+    protected virtual string ShortName => Name;
+
+    /// <summary>Node text under the entity of the parent node: the short name, with the
     /// domain or the owner added on request.</summary>
     public virtual string NameInContext(SoaEntity container, bool showDom = false, bool addOwner = false)
     {
-        string text = Name;
+        string text = ShortName;
         if (addOwner && Parent != null && Parent != container)
             text += " <<" + Parent.Name;
         return text;
@@ -184,7 +186,7 @@ public class SoaEntity : Entity
     public bool IsService => this is ServiceEntity;
 
     /// <summary>The outline entity this one realises (itself at outline level).</summary>
-    public SoaEntity OutlineOrigin => m_origin == null ? this : m_origin.OutlineOrigin;
+    internal SoaEntity OutlineOrigin => m_origin == null ? this : m_origin.OutlineOrigin;
     public string EntityClassOriginName => OutlineOrigin.EntityClassName;
 
     /// <summary>The outline application behind the entity (provider, owner or consumer).</summary>

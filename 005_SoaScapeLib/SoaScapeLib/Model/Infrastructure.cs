@@ -15,23 +15,18 @@ public class ServiceDomainEntity : Entity
 /// <summary>SOA/API gateway; an infrastructure application of the same name implements it.</summary>
 public class IntermediaryEntity : Entity
 {
-    internal static readonly List<string> s_configured = [];
-
     public ApplEntity InfraComponent { get; internal set; }
-    public ServiceDomainEntity ServiceDomain { get; internal set; }
+    internal ServiceDomainEntity ServiceDomain { get; set; }
     public override string EntityClassName => "Intermediary";
+    public override string DisplayImageKey() => "gateway";
 
     /// <summary>
-    /// Reads the intermediaries configured before the database: the names of the Intermediary
-    /// elements of the XML file at path; with no file (null) none is configured.
+    /// Reads the gateway configuration loaded before the database: the names of the
+    /// Intermediary elements of the XML file at path. With no file (null) there are none and the
+    /// gateways come from the database alone.
     /// </summary>
-    public static void GetInitialIntermediaryXml(string path)
-    {
-        s_configured.Clear();
-        if (path != null)
-            s_configured.AddRange(System.Xml.Linq.XDocument.Load(path).Descendants("Intermediary")
-                .Select(e => (string)e.Attribute("Name")));
-    }
+    public static List<string> GetInitialIntermediaryXml(string path) =>
+        path == null ? [] : System.Xml.Linq.XDocument.Load(path).Descendants("Intermediary").Select(e => (string)e.Attribute("Name")).ToList();
 }
 
 /// <summary>Non-API interconnection (queue, topic, IP or VPN link) with the applications on it.</summary>
@@ -73,6 +68,7 @@ public class HostEntity : SoaEntity
     public string HostingEnv { get; internal set; }
     public bool IsInfrastructureHost => Infrastructure;
     public override string EntityClassName => "Host";
+    public override string DisplayImageKey() => IsInfrastructureHost ? "gateway" : "host";
     public List<ApplEntity> Applications => [.. m_apps];
     public List<AddressEntity> Addresses => m_children.Cast<AddressEntity>().ToList();
     public List<AddressEntity> IpAddresses => Addresses.FindAll(a => System.Net.IPAddress.TryParse(a.Address, out _));
@@ -85,6 +81,7 @@ public class AddressEntity : SoaEntity
     public HostEntity Host => (HostEntity)m_parent;
     public string Address => Name;
     public override string EntityClassName => "Address";
+    public override string DisplayImageKey() => "ip";
 }
 
 /// <summary>Contact person of applications.</summary>

@@ -7,11 +7,12 @@ namespace SoaScapeLib;
 /// </summary>
 public class ServiceEntity : SoaEntity
 {
-    public string Version { get; internal set; }
+    internal string Version { get; set; }
 
     public override string EntityClassName =>
         EntityRealm switch { Realm.Designed => "Service Version", Realm.Deployed => "Deployed Service", _ => "Service" };
     public string NameAndVersion => EntityRealm == Realm.Backlog ? Name : Name + " v" + Version;
+    protected override string ShortName => NameAndVersion;
     public override string VerboseName =>
         NameAndVersion + (ServiceDomain == null ? "" : " @" + ServiceDomain.Name) + " <<" + m_parent?.Name;
 
@@ -118,6 +119,7 @@ public class LinkEntity : SoaEntity
     public override SoaEntity Parent => Consumer;
     public override ApplEntity Application => Consumer.Application;
     public override string EntityClassName => EntityRealm == Realm.Deployed ? "Runtime Link" : "Link";
+    public override string DisplayImageKey() => EntityRealm == Realm.Deployed ? "link_rt" : "link";
     public override string VerboseName =>
         Consumer.VerboseName + " => " + ConsumedService.NameAndVersion + " <<" + ConsumedService.Parent?.VerboseName
         + (ConsumedEndpoint == null ? "" : " [" + ConsumedEndpoint.Intermediary.Name + "/" + ConsumedEndpoint.ResolutionPath + "]");
