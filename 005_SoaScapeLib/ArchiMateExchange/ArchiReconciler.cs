@@ -411,7 +411,7 @@ namespace ArchiMateExchange
                 m = s_soascape;
             }
             IEnumerable<ArchiElement> elts = m.Elements;
-            if (def.m_applicationsOnly) elts = elts.Where(e => e is ArchiApplication || e is ArchiComposite);
+            if (def.m_applicationsOnly) elts = elts.Where(e => e.Bucket == EntityType.ApplicationComponent || e.Bucket == EntityType.CompositeApplicationComponent);
             HashSet<ArchiElement> keep = new HashSet<ArchiElement>(elts);
             if (s_subset != null && s_subset.Selection != ExportSubset.NoSubset) keep = applySubset(keep, m.Relations);
             elements = m.Elements.Where(keep.Contains).ToList();

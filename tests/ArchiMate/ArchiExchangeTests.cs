@@ -89,12 +89,13 @@ public class ArchiExchangeTests : IDisposable
         XElement crm = doc.Descendants(ns + "element").Single(e => e.Element(ns + "name").Value == "CRM");
         crm.Element(ns + "name").Value = "CRM NG";
         doc.Descendants(ns + "elements").Single().Add(new XElement(ns + "element", new XAttribute("identifier", "id-user"),
-            new XAttribute(xsi + "type", "BusinessProcess"), new XElement(ns + "name", "Take order")));
+            new XAttribute(xsi + "type", "Grouping"), new XElement(ns + "name", "Take order")));
         doc.Descendants(ns + "relationships").Single().Add(new XElement(ns + "relationship", new XAttribute("identifier", "id-userrel"),
             new XAttribute("source", crm.Attribute("identifier").Value), new XAttribute("target", "id-user"), new XAttribute(xsi + "type", "Serving")));
         doc.Save(file);
 
         Import(file, false);
+        Assert.False(ArchiReconciler.MayChangeExportVersion()); // Grouping has no 2.1 counterpart
         Assert.Equal("CRM", ArchiReconciler.NewComponentElements[EntityType.APPLICATION_COMPONENT].Single().Name);
         Assert.Equal("CRM NG", ArchiReconciler.InvalidatedComponentElements[EntityType.ApplicationComponent].Single().Name);
         Assert.Equal(["CRM NG", "Take order"], ArchiReconciler.UnmatchedComponentElements.Values.Concat(ArchiReconciler.UnmatchedElements.Values).SelectMany(l => l).Select(e => e.Name).OrderBy(n => n));
