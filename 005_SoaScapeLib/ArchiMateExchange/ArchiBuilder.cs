@@ -58,11 +58,7 @@ namespace ArchiMateExchange
             }
         }
 
-        private static Entity root(Entity e)
-        {
-            while (e != null && e.Origin != null) e = e.Origin;
-            return e;
-        }
+        private static Entity root(Entity e) { return (e as SoaEntity)?.OutlineOrigin ?? e; }
 
         private void run()
         {
