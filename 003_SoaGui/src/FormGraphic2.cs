@@ -7,7 +7,8 @@ namespace SoaGui
     /// <summary>
     /// Dependency picture: the given agents (bold boxes), the agents whose services they consume
     /// and the agents that consume theirs, with an arrow from consumer to provider labelled with
-    /// the services. In the deployed realm the consumption is the one in the given domain.
+    /// the services; the applications sharing a data connector with a given agent are joined by a
+    /// dashed line. In the deployed realm the links are those in the given domain.
     /// </summary>
     [SupportedOSPlatform("windows")]
     public class FormGraphic2 : Form
@@ -15,6 +16,7 @@ namespace SoaGui
         private readonly List<AgentEntity> m_given;
         private readonly List<AgentEntity> m_nodes = new();
         private readonly Dictionary<Tuple<AgentEntity, AgentEntity>, List<string>> m_links = new();
+        private readonly Dictionary<Tuple<AgentEntity, AgentEntity>, List<string>> m_dataLinks = new();
         private readonly Font m_font = new("Segoe UI", 9);
         private readonly Font m_boldFont = new("Segoe UI", 9, FontStyle.Bold);
 
@@ -24,12 +26,16 @@ namespace SoaGui
             m_nodes.AddRange(entities);
             foreach (AgentEntity agent in entities)
             {
-                var consumed = realm == Realm.Deployed && domain != null ? agent.ServicesConsumedInDomain(domain) : agent.ConsumedServices;
+                bool inDomain = realm == Realm.Deployed && domain != null;
+                var consumed = inDomain ? agent.ServicesConsumedInDomain(domain) : agent.ConsumedServices;
                 foreach (ServiceEntity svc in consumed.Where(s => s.Application != null))
-                    addLink(agent, nodeFor(svc.Application), svc.Name);
+                    addLink(m_links, agent, nodeFor(svc.Application), svc.Name);
                 foreach (ServiceEntity svc in agent.Services)
                     foreach (ApplEntity consumer in svc.ConsumedByApplications)
-                        addLink(nodeFor(consumer), agent, svc.Name);
+                        addLink(m_links, nodeFor(consumer), agent, svc.Name);
+                foreach (ConnectorEntity con in inDomain ? agent.ConnectorsInDomain(domain) : agent.Connectors)
+                    foreach (var peer in agent.GetAllNonApiConnected(con, out _, realm, domain))
+                        addLink(m_dataLinks, agent, nodeFor(peer.Item1), con.Name);
             }
             Text = "Dependencies" + (domain == null ? "" : " in " + domain.Name);
             Icon = FsB.GetIcon();
@@ -53,15 +59,20 @@ namespace SoaGui
             return app;
         }
 
-        private void addLink(AgentEntity consumer, AgentEntity provider, string service)
+        /// <summary>
+        /// A data link between two agents is kept once, whichever of them it was found from.
+        /// </summary>
+        private static void addLink(Dictionary<Tuple<AgentEntity, AgentEntity>, List<string>> links, AgentEntity from, AgentEntity to, string label)
         {
-            if (consumer == provider)
+            if (from == to)
                 return;
-            var key = Tuple.Create(consumer, provider);
-            if (!m_links.TryGetValue(key, out List<string> services))
-                m_links[key] = services = new List<string>();
-            if (!services.Contains(service))
-                services.Add(service);
+            var key = Tuple.Create(from, to);
+            if (links.TryGetValue(Tuple.Create(to, from), out List<string> labels) && labels.Contains(label))
+                return;
+            if (!links.TryGetValue(key, out labels))
+                links[key] = labels = new List<string>();
+            if (!labels.Contains(label))
+                labels.Add(label);
         }
 
         /// <summary>
@@ -90,15 +101,10 @@ namespace SoaGui
                 boxes[m_nodes[i]] = boxOf(i, g);
 
             using (Pen arrow = new(Color.SteelBlue, 1.5f) { CustomEndCap = new AdjustableArrowCap(5, 5) })
+            using (Pen dashed = new(Color.DarkOrange, 1.5f) { DashStyle = DashStyle.Dash })
             {
-                foreach (var link in m_links)
-                {
-                    Rectangle from = boxes[link.Key.Item1], to = boxes[link.Key.Item2];
-                    PointF start = edgePoint(from, to), end = edgePoint(to, from);
-                    g.DrawLine(arrow, start, end);
-                    g.DrawString(string.Join(", ", link.Value), m_font, Brushes.DimGray,
-                                 (start.X + end.X) / 2, (start.Y + end.Y) / 2);
-                }
+                drawLinks(g, boxes, m_links, arrow);
+                drawLinks(g, boxes, m_dataLinks, dashed);
             }
             foreach (var node in boxes)
             {
@@ -106,6 +112,19 @@ namespace SoaGui
                 g.FillRectangle(given ? Brushes.LightSteelBlue : Brushes.WhiteSmoke, node.Value);
                 g.DrawRectangle(given ? Pens.Navy : Pens.Gray, node.Value);
                 g.DrawString(node.Key.Name, given ? m_boldFont : m_font, Brushes.Black, node.Value.X + 6, node.Value.Y + 5);
+            }
+        }
+
+        private void drawLinks(Graphics g, Dictionary<AgentEntity, Rectangle> boxes,
+                               Dictionary<Tuple<AgentEntity, AgentEntity>, List<string>> links, Pen pen)
+        {
+            foreach (var link in links)
+            {
+                Rectangle from = boxes[link.Key.Item1], to = boxes[link.Key.Item2];
+                PointF start = edgePoint(from, to), end = edgePoint(to, from);
+                g.DrawLine(pen, start, end);
+                g.DrawString(string.Join(", ", link.Value), m_font, Brushes.DimGray,
+                             (start.X + end.X) / 2, (start.Y + end.Y) / 2);
             }
         }
 

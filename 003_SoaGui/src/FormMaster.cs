@@ -114,19 +114,17 @@ namespace SoaGui
         }
 
         /// <summary>
-        /// Builds the image list shared by the entity trees.
+        /// Builds the image list shared by the entity trees: the entities' keys in the order of
+        /// Entity.ImageKeys, so that an entity's ImageIndex points at its image, then the keys that
+        /// only the trees name. The images are blank placeholders.
         /// </summary>
         protected void InitializeImageIndices()
         {
             m_treeImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(16, 16) };
-            foreach (string key in c_treeImageKeys)
+            foreach (string key in Entity.ImageKeys.Concat(["wl", "deleted_app", "appl_frame"]))
             {
                 m_treeImageList.Images.Add(key, new Bitmap(16, 16));
             }
         }
-
-        private static readonly string[] c_treeImageKeys = [
-            "empty", "_empty-lines", "wl", "EndpointEntity", "EndpointEntityExt", "disabled", "link", "link_rt", "cmp",
-            "appl", "appl_external", "deleted_app", "appl_frame", "gateway", "host", "ip"];
     }
 }
