@@ -202,6 +202,7 @@ namespace SoaBrowser2
             this.tabControlDisplay.SuspendLayout();
             this.tabPageOutput.SuspendLayout();
             this.tabHints.SuspendLayout();
+            ((ISupportInitialize)(this.docBrowser)).BeginInit();
             this.toolStrip6.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -1574,6 +1575,7 @@ namespace SoaBrowser2
             this.tabPageOutput.PerformLayout();
             this.tabHints.ResumeLayout(false);
             this.tabHints.PerformLayout();
+            ((ISupportInitialize)(this.docBrowser)).EndInit();
             this.toolStrip6.ResumeLayout(false);
             this.toolStrip6.PerformLayout();
             this.ResumeLayout(false);

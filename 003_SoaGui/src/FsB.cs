@@ -2205,9 +2205,9 @@ namespace SoaGui
             String workDir = master.GetWorkDirectory();
             if (String.IsNullOrWhiteSpace(workDir))
                 return;
-            // The browser data goes in "log\wv2" under the work folder, with or without a trailing
+            // The browser data goes in "LOG\wv2" under the work folder, with or without a trailing
             // backslash. The log folder must already exist.
-            String logDir = workDir.Last() == '\\' ? workDir + @"log\" : workDir + @"\log\";
+            String logDir = workDir.Last() == '\\' ? workDir + @"LOG\" : workDir + @"\LOG\";
             if (!Directory.Exists(logDir))
             { 
                 OutputLog.LOG_NOTIFY("Incorrect behaviour possible, missing directory " + logDir, OutputLog.LOG_TYPE.STANDARD);

@@ -50,9 +50,21 @@ public sealed class AppFixture : IDisposable
         Ui(() => 0);
     }
 
-    public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
+    /// <summary>
+    /// Runs f on the UI thread; a dialog left open there makes this fail after a minute instead
+    /// of hanging the run.
+    /// </summary>
+    public T Ui<T>(Func<T> f)
+    {
+        if (!Form.InvokeRequired)
+            return f();
+        IAsyncResult call = Form.BeginInvoke(f);
+        if (!call.AsyncWaitHandle.WaitOne(60000))
+            throw new TimeoutException("the UI thread is blocked, by a dialog: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(o => o.Text)));
+        return (T)Form.EndInvoke(call);
+    }
 
-    public void Ui(Action a) => Form.Invoke(a);
+    public void Ui(Action a) => Ui(() => { a(); return 0; });
 
     public T Field<T>(string name) => Ui(() => (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(Form));
 

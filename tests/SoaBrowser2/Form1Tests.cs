@@ -123,7 +123,7 @@ public class Form1Tests
         // The menu tags became the form types they open.
         Assert.Equal(typeof(Form1), m_app.Ui(() => item<ToolStripMenuItem>("menuMaster").Tag));
         Assert.Equal(typeof(FormArchi2), m_app.Ui(() => item<ToolStripMenuItem>("menuArchi").Tag));
-        click("menuArchi");
+        m_app.Dialogs(() => item<ToolStripItem>("menuArchi").PerformClick());
         Form archi = m_app.Ui(() => Application.OpenForms.OfType<FormArchi2>().FirstOrDefault());
         Assert.NotNull(archi);
         m_app.Ui(() => archi.Close());
