@@ -27,10 +27,11 @@ namespace InstallUtil {
         }
 
         public bool OnSetupExpandWeb(out string msg) {
-            // A new work folder (no web folder yet) gets the whole work archive, sample database included.
-            if (!Directory.Exists(Path.Combine(m_workDir, "web")) && expand(m_workDir, m_workZip, out msg))
+            var web = Path.Combine(m_workDir, "web");
+            // A new work folder (no web folder yet) first gets the whole work archive, sample database included.
+            if (!Directory.Exists(web) && expand(m_workDir, m_workZip, out msg) && Directory.Exists(web))
                 return true;
-            return expandInto(Path.Combine(m_workDir, "web"), m_webZip, out msg);
+            return expandInto(web, m_webZip, out msg);
         }
 
         public bool OnSetupExpandDoc(out string msg) {
