@@ -907,9 +907,9 @@ namespace SoaBrowser2
             this.treeView2.ContextMenuStrip = this.contextMenuAssets;
             this.treeView2.Dock = DockStyle.Fill;
             this.treeView2.HideSelection = false;
-            this.treeView2.Location = new Point(0, 36);
+            this.treeView2.Location = new Point(0, 44);
             this.treeView2.Name = "treeView2";
-            this.treeView2.Size = new Size(800, 507);
+            this.treeView2.Size = new Size(800, 499);
             this.treeView2.TabIndex = 1;
             this.treeView2.ItemDrag += new ItemDragEventHandler(this.treeView_ItemDrag);
             this.treeView2.AfterSelect += new TreeViewEventHandler(this.treeView_AfterSelect);
@@ -924,7 +924,7 @@ namespace SoaBrowser2
             this.panel5.Dock = DockStyle.Top;
             this.panel5.Location = new Point(0, 0);
             this.panel5.Name = "panel5";
-            this.panel5.Size = new Size(800, 36);
+            this.panel5.Size = new Size(800, 44);
             this.panel5.TabIndex = 0;
             // 
             // buttonTree2Layout
@@ -953,7 +953,7 @@ namespace SoaBrowser2
             // labelInterconnectionsDisplay
             // 
             this.labelInterconnectionsDisplay.AutoSize = true;
-            this.labelInterconnectionsDisplay.Location = new Point(310, 10);
+            this.labelInterconnectionsDisplay.Location = new Point(310, 4);
             this.labelInterconnectionsDisplay.Name = "labelInterconnectionsDisplay";
             this.labelInterconnectionsDisplay.Size = new Size(10, 16);
             this.labelInterconnectionsDisplay.TabIndex = 2;
