@@ -128,7 +128,8 @@ public sealed class AppFixture : IDisposable
     }
 }
 
-[CollectionDefinition("SoaBrowser2")]
+// Run alone: Mono's WinForms copes badly with a second UI thread at the same time.
+[CollectionDefinition("SoaBrowser2", DisableParallelization = true)]
 public class AppCollection : ICollectionFixture<AppFixture>
 {
 }
