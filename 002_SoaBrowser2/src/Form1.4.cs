@@ -68,6 +68,9 @@ namespace SoaBrowser2 {
             m_activated = true;
 
             doBeforeFirstActivate();
+            if (FsB.MasterForm == null) {
+                return;
+            }
             SoaGui.Doc.SET_OUTPUT(docBrowser, Doc.Context.F1SoaBrowser);
 
             //before first database attempt :
@@ -317,9 +320,8 @@ namespace SoaBrowser2 {
             initializeUserSettings();
 
             List<String> subDirectoriesList = new List<String>() { "web", "DOC", "LOG", "SpecialReports", "DB" };
-            // If the work directory or its subfolders cannot be set up, the form closes;
-            // Form1_Shown still continues after this call, which is why later steps check
-            // FsB.MasterForm.
+            // If the work directory or its subfolders cannot be set up, the form closes and
+            // Form1_Shown stops after this call (FsB.MasterForm is then null).
             var check = CheckWorkDirectory(Application.ProductName, subDirectoriesList);
             if (check == false) {
                 Close();
