@@ -103,8 +103,8 @@ namespace SoaGui
             using (Pen arrow = new(Color.SteelBlue, 1.5f) { CustomEndCap = new AdjustableArrowCap(5, 5) })
             using (Pen dashed = new(Color.DarkOrange, 1.5f) { DashStyle = DashStyle.Dash })
             {
-                drawLinks(g, boxes, m_links, arrow);
-                drawLinks(g, boxes, m_dataLinks, dashed);
+                drawLinks(g, boxes, m_links, arrow, 0.5f);
+                drawLinks(g, boxes, m_dataLinks, dashed, 0.3f);
             }
             foreach (var node in boxes)
             {
@@ -116,15 +116,17 @@ namespace SoaGui
         }
 
         private void drawLinks(Graphics g, Dictionary<AgentEntity, Rectangle> boxes,
-                               Dictionary<Tuple<AgentEntity, AgentEntity>, List<string>> links, Pen pen)
+                               Dictionary<Tuple<AgentEntity, AgentEntity>, List<string>> links, Pen pen, float labelAt)
         {
             foreach (var link in links)
             {
                 Rectangle from = boxes[link.Key.Item1], to = boxes[link.Key.Item2];
                 PointF start = edgePoint(from, to), end = edgePoint(to, from);
                 g.DrawLine(pen, start, end);
+                // The label stands at labelAt of the way, so that the labels of the two kinds of
+                // link between the same boxes do not overlap.
                 g.DrawString(string.Join(", ", link.Value), m_font, Brushes.DimGray,
-                             (start.X + end.X) / 2, (start.Y + end.Y) / 2);
+                             start.X + (end.X - start.X) * labelAt, start.Y + (end.Y - start.Y) * labelAt);
             }
         }
 

@@ -14,7 +14,7 @@ namespace Microsoft.Web.WebView2.WinForms
     {
     }
 
-    public class WebView2 : Control
+    public class WebView2 : Control, ISupportInitialize
     {
         private readonly TextBox m_text = new() { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill };
         private readonly List<Uri> m_history = new();
@@ -52,6 +52,12 @@ namespace Microsoft.Web.WebView2.WinForms
                 show(m_history.Count - 1);
             }
         }
+
+        /// <summary>
+        /// The designer code brackets its settings with these; there is nothing to defer.
+        /// </summary>
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public bool CanGoBack => m_current > 0;
         public bool CanGoForward => m_current < m_history.Count - 1;

@@ -1,0 +1,84 @@
+using System.Reflection;
+using System.Windows.Forms;
+using SoaGui;
+using SoaScapeLib;
+
+namespace Tests.SoaGui;
+
+[Collection("SoaBrowser")]
+public class GridAndSearchTests
+{
+    [Fact]
+    public void Grid_gets_a_column_per_field_and_a_row_per_entity_with_its_own_values()
+    {
+        TestMaster.Start();
+        List<Entity> apps = SoaBrowser.AllApplications.Take(4).Cast<Entity>().ToList();
+        using var grid = new DataGridView { AllowUserToAddRows = false };
+
+        UtilGrid.RedisplayGrid(grid, apps, false, true);
+
+        List<GridEntry> fields = apps[2].GetGridFields(false, true);
+        Assert.Equal(fields.Select(f => f.FieldTitle), grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+        Assert.Equal(apps.Count, grid.Rows.Count);
+        Assert.Same(apps[2], grid.Rows[2].Tag);
+        Assert.Equal(fields.Select(f => f.Value), grid.Rows[2].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+    }
+
+    [Fact]
+    public void Property_grid_has_a_row_per_field_under_the_entity_title()
+    {
+        TestMaster.Start();
+        ApplEntity app = SoaBrowser.AllApplications[0];
+        using var grid = new DataGridView { AllowUserToAddRows = false };
+
+        UtilGrid.PopulatePropertyGrid(grid, app, false);
+
+        List<GridEntry> fields = app.GetPropertyGridFields(false);
+        Assert.Equal(app.OwnGridTitle, grid.Columns[0].HeaderText);
+        Assert.Equal(fields.Select(f => f.FieldTitle), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+        Assert.Equal(fields.Select(f => f.Value), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+    }
+
+    /// <summary>
+    /// Types a text in the search form, picks the method (1 wildcard, 3 fuzzy with the first
+    /// distance) and counts the tree nodes it highlights.
+    /// </summary>
+    private static int search(Form form, TreeView tree, string text, int method)
+    {
+        T field<T>(string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        field<ComboBox>("comboInput").Text = text;
+        field<ComboBox>("comboMethod").SelectedIndex = method;
+        if (field<object>("buttonSearch") is ToolStripItem item)
+            item.PerformClick();
+        else
+            field<Button>("buttonSearch").PerformClick();
+        return FsB.HighlightedCount(tree);
+    }
+
+    [Fact]
+    public void Search_forms_match_tree_nodes_by_wildcard_and_by_edit_distance()
+    {
+        TestMaster master = TestMaster.Start();
+        var tree = new TreeView();
+        foreach (string text in new[] { "Order Service", "Order Portal", "Customer Relationship Management" })
+            tree.Nodes.Add(new TreeNode(text) { Tag = SoaBrowser.AllApplications[0] });
+        master.Controls.Add(tree);
+        master.Show();
+        try
+        {
+            foreach (Form form in new Form[] { new FormSearch(tree, master), new FormSearch2(tree, master) })
+            {
+                form.Show();
+                Assert.Equal(2, search(form, tree, "order*", 1));
+                Assert.Equal(1, search(form, tree, "*management", 1));
+                Assert.Equal(2, search(form, tree, "Order Servce", 3));
+                Assert.Equal(1, search(form, tree, "Customer Relation Management", 3));
+                form.Close();
+            }
+        }
+        finally
+        {
+            master.Close();
+        }
+    }
+}
