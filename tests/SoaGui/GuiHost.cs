@@ -6,6 +6,11 @@ using SDEF;
 using SoaGui;
 using SoaScapeLib;
 
+// Forms of every test class share Application.OpenForms and the one X display, and a test
+// that looks up "the form just opened" there must not meet another class's form: the tests run
+// one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests.SoaGui;
 
 /// <summary>
@@ -42,11 +47,15 @@ public class TestMaster : FormMaster
     public static string Sample => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample.json");
 
     /// <summary>
-    /// Loads the sample through the program's path and makes a master form current.
+    /// Loads the sample through the program's path, as at the program's start (no view choice
+    /// left from an earlier test), and makes a master form current.
     /// </summary>
     public static TestMaster Start()
     {
+        AssetTreeDisplayChoice.GenericChoices.Clear();
         Assert.True(FsB.LoadSoabrowserDatabase(false, Sample), SoaBrowser.LastError);
+        AssetTreeDisplayChoice.DeleteAllUserChoices();
+        AssetTreeDisplayChoice.SetLastUsed(AssetTreeDisplayChoice.DefaultChoiceName);
         var master = new TestMaster();
         FsB.SetMasterForm(master);
         return master;
