@@ -63,8 +63,8 @@ namespace SoaGui
 
         /// <summary>
         /// Applies the published-database address of the user settings to DbComparator, after the
-        /// settings were edited. The flag is part of the callers' contract; this program has nothing
-        /// more to do for either value.
+        /// settings were edited. Every caller passes false for checkNow, and nothing else is done
+        /// for it here.
         /// </summary>
         public virtual void SetDbPublishingFromSettings(bool checkNow)
         {
