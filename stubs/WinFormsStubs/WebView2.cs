@@ -53,6 +53,9 @@ namespace Microsoft.Web.WebView2.WinForms
             }
         }
 
+        /// <summary>
+        /// The designer code brackets its settings with these; there is nothing to defer.
+        /// </summary>
         public void BeginInit() { }
         public void EndInit() { }
 
