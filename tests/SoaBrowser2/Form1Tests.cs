@@ -87,7 +87,20 @@ public class Form1Tests
         Assert.True(m_app.Ui(() => top.Nodes.Count > 0 && top.Nodes[0].IsExpanded));
         fromMenu("contextMenuAssets", tree, "assetsMenuCondense");
         Assert.False(m_app.Ui(() => top.IsExpanded));
+
+        // An application's own contacts in a list, and its dependencies picture.
+        TreeNode app = m_app.Ui(() => nodes(tree.Nodes).First(n => n.Tag is ApplEntity a && a.GetOwnContacts().Count > 0));
+        m_app.Ui(() => tree.SelectedNode = app);
+        bool listed = false;
+        m_app.Dialogs(() => fromMenu("contextMenuAssets", tree, "assetsMenuOwnContacts"), dlg => listed |= dlg is FormList && showsList(dlg));
+        Assert.True(listed);
+        fromMenu("contextMenuAssets", tree, "assetsMenuDependencies");
+        Form picture = m_app.Ui(() => Application.OpenForms.OfType<FormGraphic2>().FirstOrDefault());
+        Assert.NotNull(picture);
+        m_app.Ui(() => picture.Close());
     }
+
+    private static IEnumerable<TreeNode> nodes(TreeNodeCollection c) => c.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(nodes(n.Nodes)));
 
     [Fact]
     public void InterconnectionsTree_FollowsTheRealm()
@@ -100,6 +113,9 @@ public class Form1Tests
         Assert.Equal("RUNTIME", m_app.Ui(() => item<ToolStripSplitButton>("toolRealm").Text));
         Assert.True(m_app.Ui(() => item<ToolStripComboBox>("comboServiceDomains").Enabled));
         Assert.True(m_app.Ui(() => item<TreeView>("treeView2").Nodes.Count) > 0);
+        m_app.Ui(() => item<TabControl>("tabControlPortfolio").SelectedTab = item<TabPage>("tabInterconnections"));
+        var met = m_app.Dialogs(() => item<Button>("buttonTree2Layout").PerformClick());
+        Assert.Contains(met, m => m.form is FormConnectorSelectDlg);
     }
 
     [Fact]
