@@ -101,12 +101,19 @@ namespace SoaBrowser2 {
             // Runs whether or not the download succeeded; if it did, comparePublishedDB has
             // already stored the downloaded path in LastDatabase, so this opens the new file.
             getDatabaseOrClose();
+            // Without a database the form has closed itself, so there is nothing left to show.
+            if (FsB.MasterForm == null) {
+                return;
+            }
 
             //if not using a published database ...
             if (Properties.Settings.Default.CheckPublishedDB && isPubDbUsed == false) {
                 if (checkPublishingAndDownload(dbComparator)) {
                     getDatabaseOrClose();
                 }
+            }
+            if (FsB.MasterForm == null) {
+                return;
             }
             setToggleEnable();
             initInterconnectionsTab();
