@@ -91,15 +91,19 @@ namespace Microsoft.Web.WebView2.WinForms
             string text;
             try
             {
-                text = uri.IsFile ? File.ReadAllText(uri.LocalPath) : new WebClient().DownloadString(uri);
-                text = WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(text, @"<(script|style)[^>]*>.*?</\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase), "<[^>]*>", ""));
+                string page = uri.IsFile ? File.ReadAllText(uri.LocalPath) : new WebClient().DownloadString(uri);
+                // Scripts and styles go with their content, other tags alone; the lines of text
+                // that remain are shown without the blank ones.
+                page = Regex.Replace(page, @"<(script|style)[^>]*>.*?</\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                page = WebUtility.HtmlDecode(Regex.Replace(page, "<[^>]*>", ""));
+                text = string.Join(Environment.NewLine, page.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0));
             }
             catch (Exception ex)
             {
                 ok = false;
                 text = uri.AbsoluteUri + Environment.NewLine + ex.Message;
             }
-            m_text.Text = Regex.Replace(text, @"\r?\n(\s*\r?\n)+", Environment.NewLine + Environment.NewLine).Trim().Replace("\n", Environment.NewLine).Replace("\r\r", "\r");
+            m_text.Text = text;
             NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs(ok));
         }
     }
