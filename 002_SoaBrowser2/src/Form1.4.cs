@@ -13,7 +13,6 @@ using SoaScapeLib;
 using static SoaScapeLib.SoaScapeAPI;
 
 using Doc = SoaGui.Doc;
-using WHATDB = SoaGui.FsB.USE_SERVICE_DB_FOR.WHATDB;
 
 namespace SoaBrowser2 {
     public partial class Form1 : FormMaster {
@@ -69,7 +68,10 @@ namespace SoaBrowser2 {
             m_activated = true;
 
             doBeforeFirstActivate();
-            SoaGui.Doc.SET_OUTPUT(docBrowser, Doc.Context.START);
+            if (FsB.MasterForm == null) {
+                return;
+            }
+            SoaGui.Doc.SET_OUTPUT(docBrowser, Doc.Context.F1SoaBrowser);
 
             //before first database attempt :
             getAuthParamsFromSettings(); //set authentication params and create authentications list
@@ -90,7 +92,7 @@ namespace SoaBrowser2 {
                     DatabaseSettings.Default.Save();
                 }
                 if (Properties.Settings.Default.CheckPublishedDB) {
-                    if (FsB.PROMPT("Do you want to use the published database? \r\n\r\nYou would need the web address of SoaScapeWeb (provided by the SoaScape administrator)") == DialogResult.Yes) {
+                    if (FsB.PROMPT("Do you want to use the published database? \r\n\r\nYou would need the web address of SoaScapeWeb (provided by the SoaScape administrator)", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                         isPubDbUsed = true;
                         checkPublishingAndDownload(dbComparator);
                     }
@@ -112,7 +114,7 @@ namespace SoaBrowser2 {
 
             // Must run before the saved tree choices are read, so that settings never bring back
             // choices whose key is no longer in the loaded database.
-            AssetTreeDisplayChoice.EnsureChoices();  //Do not preserve in settings choices with key no longer in DB
+            AssetTreeDisplayChoice.EnsureChoices(false);  //Do not preserve in settings choices with key no longer in DB
             FsB.GetTreeChoicesFromSettings();
             FsB.LoadLastUsedTreeChoice();
             // doBeforeFirstActivate can call Close when the work directory check fails, so the
@@ -318,9 +320,8 @@ namespace SoaBrowser2 {
             initializeUserSettings();
 
             List<String> subDirectoriesList = new List<String>() { "web", "DOC", "LOG", "SpecialReports", "DB" };
-            // If the work directory or its subfolders cannot be set up, the form closes;
-            // Form1_Shown still continues after this call, which is why later steps check
-            // FsB.MasterForm.
+            // If the work directory or its subfolders cannot be set up, the form closes and
+            // Form1_Shown stops after this call (FsB.MasterForm is then null).
             var check = CheckWorkDirectory(Application.ProductName, subDirectoriesList);
             if (check == false) {
                 Close();
@@ -527,7 +528,7 @@ namespace SoaBrowser2 {
 
         private void buttonDocContents_Click(object sender, EventArgs e) {
             if (sender == buttonDocStart) {
-                SoaGui.Doc.SET_OUTPUT(docBrowser, Doc.Context.START);
+                SoaGui.Doc.SET_OUTPUT(docBrowser, Doc.Context.F1SoaBrowser);
             }
 
         }
