@@ -252,6 +252,16 @@ namespace SoaBrowser2
                 }
             }
         }
+        private void toolSaveSrvExcel_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog saveDlg = new SaveFileDialog();
+            saveDlg.Filter = "Excel Files (*.xlsx) | *.xlsx";
+            saveDlg.Title = "Select excel filename for saving APIs";
+            if (saveDlg.ShowDialog() != DialogResult.OK)
+                return;
+            if (!new UtilExcel().SaveGrid(saveDlg.FileName, dataGridServices, out string msg))
+                FsB.INFORM_WARNING(msg);
+        }
         /// <summary>
         /// Writes one spreadsheet. The static ApplEntity.DisplayAddOnProperties flag is set for the
         /// export's duration and put back in finally, even when the export throws. Returns false on

@@ -1335,7 +1335,7 @@ namespace SoaBrowser2
             this.toolSaveSrvExcel.Name = "toolSaveSrvExcel";
             this.toolSaveSrvExcel.Size = new Size(90, 25);
             this.toolSaveSrvExcel.Text = "Save to Excel";
-            this.toolSaveSrvExcel.Click += new EventHandler(this.toolSaveExcel_Click);
+            this.toolSaveSrvExcel.Click += new EventHandler(this.toolSaveSrvExcel_Click);
             // 
             // buttonRefresh6
             // 

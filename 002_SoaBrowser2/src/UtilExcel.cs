@@ -31,35 +31,48 @@ namespace SoaBrowser2
             using (DataGridView grid = new DataGridView { AllowUserToAddRows = false })
             {
                 UtilGrid.RedisplayGridVerbose(grid, items.Cast<Entity>().ToList(), useNewLine);
-                if (grid.Columns.Count == 0)
-                {
-                    msg = "No columns to save in " + fileName;
+                if (!SaveGrid(fileName, grid, out msg))
                     return false;
-                }
-                List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
-                foreach (DataGridViewRow gridRow in grid.Rows)
-                {
-                    Dictionary<string, object> row = new Dictionary<string, object>();
-                    foreach (DataGridViewColumn column in grid.Columns)
-                    {
-                        // Headers repeat across domain columns, so a repeated one gets its
-                        // position appended to stay a separate column.
-                        string header = row.ContainsKey(column.HeaderText) ? column.HeaderText + " (" + column.Index + ")" : column.HeaderText;
-                        row[header] = gridRow.Cells[column.Index].Value;
-                    }
-                    rows.Add(row);
-                }
-                try
-                {
-                    MiniExcel.SaveAs(fileName, rows, overwriteFile: true);
-                }
-                catch (Exception ex)
-                {
-                    msg = "Cannot write " + fileName + ": " + ex.Message;
-                    return false;
-                }
             }
-            OutputLog.LOG("Saved " + items.Count + " rows in " + fileName);
+            return true;
+        }
+
+        /// <summary>
+        /// Saves the rows and columns of a grid as one worksheet, as the grid shows them.
+        /// </summary>
+        public bool SaveGrid(string fileName, DataGridView grid, out string msg)
+        {
+            msg = "";
+            if (grid.Columns.Count == 0)
+            {
+                msg = "No columns to save in " + fileName;
+                return false;
+            }
+            List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
+            foreach (DataGridViewRow gridRow in grid.Rows)
+            {
+                if (gridRow.IsNewRow)
+                    continue;
+                Dictionary<string, object> row = new Dictionary<string, object>();
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    // Headers repeat across domain columns, so a repeated one gets its
+                    // position appended to stay a separate column.
+                    string header = row.ContainsKey(column.HeaderText) ? column.HeaderText + " (" + column.Index + ")" : column.HeaderText;
+                    row[header] = gridRow.Cells[column.Index].Value;
+                }
+                rows.Add(row);
+            }
+            try
+            {
+                MiniExcel.SaveAs(fileName, rows, overwriteFile: true);
+            }
+            catch (Exception ex)
+            {
+                msg = "Cannot write " + fileName + ": " + ex.Message;
+                return false;
+            }
+            OutputLog.LOG("Saved " + rows.Count + " rows in " + fileName);
             return true;
         }
     }

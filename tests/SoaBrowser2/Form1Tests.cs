@@ -63,7 +63,7 @@ public class Form1Tests
     }
 
     [Fact]
-    public void SaveToExcel_WritesTheApplicationsWithAndWithoutProperties()
+    public void SaveToExcel_WritesTheApplicationsWithAndWithoutPropertiesAndTheApis()
     {
         string plain = Path.Combine(m_app.WorkDir, "apps.xlsx"), withProps = Path.Combine(m_app.WorkDir, "appsP.xlsx");
         var apps = SoaBrowser.AllApplications.ConvertAll(a => (ComponentEntity)a);
@@ -74,6 +74,12 @@ public class Form1Tests
         Assert.Contains(rows, r => Equals(r["Name"], apps[0].Name));
         int propColumns = MiniExcel.Query(withProps, useHeaderRow: true).Cast<IDictionary<string, object>>().First().Count;
         Assert.True(propColumns > rows[0].Count);
+        // The APIs tab saves its grid as shown.
+        string apis = Path.Combine(m_app.WorkDir, "apis.xlsx");
+        click("buttonRefresh6");
+        var grid = item<DataGridView>("dataGridServices");
+        Assert.True(m_app.Ui(() => new UtilExcel().SaveGrid(apis, grid, out _)));
+        Assert.Equal(m_app.Ui(() => grid.Rows.Count), MiniExcel.Query(apis, useHeaderRow: true).Count());
     }
 
     [Fact]
