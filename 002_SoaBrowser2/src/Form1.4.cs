@@ -191,7 +191,7 @@ namespace SoaBrowser2 {
                 // Inside the work directory only the file name is shown; otherwise the full path
                 // is shown so the user can tell which file is in use.
                 var localDbName = DbComparator.IsUsingDbDirectory(DatabaseSettings.Default.LastDatabase, Properties.Settings.Default.WorkDirectory) ? System.IO.Path.GetFileName(DatabaseSettings.Default.LastDatabase) : DatabaseSettings.Default.LastDatabase;
-                var differenceFound = "The database " + DbComparator.ServerDbDate + " published on SoaScapeWeb (created " + DbComparator.ServerDbDate + ") is different than the currently used database " + localDbName + " (created " + lastLocalSaveDateTime + ")";
+                var differenceFound = "The database " + DbComparator.ServerDbName + " published on SoaScapeWeb (created " + DbComparator.ServerDbDate + ") is different than the currently used database " + localDbName + " (created " + lastLocalSaveDateTime + ")";
                 OutputLog.LOG(differenceFound);
                 if (FsB.PROMPT(differenceFound + "\r\n\r\nDo you want to swich to the latest published database?", MessageBoxButtons.YesNo, "DATABASE CHANGE") == DialogResult.Yes) {
                     success = dbComparator.DownloadDatabase(Properties.Settings.Default.SoaScapeWebUrl, Properties.Settings.Default.WorkDirectory, out downloadPath, m_authentication);
