@@ -31,7 +31,9 @@ public class TestMaster : FormMaster
         UserSettings.InitializeSettings(new() { ["General"] = new GuiSettings() }, []);
     }
     public override void SaveArchiSettings() { }
-    public override string GetWorkDirectory() => Path.GetTempPath();
+    // A work folder of the tests' own with the LOG subfolder the forms' browsers expect.
+    private static readonly string s_workDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "soagui-tests", "LOG")).Parent.FullName + Path.DirectorySeparatorChar;
+    public override string GetWorkDirectory() => s_workDir;
     protected override void SetWorkDirectory(string path) { }
     public override StringCollection GetAllFormsLayouts() => s_layouts;
     public override void SaveAllFormsLayouts(StringCollection layouts) => s_layouts = layouts;
