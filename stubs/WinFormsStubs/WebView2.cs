@@ -125,11 +125,7 @@ namespace Microsoft.Web.WebView2.Core
 
     public class CoreWebView2EnvironmentOptions
     {
-        public CoreWebView2EnvironmentOptions(string additionalBrowserArguments = null)
-        {
-            AdditionalBrowserArguments = additionalBrowserArguments;
-        }
-        public string AdditionalBrowserArguments { get; }
+        public CoreWebView2EnvironmentOptions(string additionalBrowserArguments = null) { }
         public bool AllowSingleSignOnUsingOSPrimaryAccount { get; set; }
     }
 
