@@ -487,6 +487,8 @@ namespace SoaBrowser2
                 redisplayAssetsTree();
             if (m_redisplayRequestingTab == null || m_redisplayRequestingTab != tabInterconnections)
                 redisplayInterconnectionsTree();
+            if (m_redisplayRequestingTab == null || m_redisplayRequestingTab != tabApis)
+                redisplayServiceGrid();
             m_redisplayRequestingTab = null;
         }
         private void menuSoaScape_Click(object sender, EventArgs e)

@@ -484,7 +484,10 @@ namespace SoaBrowser2 {
             // the user confirmed or cancelled it.
             if (Properties.Settings.Default.CheckPublishedDB == true) {
                 var dbComparator = new DbComparator();
-                comparePublishedDB(dbComparator);
+                if (comparePublishedDB(dbComparator)) {
+                    getDatabaseOrClose();
+                    redisplayAfterReload();
+                }
             }
         }
 
@@ -501,7 +504,21 @@ namespace SoaBrowser2 {
             // local copy already matches, it stays open.
             if (comparePublishedDB(dbComparator)) {
                 getDatabaseOrClose();
+                redisplayAfterReload();
             }
+        }
+
+        /// <summary>
+        /// Redraws the views after a reload, as menuLoadDB_Click does after its load; nothing is
+        /// left to redraw when the form closed because no database was chosen.
+        /// </summary>
+        private void redisplayAfterReload() {
+            if (FsB.MasterForm == null) {
+                return;
+            }
+            setToggleEnable();
+            initInterconnectionsTab();
+            redisplayAll();
         }
 
         private void docBrowser_NavigationCompleted(object sender, CoreWebView2NavigationCompletedEventArgs e) {

@@ -24,9 +24,9 @@ namespace SoaGui
         {
             m_given = entities;
             m_nodes.AddRange(entities);
+            bool inDomain = realm == Realm.Deployed && domain != null;
             foreach (AgentEntity agent in entities)
             {
-                bool inDomain = realm == Realm.Deployed && domain != null;
                 var consumed = inDomain ? agent.ServicesConsumedInDomain(domain) : agent.ConsumedServices;
                 foreach (ServiceEntity svc in consumed.Where(s => s.Application != null))
                     addLink(m_links, agent, nodeFor(svc.Application), svc.Name);
@@ -37,7 +37,7 @@ namespace SoaGui
                     foreach (var peer in agent.GetAllNonApiConnected(con, out _, realm, domain))
                         addLink(m_dataLinks, agent, nodeFor(peer.Item1), con.Name);
             }
-            Text = "Dependencies" + (domain == null ? "" : " in " + domain.Name);
+            Text = "Dependencies" + (inDomain ? " in " + domain.Name : "");
             Icon = FsB.GetIcon();
             BackColor = Color.White;
             ClientSize = new Size(1000, 700);

@@ -19,7 +19,9 @@ public class ApplEntity : ComponentEntity
     /// <summary>List the contacts among the properties.</summary>
     public static bool ShowContactsAsProperties { get; set; }
     /// <summary>The loaded database has add-on properties.</summary>
-    public static bool HasAddOnProperties { get; internal set; }
+    public static bool HasAddOnProperties => AddOnKeys.Count > 0;
+    /// <summary>Every add-on key of the loaded database: one column each for every application.</summary>
+    internal static List<string> AddOnKeys { get; set; } = [];
 
     private string m_version;
     /// <summary>Version label (a deployment gives its version's).</summary>
@@ -132,7 +134,8 @@ public class ApplEntity : ComponentEntity
         if (ShowContactsAsProperties)
             fields.Add(new GridEntry("contacts", "Contacts", GridCellCode.Text, string.Join(", ", GetOwnContacts().Select(c => c.Email))));
         if (DisplayAddOnProperties)
-            fields.AddRange(Application.m_addOns.Select(kv => new GridEntry("addon_" + kv.Key, kv.Key, GridCellCode.String, kv.Value)));
+            fields.AddRange(AddOnKeys.Select(k => new GridEntry("addon_" + k, k, GridCellCode.String,
+                Application.m_addOns.TryGetValue(k, out var value) ? value : "")));
         return fields;
     }
 

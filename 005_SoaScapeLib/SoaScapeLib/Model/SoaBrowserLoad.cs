@@ -48,8 +48,10 @@ public static partial class SoaBrowser
         s_connectors.Clear(); s_deployedConnectors.Clear(); s_byId.Clear();
         Housekeeping.LastSaveTimeDate = null;
         Housekeeping.ProductVersionDB = null;
-        ApplEntity.HasAddOnProperties = false;
+        ApplEntity.AddOnKeys = [];
     }
+
+    private static readonly Dictionary<string, ServiceDomainEntity> s_domainsByName = [];
 
     private static readonly JsonSerializerOptions s_jsonOptions = new()
     {
@@ -156,11 +158,26 @@ public static partial class SoaBrowser
             return e;
         }
 
+        /// <summary>
+        /// A domain keeps its object from load to load (by name), so that what holds a domain of
+        /// the previous load, such as the tree choices, holds the same domain of this one.
+        /// </summary>
+        private static ServiceDomainEntity domain(Rec r)
+        {
+            if (!s_domainsByName.TryGetValue(r.Name ?? "", out var dom))
+                s_domainsByName[r.Name ?? ""] = dom = new ServiceDomainEntity();
+            dom.Id = r.Id; dom.Name = r.Name; dom.Description = r.Description;
+            dom.m_deployed.Clear(); dom.m_gateways.Clear();
+            if (r.Id != null)
+                s_byId[r.Id] = dom;
+            return dom;
+        }
+
         public void Run()
         {
             Housekeeping.LastSaveTimeDate = db.Housekeeping.LastSaveTimeDate;
             Housekeeping.ProductVersionDB = db.Housekeeping.ProductVersion;
-            s_domains.AddRange(db.ServiceDomains.Select(makePlain<ServiceDomainEntity>));
+            s_domains.AddRange(db.ServiceDomains.Select(domain));
             foreach (Rec r in db.Administrators)
                 make<AdministratorEntity>(r, null, Realm.Backlog).Email = r.Email;
             foreach (Rec r in db.Hosts)
@@ -217,7 +234,7 @@ public static partial class SoaBrowser
                 registryEndpoint(r);
             foreach (var (ep, rec) in m_endpoints.Where(x => x.rec.Policy != null))
                 ep.Tag = policy(ep, rec.Policy);
-            ApplEntity.HasAddOnProperties = s_apps.Any(a => a.m_addOns.Count > 0);
+            ApplEntity.AddOnKeys = s_apps.SelectMany(a => a.m_addOns.Keys).Distinct().ToList();
         }
 
         private void application(Rec a, BusinessUnitEntity bu)
