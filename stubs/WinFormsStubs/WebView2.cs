@@ -86,8 +86,7 @@ namespace Microsoft.Web.WebView2.WinForms
         {
             m_current = index;
             Uri uri = m_history[index];
-            NavigationStarting?.Invoke(this, new CoreWebView2NavigationStartingEventArgs(uri.AbsoluteUri));
-            bool ok = true;
+            NavigationStarting?.Invoke(this, new CoreWebView2NavigationStartingEventArgs());
             string text;
             try
             {
@@ -100,11 +99,10 @@ namespace Microsoft.Web.WebView2.WinForms
             }
             catch (Exception ex)
             {
-                ok = false;
                 text = uri.AbsoluteUri + Environment.NewLine + ex.Message;
             }
             m_text.Text = text;
-            NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs(ok));
+            NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs());
         }
     }
 }
@@ -113,14 +111,10 @@ namespace Microsoft.Web.WebView2.Core
 {
     public class CoreWebView2NavigationStartingEventArgs : EventArgs
     {
-        public CoreWebView2NavigationStartingEventArgs(string uri) { Uri = uri; }
-        public string Uri { get; }
     }
 
     public class CoreWebView2NavigationCompletedEventArgs : EventArgs
     {
-        public CoreWebView2NavigationCompletedEventArgs(bool isSuccess) { IsSuccess = isSuccess; }
-        public bool IsSuccess { get; }
     }
 
     public class CoreWebView2EnvironmentOptions
@@ -131,8 +125,7 @@ namespace Microsoft.Web.WebView2.Core
 
     public class CoreWebView2Environment
     {
-        private CoreWebView2Environment(string userDataFolder) { UserDataFolder = userDataFolder; }
-        public string UserDataFolder { get; }
+        private CoreWebView2Environment() { }
 
         /// <summary>
         /// Makes the user data folder, as the browser does on its first start.
@@ -141,7 +134,7 @@ namespace Microsoft.Web.WebView2.Core
         {
             if (!string.IsNullOrEmpty(userDataFolder))
                 Directory.CreateDirectory(userDataFolder);
-            return Task.FromResult(new CoreWebView2Environment(userDataFolder));
+            return Task.FromResult(new CoreWebView2Environment());
         }
     }
 

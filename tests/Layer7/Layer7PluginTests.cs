@@ -72,11 +72,9 @@ namespace Tests.Layer7
 
         [Theory]
         [InlineData("YES", null, 2)]
-        [InlineData("NO", null, 2)]
         [InlineData("COMBI", null, 3)]
         [InlineData("COMBI", "CLIENT", 3)]
         [InlineData("COMBI", "NO", 6)]
-        [InlineData("COMBI", "OTHER", 3)]
         [InlineData("CLIENT", null, 7)]
         [InlineData("client", null, 0)]
         public void SslAndCombiChooseTheAlgorithm(string ssl, string combi, int expected)

@@ -34,6 +34,7 @@ public sealed class AppFixture : IDisposable
         global::SoaBrowser2.Properties.Settings.Default.OpenDatabaseDialog = false;
         global::SoaBrowser2.Properties.Settings.Default.CheckPublishedDB = false;
         DatabaseSettings.Default.LastDatabase = SampleDb;
+        DatabaseSettings.Default.DatabaseDirectory = Path.GetDirectoryName(SampleDb);
         HiddenSettings.Default.FormsLayout = null;
         HiddenSettings.Default.TreeDisplayChoices = null;
 
@@ -46,7 +47,10 @@ public sealed class AppFixture : IDisposable
             Thread.Sleep(100);
             Form = FsB.MasterForm as Form1;
         }
-        // Invoke runs once the Shown handler (work folder, database, first display) is done.
+        // Once the Shown handler has begun, an Invoke runs after it (work folder, database, first
+        // display) is done.
+        for (int i = 0; i < 600 && !Field<bool>("m_activated"); i++)
+            Thread.Sleep(100);
         Ui(() => 0);
     }
 
@@ -110,6 +114,13 @@ public sealed class AppFixture : IDisposable
         if (failure != null)
             throw new InvalidOperationException("the action failed: " + failure.GetBaseException().Message, failure);
         return met;
+    }
+
+    /// <summary>Answers Mono's open or save file dialog: path in its file name box, then its Open or Save button.</summary>
+    public static void ChooseFile(Form dlg, string path)
+    {
+        All(dlg).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+        All(dlg).OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open")).PerformClick();
     }
 
     public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));

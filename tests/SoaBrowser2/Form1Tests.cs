@@ -43,6 +43,7 @@ public class Form1Tests
         Assert.True(Directory.Exists(Path.Combine(m_app.WorkDir, "LOG")) && Directory.Exists(Path.Combine(m_app.WorkDir, "SpecialReports")));
         Assert.Equal("DB: " + Path.GetFileName(m_app.SampleDb), m_app.Ui(() => item<ToolStripStatusLabel>("labelDbName").Text));
         Assert.Equal("Using DB saved on: " + Housekeeping.LastSaveTimeDate, m_app.Ui(() => item<ToolStripLabel>("labelDateDB").Text));
+        Assert.True(m_app.Ui(() => item<DataGridView>("dataGridServices").Rows.Count) > 0);
     }
 
     [Fact]
@@ -63,23 +64,123 @@ public class Form1Tests
     }
 
     [Fact]
-    public void SaveToExcel_WritesTheApplicationsWithAndWithoutPropertiesAndTheApis()
+    public void SaveToExcel_WritesTheApplicationsWithPropertiesAndTheApis()
     {
-        string plain = Path.Combine(m_app.WorkDir, "apps.xlsx"), withProps = Path.Combine(m_app.WorkDir, "appsP.xlsx");
-        var apps = SoaBrowser.AllApplications.ConvertAll(a => (ComponentEntity)a);
-        Assert.True((bool)m_app.Call("doSaveExcel", apps, false, plain, false));
-        Assert.True((bool)m_app.Call("doSaveExcel", apps, true, withProps, true));
-        var rows = MiniExcel.Query(plain, useHeaderRow: true).Cast<IDictionary<string, object>>().ToList();
-        Assert.Equal(apps.Count, rows.Count);
-        Assert.Contains(rows, r => Equals(r["Name"], apps[0].Name));
-        int propColumns = MiniExcel.Query(withProps, useHeaderRow: true).Cast<IDictionary<string, object>>().First().Count;
-        Assert.True(propColumns > rows[0].Count);
+        string apps = Path.Combine(m_app.WorkDir, "apps.xlsx"), apis = Path.Combine(m_app.WorkDir, "apis.xlsx");
+        m_app.Dialogs(() => item<ToolStripItem>("toolSaveExcel").PerformClick(), dlg =>
+        {
+            if (dlg is FormSaveExcel)
+            {
+                ((CheckBox)dlg.Controls["checkProperties"]).Checked = true;
+                ((Button)dlg.Controls["buttonOK"]).PerformClick();
+            }
+            else
+                AppFixture.ChooseFile(dlg, apps);
+        });
+        var rows = MiniExcel.Query(apps, useHeaderRow: true).Cast<IDictionary<string, object>>().ToList();
+        Assert.Equal(SoaBrowser.AllApplications.Count, rows.Count);
+        Assert.Contains(rows, r => Equals(r["Name"], "Billing") && Equals(r["Criticality"], "Medium"));
+
         // The APIs tab saves its grid as shown.
-        string apis = Path.Combine(m_app.WorkDir, "apis.xlsx");
-        click("buttonRefresh6");
-        var grid = item<DataGridView>("dataGridServices");
-        Assert.True(m_app.Ui(() => new UtilExcel().SaveGrid(apis, grid, out _)));
-        Assert.Equal(m_app.Ui(() => grid.Rows.Count), MiniExcel.Query(apis, useHeaderRow: true).Count());
+        m_app.Dialogs(() => item<ToolStripItem>("toolSaveSrvExcel").PerformClick(), dlg => AppFixture.ChooseFile(dlg, apis));
+        Assert.Equal(m_app.Ui(() => item<DataGridView>("dataGridServices").Rows.Count), MiniExcel.Query(apis, useHeaderRow: true).Count());
+    }
+
+    /// <summary>
+    /// A second database: the sample with Order Portal renamed to Web Shop, Invoice API to Billing
+    /// API, and an add-on key that only Ledger, a later application, has.
+    /// </summary>
+    private string secondDatabase()
+    {
+        string path = Path.Combine(m_app.WorkDir, "DB", "Second.json");
+        File.WriteAllText(path, File.ReadAllText(m_app.SampleDb).Replace("\"Order Portal\"", "\"Web Shop\"").Replace("\"Invoice API\"", "\"Billing API\"")
+            .Replace("\"Name\": \"Ledger\",", "\"Name\": \"Ledger\", \"AddOns\": { \"Owner\": \"Finance\" },"));
+        return path;
+    }
+
+    private void loadSample()
+    {
+        m_app.Ui(() => DatabaseSettings.Default.LastDatabase = m_app.SampleDb);
+        Assert.True((bool)m_app.Call("getDatabase", true, false));
+        m_app.Call("redisplayAll");
+    }
+
+    private List<string> cells(string grid, string column) =>
+        m_app.Ui(() => item<DataGridView>(grid).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].Value as string).ToList());
+
+    [Fact]
+    public void LoadDB_RedrawsEveryViewWithTheChosenDatabase()
+    {
+        string second = secondDatabase();
+        try
+        {
+            m_app.Dialogs(() => item<ToolStripItem>("menuLoadDB").PerformClick(), dlg =>
+            {
+                ((ListBox)dlg.Controls["listDatabases"]).SelectedItem = second;
+                ((Button)dlg.Controls["buttonOpen"]).PerformClick();
+            });
+            Assert.Contains("Web Shop", cells("dataGridApplications", "name"));
+            Assert.DoesNotContain("Order Portal", cells("dataGridApplications", "name"));
+            Assert.Contains("Billing API", cells("dataGridServices", "name"));
+            // The same domains in the new load: the tree's view choice still shows the deployments.
+            Assert.Contains(m_app.Ui(() => nodes(item<TreeView>("treeView1").Nodes).ToList()), n => n.Tag is ApplEntity { EntityRealm: Realm.Deployed });
+        }
+        finally
+        {
+            loadSample();
+        }
+    }
+
+    [Fact]
+    public void PropertiesToggle_ShowsEveryAddOnKeyOfTheDatabaseForEveryApplication()
+    {
+        m_app.Ui(() => DatabaseSettings.Default.LastDatabase = secondDatabase());
+        try
+        {
+            Assert.True((bool)m_app.Call("getDatabase", true, false));
+            m_app.Call("redisplayAll");
+            click("togglePropAppl");
+            var names = cells("dataGridApplications", "name");
+            Assert.Equal("Finance", cells("dataGridApplications", "addon_Owner")[names.IndexOf("Ledger")]);
+            Assert.Equal("Medium", cells("dataGridApplications", "addon_Criticality")[names.IndexOf("Billing")]);
+            Assert.Equal("", cells("dataGridApplications", "addon_Owner")[names.IndexOf("Billing")]);
+        }
+        finally
+        {
+            loadSample();
+        }
+    }
+
+    [Fact]
+    public void CheckPublished_DownloadsTheNewerPublishedDatabaseAndShowsIt()
+    {
+        string pub = Directory.CreateDirectory(Path.Combine(m_app.WorkDir, "pub")).FullName;
+        File.WriteAllText(Path.Combine(pub, "Published.json"), File.ReadAllText(secondDatabase()).Replace(Housekeeping.LastSaveTimeDate, "2026-12-01T08:00:00"));
+        var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        var server = new SoaScapeWeb.Server(port, pub);
+        server.Start();
+        var settings = global::SoaBrowser2.Properties.Settings.Default;
+        try
+        {
+            settings.SoaScapeWebUrl = "http://127.0.0.1:" + port + "/api";
+            settings.PublishedDbUrl = "http://127.0.0.1:" + port + "/PublishedDB/Published.json";
+            settings.CheckPublishedDB = true;
+            m_app.Call("setAuthParams", new SoaScapeAuth("default") { IntegratedAuth = true });
+            var met = m_app.Dialogs(() => item<ToolStripItem>("menuCheckPublished").PerformClick(), dlg => dlg.DialogResult = DialogResult.Yes);
+            Assert.Contains(met, m => m.text.Contains("DATABASE CHANGE"));
+            Assert.Equal("DB: Published.json", m_app.Ui(() => item<ToolStripStatusLabel>("labelDbName").Text));
+            Assert.Equal("Using DB saved on: 2026-12-01T08:00:00", m_app.Ui(() => item<ToolStripLabel>("labelDateDB").Text));
+            Assert.Contains("Web Shop", cells("dataGridApplications", "name"));
+        }
+        finally
+        {
+            server.Stop();
+            settings.CheckPublishedDB = false;
+            loadSample();
+        }
     }
 
     [Fact]
@@ -140,15 +241,25 @@ public class Form1Tests
     }
 
     [Fact]
-    public void ArchiMate_OpensFromTheSoaScapeMenu()
+    public void ArchiMate_ExportsAllAndImportsTheExportWithAFullMatch()
     {
-        // The menu tags became the form types they open.
-        Assert.Equal(typeof(Form1), m_app.Ui(() => item<ToolStripMenuItem>("menuMaster").Tag));
-        Assert.Equal(typeof(FormArchi2), m_app.Ui(() => item<ToolStripMenuItem>("menuArchi").Tag));
+        string file = Path.Combine(m_app.WorkDir, "model.xml");
         m_app.Dialogs(() => item<ToolStripItem>("menuArchi").PerformClick());
-        Form archi = m_app.Ui(() => Application.OpenForms.OfType<FormArchi2>().FirstOrDefault());
-        Assert.NotNull(archi);
-        m_app.Ui(() => archi.Close());
+        Form archi = m_app.Ui(() => Application.OpenForms.OfType<FormArchi2>().First());
+        ToolStripItem archiItem(string name) => (ToolStripItem)typeof(FormArchi2).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(archi);
+        try
+        {
+            m_app.Dialogs(() => archiItem("menuExportXmlAll").PerformClick(), dlg => AppFixture.ChooseFile(dlg, file));
+            Assert.True(File.Exists(file));
+            m_app.Dialogs(() => archiItem("toolImportXml").PerformClick(), dlg => AppFixture.ChooseFile(dlg, file));
+            m_app.Dialogs(() => AppFixture.All(archi).OfType<Button>().First(b => b.Name == "buttonContinue").PerformClick());
+            Assert.True(ArchiMateExchange.ArchiReconciler.TallyMatchedElements() > 0);
+            Assert.Equal(0, ArchiMateExchange.ArchiReconciler.TallyNewElements() + ArchiMateExchange.ArchiReconciler.TallyUnmatchedElements());
+        }
+        finally
+        {
+            m_app.Ui(() => archi.Close());
+        }
     }
 
     [Fact]
@@ -191,9 +302,7 @@ public class Form1Tests
         }
         finally
         {
-            m_app.Ui(() => DatabaseSettings.Default.LastDatabase = m_app.SampleDb);
-            Assert.True((bool)m_app.Call("getDatabase", true, false));
-            m_app.Call("redisplayAll");
+            loadSample();
         }
     }
 

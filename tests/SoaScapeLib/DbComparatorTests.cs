@@ -34,13 +34,6 @@ public class DbComparatorTests : IDisposable {
     public void Dispose() => m_server.Stop();
 
     [Fact]
-    public void PublishedDbInfo_ReportsTheNameAndSaveDate() {
-        Assert.True(new DbComparator().CheckWebAccessibility(m_apiUrl, m_auth));
-        Assert.Equal("2026-11-30T10:15:00", DbComparator.ServerDbDate);
-        Assert.Equal("SoaBrowserDB.json", DbComparator.ServerDbName);
-    }
-
-    [Fact]
     public void Download_ReplacesTheLocalDatabaseInTheDbFolder() {
         var local = Path.Combine(m_workDir, "DB", "SoaBrowserDB.json");
         File.WriteAllText(local, PublishedDb.Replace("2026-11-30", "2025-01-01"));

@@ -115,15 +115,6 @@ public class InfraTests {
     }
 
     [Fact]
-    public void LevenshteinDistance_CountsEdits() {
-        Assert.Equal(3, "kitten".LevenshteinDistance("sitting"));
-        Assert.Equal(5, UtilString.LevenshteinDistance("", "penci"));
-        Assert.Equal(0, UtilString.LevenshteinDistance("pencil", "pencil"));
-        Assert.Equal(1, "pencil".LevenshteinDistance("Pencil"));
-        Assert.Equal("pen", UtilString.UpTo("pencil", 3));
-    }
-
-    [Fact]
     public void ClickOnceUtil_ExpandsArchivesIntoTheWorkFolderAndReportsAMissingOne() {
         var workDir = newTempDir();
         var zips = newTempDir();

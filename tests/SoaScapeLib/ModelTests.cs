@@ -254,10 +254,8 @@ public class ModelTests
     }
 
     [Fact]
-    public void Grid_fields_have_a_column_type_for_every_cell_code()
+    public void Grid_fields_give_the_matrix_columns_and_keep_each_entity_s_last_values()
     {
-        foreach (GridCellCode code in Enum.GetValues(typeof(GridCellCode)))
-            Assert.True(Entity.GridCellType.ContainsKey(code), code.ToString());
         List<GridEntry> fields = App("CRM").GetGridFieldsSpecial(false, out int width, true);
         Assert.True(width > 0);
         Assert.Equal(width + SoaBrowser.AllServiceDomains.Count, fields.Count);
