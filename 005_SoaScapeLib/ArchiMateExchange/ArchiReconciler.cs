@@ -324,14 +324,18 @@ namespace ArchiMateExchange
                     merged.Elements.Add(f);
                     s_fromFile.Add(f);
                 }
+                HashSet<string> fileIds = new HashSet<string>(merged.Elements.Select(f => f.Identifier));
                 foreach (ArchiElement s in soa.Elements.Where(s => !toMerged.ContainsKey(s)))
                 {
                     toMerged[s] = s;
+                    // A new element does not take the identifier of a file element that stays.
+                    if (fileIds.Contains(s.Identifier)) s.Identifier = "id-" + ArchiBuilder.Hash("new|" + s.Identifier);
                     addTo(NewComponentElements, NewElements, s);
                     merged.Elements.Add(s);
                 }
 
-                foreach (ArchiRelation r in soa.Relations) { r.Source = toMerged[r.Source]; r.Target = toMerged[r.Target]; }
+                // Relations join the merged elements; their identifiers follow the merged identifiers.
+                foreach (ArchiRelation r in soa.Relations) { r.Source = toMerged[r.Source]; r.Target = toMerged[r.Target]; r.Identifier = "id-" + ArchiBuilder.Hash(relationKey(r)); }
                 ILookup<string, ArchiRelation> soaRels = soa.Relations.ToLookup(relationKey);
                 HashSet<ArchiRelation> used = new HashSet<ArchiRelation>();
                 foreach (ArchiRelation r in s_file.Relations)

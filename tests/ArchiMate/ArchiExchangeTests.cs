@@ -115,6 +115,32 @@ public class ArchiExchangeTests : IDisposable
     }
 
     [Fact]
+    public void A_renamed_element_of_a_file_without_uuids_comes_back_new_under_its_own_identifier()
+    {
+        Assert.True(SoaBrowser.LoadDB(Sample, false), SoaBrowser.LastError); // no export UUIDs
+        DeserializeExchangeSettings([null, null], out ArchiRepDef def, out _, out _);
+        string file = Export(def, VERSION.Archi5_10);
+        XDocument doc = XDocument.Load(file);
+        XNamespace ns = doc.Root.Name.Namespace, xsi = "http://www.w3.org/2001/XMLSchema-instance";
+        XElement named(string name) => doc.Descendants(ns + "element").Single(e => e.Element(ns + "name").Value == name);
+        named("Email Relay").Element(ns + "name").Value = "Mail Gateway";
+        string gone = named("Stock API").Attribute("identifier").Value;
+        doc.Descendants(ns + "relationship").Where(r => r.Attribute("source").Value == gone || r.Attribute("target").Value == gone).Remove();
+        named("Stock API").Remove();
+        doc.Descendants(ns + "elements").Single().Add(new XElement(ns + "element", new XAttribute("identifier", "id-user"),
+            new XAttribute(xsi + "type", "Node"), new XElement(ns + "name", "Mainframe")));
+        doc.Save(file);
+
+        Import(file, true);
+        Assert.Equal([29, 3], new[] { ArchiReconciler.MatchedRelations.Count, ArchiReconciler.NewRelations.Count });
+        string merged = Path.Combine(m_dir, "merged.xml");
+        Assert.True(ArchiReconciler.SaveXML(merged, ArchiReconciler.ImportChoices, VERSION.Archi5_10), ArchiReconciler.LastError);
+        List<string> ids = XDocument.Load(merged).Descendants().Select(x => (string)x.Attribute("identifier")).Where(i => i != null).ToList();
+        Assert.Equal(ids.Count, ids.Distinct().Count());
+        Assert.True(ArchiReconciler.LoadXml(merged), ArchiReconciler.LastError);
+    }
+
+    [Fact]
     public void A_file_without_SoaScape_data_merges_by_name_under_a_surrogate_definition()
     {
         ArchiRepDef def = RuntimeDef();
