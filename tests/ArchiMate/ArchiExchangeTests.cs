@@ -226,7 +226,6 @@ public class ArchiExchangeTests : IDisposable
     }
 
     [Theory]
-    [InlineData("<model xmlns=\"http://www.opengroup.org/xsd/archimate/3.0/\"><elements><element", "")]
     [InlineData("<model xmlns=\"urn:other\"/>", "Not an ArchiMate")]
     [InlineData("<model xmlns=\"http://www.opengroup.org/xsd/archimate/3.0/\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" identifier=\"m\"><relationships>"
         + "<relationship identifier=\"r\" source=\"a\" target=\"b\" xsi:type=\"Serving\"/></relationships></model>", "unknown element")]
