@@ -833,6 +833,7 @@ namespace SoaGui
             setIntermediaryRep();
 
             m_exSettingsCurrent.ApplRep.OwnershipIncluded = checkOwnership.Checked;
+            m_exSettingsCurrent.ExportApplicationsOnly(!checkApiConn.Checked);
         }
 
         private void collectRealmSettings()

@@ -73,12 +73,11 @@ namespace ArchiMateExchange
             catch (JsonException) { return null; }
         }
 
-        /// <summary>Deep copy, including the session's export switches.</summary>
+        /// <summary>Deep copy, with the session's export switches but applications-only, which is the window's.</summary>
         public ArchiRepDef Spawn()
         {
             ArchiRepDef copy = FromJSON(ToJSON());
             copy.m_noExport = m_noExport;
-            copy.m_applicationsOnly = m_applicationsOnly;
             copy.m_surrogate = m_surrogate;
             return copy;
         }
