@@ -331,7 +331,7 @@ namespace SoaGui
             initImport();
             // Rebuilds the ArchiMate model from SoaScape for the currently selected version,
             // discarding any imported content, before the grids are redrawn.
-            ArchiReconciler.BuildCleanArchiFromSoaScape(getArchiVersion());
+            ArchiReconciler.BuildCleanArchiFromSoaScape(getArchiVersion(), m_exSettingsCurrent);
             redisplay();
             
 

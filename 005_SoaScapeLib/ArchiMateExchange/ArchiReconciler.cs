@@ -99,14 +99,14 @@ namespace ArchiMateExchange
 
         //================================================================= build, subset, verify
 
-        /// <summary>Discards any imported model and subset, and builds the model from SoaScape alone.</summary>
-        public static void BuildCleanArchiFromSoaScape(VERSION v)
+        /// <summary>Discards any imported model and subset, and builds the model from SoaScape alone under def (the window's).</summary>
+        public static void BuildCleanArchiFromSoaScape(VERSION v, ArchiRepDef def)
         {
             s_version = v;
             s_file = null; s_fileName = null; s_merged = null; s_subset = null;
             ImportChoices = null;
             LastError = "";
-            buildClean(s_def);
+            buildClean(def);
         }
 
         /// <summary>Builds from SoaScape; every element and relation is new.</summary>
@@ -132,8 +132,7 @@ namespace ArchiMateExchange
 
         /// <summary>
         /// Checks a definition before export: false (or ok false) blocks the export with the
-        /// reason in message; a message with ok true holds warnings. The definition becomes the
-        /// current one for later builds.
+        /// reason in message; a message with ok true holds warnings.
         /// </summary>
         public static bool VerifyExportChoices(ArchiRepDef def, out string message, out bool ok, VERSION v)
         {
@@ -145,7 +144,6 @@ namespace ArchiMateExchange
             { message = "A RUNTIME export needs a service domain."; return true; }
 
             ok = true;
-            s_def = def;
             List<string> warnings = new List<string>();
             if (def.Runtime && def.IntermediariesIncluded && !def.ApiRep.EndpointsIncluded && !def.m_applicationsOnly)
                 warnings.Add("Intermediaries are exported only together with endpoints.");

@@ -34,7 +34,7 @@ public class ArchiExchangeTests : IDisposable
     /// <summary>Exports as the form does: rebuild, verify, save.</summary>
     private string Export(ArchiRepDef def, VERSION v, string name = "model.xml")
     {
-        ArchiReconciler.BuildCleanArchiFromSoaScape(v);
+        ArchiReconciler.BuildCleanArchiFromSoaScape(v, def);
         Assert.True(ArchiReconciler.VerifyExportChoices(def, out string message, out bool ok, VERSION.Archi5_10), message);
         Assert.True(ok, message);
         string file = Path.Combine(m_dir, name);
@@ -45,7 +45,7 @@ public class ArchiExchangeTests : IDisposable
     /// <summary>Imports and merges as the form does when the file's definition is honoured.</summary>
     private static void Import(string file, bool matchByUuid)
     {
-        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10);
+        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10, new ArchiRepDef());
         Assert.True(ArchiReconciler.LoadXml(file), ArchiReconciler.LastError);
         Assert.True(ArchiReconciler.ProcessModelFromXml(file, matchByUuid, ArchiReconciler.ImportChoices.ApplRep.OwnershipIncluded), ArchiReconciler.LastError);
     }
@@ -149,7 +149,7 @@ public class ArchiExchangeTests : IDisposable
         int elements = ArchiReconciler.TallyNewElements(), relations = ArchiReconciler.NewRelations.Count;
         Assert.DoesNotContain("SoaScape UUID", File.ReadAllText(file));
 
-        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10);
+        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10, def);
         Assert.True(ArchiReconciler.LoadXml(file));
         Assert.Null(ArchiReconciler.ImportChoices);
         ArchiRepDef surrogate = def.SpawnAsSurrogate();
@@ -168,7 +168,7 @@ public class ArchiExchangeTests : IDisposable
     public void Csv_export_writes_the_three_Archi_files_with_the_prefix()
     {
         ArchiRepDef def = RuntimeDef();
-        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10);
+        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10, def);
         Assert.True(ArchiReconciler.SaveCsvAll(def, m_dir, "nw_"), ArchiReconciler.LastError);
         string[] elements = File.ReadAllLines(Path.Combine(m_dir, "nw_elements.csv"));
         string[] relations = File.ReadAllLines(Path.Combine(m_dir, "nw_relations.csv"));
@@ -195,7 +195,7 @@ public class ArchiExchangeTests : IDisposable
     public void Subset_and_applications_only_limit_what_is_written()
     {
         ArchiRepDef def = RuntimeDef();
-        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10);
+        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10, def);
         ApplEntity crm = SoaBrowser.GetServiceDomain("PROD").DeployedApplications.First(a => a.Name == "CRM");
         ArchiReconciler.SetSubset(new ArchiSubsetDef(ExportSubset.TopLevelSelected) { Applications = [crm], SelectedApps = [crm], Services = crm.Services });
         string file = Path.Combine(m_dir, "subset.xml");
