@@ -331,7 +331,7 @@ namespace SoaGui
             initImport();
             // Rebuilds the ArchiMate model from SoaScape for the currently selected version,
             // discarding any imported content, before the grids are redrawn.
-            ArchiReconciler.BuildCleanArchiFromSoaScape(getArchiVersion());
+            ArchiReconciler.BuildCleanArchiFromSoaScape(getArchiVersion(), m_exSettingsCurrent);
             redisplay();
             
 
@@ -833,6 +833,7 @@ namespace SoaGui
             setIntermediaryRep();
 
             m_exSettingsCurrent.ApplRep.OwnershipIncluded = checkOwnership.Checked;
+            m_exSettingsCurrent.ExportApplicationsOnly(!checkApiConn.Checked);
         }
 
         private void collectRealmSettings()

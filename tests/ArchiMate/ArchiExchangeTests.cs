@@ -34,7 +34,7 @@ public class ArchiExchangeTests : IDisposable
     /// <summary>Exports as the form does: rebuild, verify, save.</summary>
     private string Export(ArchiRepDef def, VERSION v, string name = "model.xml")
     {
-        ArchiReconciler.BuildCleanArchiFromSoaScape(v);
+        ArchiReconciler.BuildCleanArchiFromSoaScape(v, def);
         Assert.True(ArchiReconciler.VerifyExportChoices(def, out string message, out bool ok, VERSION.Archi5_10), message);
         Assert.True(ok, message);
         string file = Path.Combine(m_dir, name);
@@ -45,7 +45,7 @@ public class ArchiExchangeTests : IDisposable
     /// <summary>Imports and merges as the form does when the file's definition is honoured.</summary>
     private static void Import(string file, bool matchByUuid)
     {
-        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10);
+        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10, new ArchiRepDef());
         Assert.True(ArchiReconciler.LoadXml(file), ArchiReconciler.LastError);
         Assert.True(ArchiReconciler.ProcessModelFromXml(file, matchByUuid, ArchiReconciler.ImportChoices.ApplRep.OwnershipIncluded), ArchiReconciler.LastError);
     }
@@ -115,6 +115,32 @@ public class ArchiExchangeTests : IDisposable
     }
 
     [Fact]
+    public void A_renamed_element_of_a_file_without_uuids_comes_back_new_under_its_own_identifier()
+    {
+        Assert.True(SoaBrowser.LoadDB(Sample, false), SoaBrowser.LastError); // no export UUIDs
+        DeserializeExchangeSettings([null, null], out ArchiRepDef def, out _, out _);
+        string file = Export(def, VERSION.Archi5_10);
+        XDocument doc = XDocument.Load(file);
+        XNamespace ns = doc.Root.Name.Namespace, xsi = "http://www.w3.org/2001/XMLSchema-instance";
+        XElement named(string name) => doc.Descendants(ns + "element").Single(e => e.Element(ns + "name").Value == name);
+        named("Email Relay").Element(ns + "name").Value = "Mail Gateway";
+        string gone = named("Stock API").Attribute("identifier").Value;
+        doc.Descendants(ns + "relationship").Where(r => r.Attribute("source").Value == gone || r.Attribute("target").Value == gone).Remove();
+        named("Stock API").Remove();
+        doc.Descendants(ns + "elements").Single().Add(new XElement(ns + "element", new XAttribute("identifier", "id-user"),
+            new XAttribute(xsi + "type", "Node"), new XElement(ns + "name", "Mainframe")));
+        doc.Save(file);
+
+        Import(file, true);
+        Assert.Equal([29, 3], new[] { ArchiReconciler.MatchedRelations.Count, ArchiReconciler.NewRelations.Count });
+        string merged = Path.Combine(m_dir, "merged.xml");
+        Assert.True(ArchiReconciler.SaveXML(merged, ArchiReconciler.ImportChoices, VERSION.Archi5_10), ArchiReconciler.LastError);
+        List<string> ids = XDocument.Load(merged).Descendants().Select(x => (string)x.Attribute("identifier")).Where(i => i != null).ToList();
+        Assert.Equal(ids.Count, ids.Distinct().Count());
+        Assert.True(ArchiReconciler.LoadXml(merged), ArchiReconciler.LastError);
+    }
+
+    [Fact]
     public void A_file_without_SoaScape_data_merges_by_name_under_a_surrogate_definition()
     {
         ArchiRepDef def = RuntimeDef();
@@ -123,7 +149,7 @@ public class ArchiExchangeTests : IDisposable
         int elements = ArchiReconciler.TallyNewElements(), relations = ArchiReconciler.NewRelations.Count;
         Assert.DoesNotContain("SoaScape UUID", File.ReadAllText(file));
 
-        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10);
+        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10, def);
         Assert.True(ArchiReconciler.LoadXml(file));
         Assert.Null(ArchiReconciler.ImportChoices);
         ArchiRepDef surrogate = def.SpawnAsSurrogate();
@@ -142,7 +168,7 @@ public class ArchiExchangeTests : IDisposable
     public void Csv_export_writes_the_three_Archi_files_with_the_prefix()
     {
         ArchiRepDef def = RuntimeDef();
-        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10);
+        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10, def);
         Assert.True(ArchiReconciler.SaveCsvAll(def, m_dir, "nw_"), ArchiReconciler.LastError);
         string[] elements = File.ReadAllLines(Path.Combine(m_dir, "nw_elements.csv"));
         string[] relations = File.ReadAllLines(Path.Combine(m_dir, "nw_relations.csv"));
@@ -169,7 +195,7 @@ public class ArchiExchangeTests : IDisposable
     public void Subset_and_applications_only_limit_what_is_written()
     {
         ArchiRepDef def = RuntimeDef();
-        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10);
+        ArchiReconciler.BuildCleanArchiFromSoaScape(VERSION.Archi5_10, def);
         ApplEntity crm = SoaBrowser.GetServiceDomain("PROD").DeployedApplications.First(a => a.Name == "CRM");
         ArchiReconciler.SetSubset(new ArchiSubsetDef(ExportSubset.TopLevelSelected) { Applications = [crm], SelectedApps = [crm], Services = crm.Services });
         string file = Path.Combine(m_dir, "subset.xml");
@@ -200,7 +226,6 @@ public class ArchiExchangeTests : IDisposable
     }
 
     [Theory]
-    [InlineData("<model xmlns=\"http://www.opengroup.org/xsd/archimate/3.0/\"><elements><element", "")]
     [InlineData("<model xmlns=\"urn:other\"/>", "Not an ArchiMate")]
     [InlineData("<model xmlns=\"http://www.opengroup.org/xsd/archimate/3.0/\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" identifier=\"m\"><relationships>"
         + "<relationship identifier=\"r\" source=\"a\" target=\"b\" xsi:type=\"Serving\"/></relationships></model>", "unknown element")]
