@@ -64,7 +64,11 @@ public sealed class AppFixture : IDisposable
             return f();
         IAsyncResult call = Form.BeginInvoke(f);
         if (!call.AsyncWaitHandle.WaitOne(60000))
-            throw new TimeoutException("the UI thread is blocked, by a dialog: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(o => o.Text)));
+        {
+            string open = string.Join(", ", Application.OpenForms.Cast<Form>().Select(o => o.Text));
+            closeLeftOpen(call.AsyncWaitHandle);
+            throw new TimeoutException("the UI thread is blocked, by a dialog: " + open);
+        }
         return (T)Form.EndInvoke(call);
     }
 
@@ -92,24 +96,33 @@ public sealed class AppFixture : IDisposable
             finally { done.Set(); }
         }));
         var watch = System.Diagnostics.Stopwatch.StartNew();
-        while (!done.Wait(200))
+        try
         {
-            if (watch.ElapsedMilliseconds > timeoutMs)
-                throw new TimeoutException("dialogs still open: " + string.Join(", ", met.Select(m => m.Item2)));
-            Ui(() =>
+            while (!done.Wait(200))
             {
-                Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form && f.Visible && f.Modal);
-                if (dlg == null)
-                    return;
-                // Mono's message box draws its message; it is read from the form's own field.
-                object message = dlg.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dlg);
-                string text = dlg.Text + " " + message + " " + string.Join(" ", All(dlg).Select(c => c.Text));
-                met.Add((dlg, text));
-                if (answer != null)
-                    answer(dlg);
-                if (!dlg.IsDisposed && dlg.Visible)
-                    dlg.Close();
-            });
+                if (watch.ElapsedMilliseconds > timeoutMs)
+                    throw new TimeoutException("dialogs still open: " + string.Join(", ", met.Select(m => m.Item2)));
+                Ui(() =>
+                {
+                    Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form && f.Visible && f.Modal);
+                    if (dlg == null)
+                        return;
+                    // Mono's message box draws its message; it is read from the form's own field.
+                    object message = dlg.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dlg);
+                    string text = dlg.Text + " " + message + " " + string.Join(" ", All(dlg).Select(c => c.Text));
+                    met.Add((dlg, text));
+                    if (answer != null)
+                        answer(dlg);
+                    if (!dlg.IsDisposed && dlg.Visible)
+                        dlg.Close();
+                });
+            }
+        }
+        catch (Exception)
+        {
+            // What the action left open would block the tests after this one.
+            closeLeftOpen(done.WaitHandle);
+            throw;
         }
         if (failure != null)
             throw new InvalidOperationException("the action failed: " + failure.GetBaseException().Message, failure);
@@ -123,10 +136,23 @@ public sealed class AppFixture : IDisposable
         All(dlg).OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open")).PerformClick();
     }
 
+    /// <summary>Closes the modal dialogs on the UI thread until call has ended, for at most ten seconds.</summary>
+    private void closeLeftOpen(WaitHandle call)
+    {
+        for (int i = 0; i < 50 && !call.WaitOne(200); i++)
+            Form.BeginInvoke(new Action(() =>
+            {
+                foreach (Form dlg in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Modal).ToList())
+                    dlg.Close();
+            }));
+    }
+
     public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
     public void Dispose()
     {
+        // Form1_Load lets OutputLog show message boxes; no test after these may meet one.
+        OutputLog.AllowMessageBox = false;
         try
         {
             Ui(() => Form.Close());

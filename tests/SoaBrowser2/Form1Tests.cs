@@ -170,10 +170,12 @@ public class Form1Tests
             settings.CheckPublishedDB = true;
             m_app.Call("setAuthParams", new SoaScapeAuth("default") { IntegratedAuth = true });
             var met = m_app.Dialogs(() => item<ToolStripItem>("menuCheckPublished").PerformClick(), dlg => dlg.DialogResult = DialogResult.Yes);
-            Assert.Contains(met, m => m.text.Contains("DATABASE CHANGE"));
+            Assert.Contains(met, m => m.text.Contains("DATABASE CHANGE") && m.text.Contains("Published.json published on SoaScapeWeb (created 2026-12-01T08:00:00)"));
             Assert.Equal("DB: Published.json", m_app.Ui(() => item<ToolStripStatusLabel>("labelDbName").Text));
             Assert.Equal("Using DB saved on: 2026-12-01T08:00:00", m_app.Ui(() => item<ToolStripLabel>("labelDateDB").Text));
             Assert.Contains("Web Shop", cells("dataGridApplications", "name"));
+            // The published database is now the one loaded: a second check offers nothing.
+            Assert.Empty(m_app.Dialogs(() => item<ToolStripItem>("menuCheckPublished").PerformClick()));
         }
         finally
         {
