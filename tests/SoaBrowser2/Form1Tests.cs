@@ -93,7 +93,7 @@ public class Form1Tests
     private string secondDatabase()
     {
         string path = Path.Combine(m_app.WorkDir, "DB", "Second.json");
-        File.WriteAllText(path, File.ReadAllText(m_app.SampleDb).Replace("\"Order Portal\"", "\"Web Shop\"").Replace("\"Invoice API\"", "\"Billing API\"")
+        File.WriteAllText(path, File.ReadAllText(m_app.SampleDb).Replace("\"Order Portal\"", "\"Web Shop\"").Replace("\"Invoice API\"", "\"Billing API\"").Replace("\"Name\": \"TEST\"", "\"Name\": \"QA\"")
             .Replace("\"Name\": \"Ledger\",", "\"Name\": \"Ledger\", \"AddOns\": { \"Owner\": \"Finance\" },"));
         return path;
     }
@@ -102,7 +102,7 @@ public class Form1Tests
     {
         m_app.Ui(() => DatabaseSettings.Default.LastDatabase = m_app.SampleDb);
         Assert.True((bool)m_app.Call("getDatabase", true, false));
-        m_app.Call("redisplayAll");
+        m_app.Call("redisplayAfterReload");
     }
 
     private List<string> cells(string grid, string column) =>
@@ -112,6 +112,7 @@ public class Form1Tests
     public void LoadDB_RedrawsEveryViewWithTheChosenDatabase()
     {
         string second = secondDatabase();
+        ServiceDomainEntity test = m_app.Ui(() => SoaBrowser.GetServiceDomain("TEST"));
         try
         {
             m_app.Dialogs(() => item<ToolStripItem>("menuLoadDB").PerformClick(), dlg =>
@@ -122,8 +123,10 @@ public class Form1Tests
             Assert.Contains("Web Shop", cells("dataGridApplications", "name"));
             Assert.DoesNotContain("Order Portal", cells("dataGridApplications", "name"));
             Assert.Contains("Billing API", cells("dataGridServices", "name"));
-            // The same domains in the new load: the tree's view choice still shows the deployments.
+            // A domain in both loads: the tree's view choice still shows its deployments.
             Assert.Contains(m_app.Ui(() => nodes(item<TreeView>("treeView1").Nodes).ToList()), n => n.Tag is ApplEntity { EntityRealm: Realm.Deployed });
+            // A domain the new load lacks (TEST, renamed QA) keeps nothing of the earlier load.
+            Assert.Empty(m_app.Ui(() => test.DeployedApplications.Concat<Entity>(test.ApiGateways).ToList()));
         }
         finally
         {
@@ -138,7 +141,7 @@ public class Form1Tests
         try
         {
             Assert.True((bool)m_app.Call("getDatabase", true, false));
-            m_app.Call("redisplayAll");
+            m_app.Call("redisplayAfterReload");
             click("togglePropAppl");
             var names = cells("dataGridApplications", "name");
             Assert.Equal("Finance", cells("dataGridApplications", "addon_Owner")[names.IndexOf("Ledger")]);

@@ -49,6 +49,12 @@ public static partial class SoaBrowser
         Housekeeping.LastSaveTimeDate = null;
         Housekeeping.ProductVersionDB = null;
         ApplEntity.AddOnKeys = [];
+        // A kept domain is filled again only when the next file holds it; else it stays empty.
+        foreach (var dom in s_domainsByName.Values)
+        {
+            dom.Id = null; dom.Description = null;
+            dom.m_deployed.Clear(); dom.m_gateways.Clear();
+        }
     }
 
     private static readonly Dictionary<string, ServiceDomainEntity> s_domainsByName = [];
@@ -167,7 +173,6 @@ public static partial class SoaBrowser
             if (!s_domainsByName.TryGetValue(r.Name ?? "", out var dom))
                 s_domainsByName[r.Name ?? ""] = dom = new ServiceDomainEntity();
             dom.Id = r.Id; dom.Name = r.Name; dom.Description = r.Description;
-            dom.m_deployed.Clear(); dom.m_gateways.Clear();
             if (r.Id != null)
                 s_byId[r.Id] = dom;
             return dom;
