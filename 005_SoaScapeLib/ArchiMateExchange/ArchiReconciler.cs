@@ -353,8 +353,11 @@ namespace ArchiMateExchange
                     }
                     merged.Relations.Add(r);
                 }
+                HashSet<string> fileRelIds = new HashSet<string>(merged.Relations.Select(r => r.Identifier));
                 foreach (ArchiRelation s in soa.Relations.Where(s => !used.Contains(s)))
                 {
+                    // A new relation does not take the identifier of a file relationship that stays.
+                    if (fileRelIds.Contains(s.Identifier)) s.Identifier = "id-" + ArchiBuilder.Hash("new|" + s.Identifier);
                     NewRelations.Add(s);
                     merged.Relations.Add(s);
                 }

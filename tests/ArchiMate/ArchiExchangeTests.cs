@@ -125,6 +125,9 @@ public class ArchiExchangeTests : IDisposable
         XElement named(string name) => doc.Descendants(ns + "element").Single(e => e.Element(ns + "name").Value == name);
         named("Email Relay").Element(ns + "name").Value = "Mail Gateway";
         string gone = named("Stock API").Attribute("identifier").Value;
+        // Its relationship to Route Planner is reconnected to a new element and keeps its identifier.
+        doc.Descendants(ns + "relationship").Single(r => r.Attribute("source").Value == gone
+            && r.Attribute("target").Value == named("Route Planner").Attribute("identifier").Value).Attribute("source").Value = "id-user";
         doc.Descendants(ns + "relationship").Where(r => r.Attribute("source").Value == gone || r.Attribute("target").Value == gone).Remove();
         named("Stock API").Remove();
         doc.Descendants(ns + "elements").Single().Add(new XElement(ns + "element", new XAttribute("identifier", "id-user"),
