@@ -326,8 +326,8 @@ namespace ArchiMateExchange
                 foreach (ArchiElement s in soa.Elements.Where(s => !toMerged.ContainsKey(s)))
                 {
                     toMerged[s] = s;
-                    // A new element does not take the identifier of a file element that stays.
-                    if (fileIds.Contains(s.Identifier)) s.Identifier = "id-" + ArchiBuilder.Hash("new|" + s.Identifier);
+                    // A new element does not take the identifier of a file element that stays, as held or as exportId writes it without SoaScape data.
+                    if (fileIds.Contains(s.Identifier) || fileIds.Contains("id-" + ArchiBuilder.Hash(s.Identifier))) s.Identifier = "id-" + ArchiBuilder.Hash("new|" + s.Identifier);
                     addTo(NewComponentElements, NewElements, s);
                     merged.Elements.Add(s);
                 }

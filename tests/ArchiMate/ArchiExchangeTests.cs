@@ -141,6 +141,24 @@ public class ArchiExchangeTests : IDisposable
         List<string> ids = XDocument.Load(merged).Descendants().Select(x => (string)x.Attribute("identifier")).Where(i => i != null).ToList();
         Assert.Equal(ids.Count, ids.Distinct().Count());
         Assert.True(ArchiReconciler.LoadXml(merged), ArchiReconciler.LastError);
+
+        // Exported from a database with UUIDs but with the exclude switch on: a renamed application comes back new beside the file's one.
+        SoaBrowser.CheckEnsureUuids();
+        def.NoExport(true);
+        doc = XDocument.Load(file = Export(def, VERSION.Archi5_10));
+        named("Billing").Element(ns + "name").Value = "Billing Renamed";
+        gone = named("Ledger API").Attribute("identifier").Value;
+        doc.Descendants(ns + "relationship").Where(r => r.Attribute("source").Value == gone || r.Attribute("target").Value == gone).Remove();
+        named("Ledger API").Remove();
+        doc.Save(file);
+        Assert.True(ArchiReconciler.LoadXml(file), ArchiReconciler.LastError);
+        Assert.Null(ArchiReconciler.ImportChoices);
+        Assert.True(ArchiReconciler.ProcessModelFromXml(file, def.SpawnAsSurrogate()), ArchiReconciler.LastError);
+        Assert.Equal([22, 1, 2], new[] { ArchiReconciler.TallyMatchedElements(), ArchiReconciler.TallyUnmatchedElements(), ArchiReconciler.TallyNewElements() });
+        Assert.True(ArchiReconciler.SaveXML(merged, def, VERSION.Archi5_10), ArchiReconciler.LastError);
+        ids = XDocument.Load(merged).Descendants().Select(x => (string)x.Attribute("identifier")).Where(i => i != null).ToList();
+        Assert.Equal(ids.Count, ids.Distinct().Count());
+        Assert.True(ArchiReconciler.LoadXml(merged), ArchiReconciler.LastError);
     }
 
     [Fact]
