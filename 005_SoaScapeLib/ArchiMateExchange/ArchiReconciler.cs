@@ -326,8 +326,8 @@ namespace ArchiMateExchange
                 foreach (ArchiElement s in soa.Elements.Where(s => !toMerged.ContainsKey(s)))
                 {
                     toMerged[s] = s;
-                    // A new element does not take the identifier of a file element that stays.
-                    if (fileIds.Contains(s.Identifier)) s.Identifier = "id-" + ArchiBuilder.Hash("new|" + s.Identifier);
+                    // A new element does not take the identifier of a file element that stays, as held or as exportId writes it without SoaScape data.
+                    if (fileIds.Contains(s.Identifier) || fileIds.Contains("id-" + ArchiBuilder.Hash(s.Identifier))) s.Identifier = "id-" + ArchiBuilder.Hash("new|" + s.Identifier);
                     addTo(NewComponentElements, NewElements, s);
                     merged.Elements.Add(s);
                 }
@@ -353,8 +353,11 @@ namespace ArchiMateExchange
                     }
                     merged.Relations.Add(r);
                 }
+                HashSet<string> fileRelIds = new HashSet<string>(merged.Relations.Select(r => r.Identifier));
                 foreach (ArchiRelation s in soa.Relations.Where(s => !used.Contains(s)))
                 {
+                    // A new relation does not take the identifier of a file relationship that stays.
+                    if (fileRelIds.Contains(s.Identifier)) s.Identifier = "id-" + ArchiBuilder.Hash("new|" + s.Identifier);
                     NewRelations.Add(s);
                     merged.Relations.Add(s);
                 }
