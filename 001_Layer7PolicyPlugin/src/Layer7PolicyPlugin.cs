@@ -161,8 +161,8 @@ namespace Layer7PolicyPlugin
                         // check if source exists
                         if (!File.Exists(oldFile))
                         {
-                            // if oldFile does not exist, create a real empty file!!!
-                            using FileStream fsOld = File.Create(excludedKeysFile);
+                            // if oldFile does not exist, create an empty exclusions file (an empty JSON object)
+                            File.WriteAllText(excludedKeysFile, "{}");
                             info = pluginId + excludedKeysFile + " not found - empty file creted!";
                             return false;
                         }

@@ -38,9 +38,11 @@ namespace Tests.Layer7
             plugin = Load();
             Assert.False(plugin.InitializeLayer7Plugin(none, out info));
             Assert.Contains("not found", info);
-            Assert.Equal(0, new FileInfo(none).Length);
             Assert.Null(plugin.ExclusionsFile);
-            Assert.False(Load().InitializeLayer7Plugin(none, out info));
+            plugin = Load();
+            Assert.True(plugin.InitializeLayer7Plugin(none, out info), info);
+            Assert.Contains("All exclusion lists are empty.", info);
+            Assert.Equal(none, plugin.ExclusionsFile);
 
             Assert.True(Load().InitializeLayer7Plugin("", out info));
             Assert.Contains("No exclusion file specified.", info);
