@@ -204,11 +204,11 @@ namespace SoaGui
             return retVal;
         }
         /// <summary>
-        /// The search pop-up counts as active while an instance is held and it is not in the middle
-        /// of disposing.
+        /// The search pop-up counts as active while an instance is held and it is neither disposing
+        /// nor disposed.
         /// </summary>
         public static bool IsSearchActive =>
-            ((c_searchActive.Value != null) && (!c_searchActive.Value.Disposing || c_searchActive.Value.IsDisposed));
+            ((c_searchActive.Value != null) && (!c_searchActive.Value.Disposing && !c_searchActive.Value.IsDisposed));
         public static string BrowsingCaption
         {
             get
@@ -221,7 +221,7 @@ namespace SoaGui
         }
 
         public static bool IsAgentSelectActive =>
-            ((c_agentSelectActive.Key != null) && (!c_agentSelectActive.Value.Disposing || c_agentSelectActive.Value.IsDisposed));
+            ((c_agentSelectActive.Key != null) && (!c_agentSelectActive.Value.Disposing && !c_agentSelectActive.Value.IsDisposed));
 
         /// <summary>
         /// Hints count as active only while the form exists and is neither disposing nor disposed.
@@ -530,7 +530,7 @@ namespace SoaGui
                     return null;
             }
             List<Entity> selectedEntities = new();
-            // Grids give their selected rows. Trees give every node tagged with an Entity,
+            // Grids give their selected rows. Trees give every checked node tagged with an Entity,
             // collected recursively. An empty result is returned as null, not as an empty list.
             if (sourceControl.GetType() == typeof(DataGridView))
             {
@@ -612,7 +612,7 @@ namespace SoaGui
         {
             foreach (TreeNode node in nodes)
             {
-                if (node.Tag != null && typeof(Entity).IsAssignableFrom(node.Tag.GetType()))
+                if (node.Checked && node.Tag != null && typeof(Entity).IsAssignableFrom(node.Tag.GetType()))
                     alreadyChecked.Add(node.Tag as Entity);
                 if (node.Nodes.Count > 0)
                     getCheckedEntities(node.Nodes, alreadyChecked);
