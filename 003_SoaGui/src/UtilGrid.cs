@@ -522,22 +522,22 @@ public partial class UtilGrid
             // check, so these must be non-null whenever nrows is positive.
             if (nrows > 0)
             {
-                index = appendRows(grid, index, accessInfo.CertKeyList, highlight, c_styleH, "", out selIdx);
+                index = appendRows(grid, index, accessInfo.CertKeyList, highlight, c_styleH, "", ref selIdx);
                 // Clears the highlight after the first match, so only that first row is marked and
                 // selected.
                 if (selIdx >= 0) { highlight = null; }
                 if (accessInfo.CertKeyList2 != null)
                 {
-                    index = appendRows(grid, index, accessInfo.CertKeyList2, highlight, c_styleH, " 2", out selIdx);
+                    index = appendRows(grid, index, accessInfo.CertKeyList2, highlight, c_styleH, " 2", ref selIdx);
                     if (selIdx >= 0) { highlight = null; }
                 }
-                index = appendRows(grid, index, accessInfo.CustomKeyList, highlight, c_styleH, "", out selIdx);
+                index = appendRows(grid, index, accessInfo.CustomKeyList, highlight, c_styleH, "", ref selIdx);
                 if (selIdx >= 0) { highlight = null; }
-                index = appendRows(grid, index, accessInfo.IpList, highlight, c_styleH, "", out selIdx);
+                index = appendRows(grid, index, accessInfo.IpList, highlight, c_styleH, "", ref selIdx);
                 if (selIdx >= 0) { highlight = null; }
-                index = appendRows(grid, index, accessInfo.IpList2, highlight, c_styleH, " 2", out selIdx);
+                index = appendRows(grid, index, accessInfo.IpList2, highlight, c_styleH, " 2", ref selIdx);
                 if (selIdx >= 0) { highlight = null; }
-                index = appendRows(grid, index, accessInfo.IpRangeList, highlight, c_styleH, "", out selIdx);
+                index = appendRows(grid, index, accessInfo.IpRangeList, highlight, c_styleH, "", ref selIdx);
                 if (selIdx >= 0) { highlight = null; }
             }
 
@@ -552,8 +552,6 @@ public partial class UtilGrid
             grid.Columns[0].SortMode = DataGridViewColumnSortMode.Automatic;
             grid.Columns[1].SortMode = DataGridViewColumnSortMode.NotSortable;
             grid.Columns[2].SortMode = DataGridViewColumnSortMode.NotSortable;
-            // selIdx comes only from the last appendRows call, so a match in an earlier list is
-            // not selected here.
             if (selIdx >= 0)
             {
                 grid.CurrentCell = grid.Rows[selIdx].Cells[1];
@@ -591,17 +589,17 @@ public partial class UtilGrid
 
     /// <summary>
     /// Writes one row per item, starting at index, and returns the next free row. keyType is
-    /// appended to the type name, e.g. " 2" for the second lists. selIdx is the first row whose key
-    /// equals highlightText, or -1.
+    /// appended to the type name, e.g. " 2" for the second lists. selIdx becomes the first row whose
+    /// key equals highlightText, unless it already holds a row.
     /// </summary>
     static int appendRows
     (
         DataGridView grid, int index, List<AccessRestriction> list,
         string? highlightText, DataGridViewCellStyle style1, string keyType,
-        out int selIdx
+        ref int selIdx
     )
     {
-        int idx = index; selIdx = -1;
+        int idx = index;
         foreach (var item in list)
         {
             grid.Rows[idx].Cells[0].Value =  AccessRestriction.RestrictionNames[item.Type] + keyType;

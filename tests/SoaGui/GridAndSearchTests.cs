@@ -1,4 +1,5 @@
 using System.Reflection;
+using ApiUseInfo;
 using System.Windows.Forms;
 using SoaGui;
 using SoaScapeLib;
@@ -37,6 +38,21 @@ public class GridAndSearchTests
         Assert.Equal(app.OwnGridTitle, grid.Columns[0].HeaderText);
         Assert.Equal(fields.Select(f => f.FieldTitle), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
         Assert.Equal(fields.Select(f => f.Value), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+    }
+
+    [Fact]
+    public void Whitelist_grid_selects_the_highlighted_key_also_when_a_later_list_follows()
+    {
+        var policy = new EndpointPolicy();
+        policy.AccessInfo.CertKeyList.Add(new AccessRestriction(RestrictionType.CertificateSubjectDN) { Key = "CN=orders" });
+        policy.AccessInfo.IpList.Add(new IpRestriction { Key = "10.0.0.7" });
+        policy.AccessInfo.IpRangeList.Add(new IpRangeRestriction { Key = "10.1.0.0/16" });
+        using var grid = new DataGridView { AllowUserToAddRows = false, ColumnCount = 3 };
+
+        Assert.True(UtilGrid.PopulateWhitelistDataGrid(grid, policy, "10.0.0.7"));
+
+        Assert.Equal(1, grid.CurrentCell?.RowIndex);
+        Assert.True(grid.Rows[1].Cells[1].Selected);
     }
 
     /// <summary>
