@@ -2230,10 +2230,10 @@ namespace SoaGui
                 // OS account is also allowed.
                 CoreWebView2EnvironmentOptions options = new(("--allow-file-access-from-files"));
                 options.AllowSingleSignOnUsingOSPrimaryAccount = true;
-                // ConfigureAwait(false) continues off the UI thread. Any failure is reported by
-                // the catch below, because async void cannot return it to the caller.
-                CoreWebView2Environment env = await CoreWebView2Environment.CreateAsync(null, dataDir, options).ConfigureAwait(continueOnCapturedContext: false);
-                await browser.EnsureCoreWebView2Async(env).ConfigureAwait(continueOnCapturedContext: false);
+                // Continues on the UI thread, where the browser control must be called. Any failure
+                // is reported by the catch below, because async void cannot return it to the caller.
+                CoreWebView2Environment env = await CoreWebView2Environment.CreateAsync(null, dataDir, options).ConfigureAwait(continueOnCapturedContext: true);
+                await browser.EnsureCoreWebView2Async(env).ConfigureAwait(continueOnCapturedContext: true);
             }
             catch (Exception ex)
             {
