@@ -2194,7 +2194,7 @@ namespace SoaGui
         {
             Color oldC = aControl.BackColor;
             aControl.BackColor = Color.Yellow;
-            aControl.Invalidate();
+            aControl.Refresh();
             Thread.Sleep(20);
             SystemSounds.Beep.Play();
             aControl.BackColor = oldC;

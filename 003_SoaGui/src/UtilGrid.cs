@@ -51,11 +51,11 @@ public partial class UtilGrid
         grid.SuspendLayout();
         grid.EnableHeadersVisualStyles = false;
         grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
-        grid.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
         grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
         grid.RowHeadersVisible = false;
         if (doExtra)
         {
+            grid.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             grid.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.None;
         }
     }

@@ -12,7 +12,7 @@ namespace SoaGui
         /// @return true if successful.
         public static bool EnsureRegistryValues(string exeName)
         {
-            Microsoft.Win32.RegistryKey featureControlKey = getFeatureKey(
+            using Microsoft.Win32.RegistryKey featureControlKey = getFeatureKey(
                 "Software\\Microsoft\\Internet Explorer\\Main\\FeatureControl");
             if (featureControlKey == null)
             {
@@ -89,6 +89,7 @@ namespace SoaGui
                         return false;
                     }
                 }
+                using Microsoft.Win32.RegistryKey openedSubKey = subKey;
 
                 object objVal = subKey.GetValue(valKey);
                 if (objVal == null)
