@@ -204,11 +204,11 @@ namespace SoaGui
             return retVal;
         }
         /// <summary>
-        /// The search pop-up counts as active while an instance is held and it is not in the middle
-        /// of disposing.
+        /// The search pop-up counts as active while an instance is held and it is neither disposing
+        /// nor disposed.
         /// </summary>
         public static bool IsSearchActive =>
-            ((c_searchActive.Value != null) && (!c_searchActive.Value.Disposing || c_searchActive.Value.IsDisposed));
+            ((c_searchActive.Value != null) && (!c_searchActive.Value.Disposing && !c_searchActive.Value.IsDisposed));
         public static string BrowsingCaption
         {
             get
@@ -221,7 +221,7 @@ namespace SoaGui
         }
 
         public static bool IsAgentSelectActive =>
-            ((c_agentSelectActive.Key != null) && (!c_agentSelectActive.Value.Disposing || c_agentSelectActive.Value.IsDisposed));
+            ((c_agentSelectActive.Key != null) && (!c_agentSelectActive.Value.Disposing && !c_agentSelectActive.Value.IsDisposed));
 
         /// <summary>
         /// Hints count as active only while the form exists and is neither disposing nor disposed.
@@ -530,7 +530,7 @@ namespace SoaGui
                     return null;
             }
             List<Entity> selectedEntities = new();
-            // Grids give their selected rows. Trees give every node tagged with an Entity,
+            // Grids give their selected rows. Trees give every checked node tagged with an Entity,
             // collected recursively. An empty result is returned as null, not as an empty list.
             if (sourceControl.GetType() == typeof(DataGridView))
             {
@@ -612,7 +612,7 @@ namespace SoaGui
         {
             foreach (TreeNode node in nodes)
             {
-                if (node.Tag != null && typeof(Entity).IsAssignableFrom(node.Tag.GetType()))
+                if (node.Checked && node.Tag != null && typeof(Entity).IsAssignableFrom(node.Tag.GetType()))
                     alreadyChecked.Add(node.Tag as Entity);
                 if (node.Nodes.Count > 0)
                     getCheckedEntities(node.Nodes, alreadyChecked);
@@ -2194,7 +2194,7 @@ namespace SoaGui
         {
             Color oldC = aControl.BackColor;
             aControl.BackColor = Color.Yellow;
-            aControl.Invalidate();
+            aControl.Refresh();
             Thread.Sleep(20);
             SystemSounds.Beep.Play();
             aControl.BackColor = oldC;
@@ -2230,10 +2230,10 @@ namespace SoaGui
                 // OS account is also allowed.
                 CoreWebView2EnvironmentOptions options = new(("--allow-file-access-from-files"));
                 options.AllowSingleSignOnUsingOSPrimaryAccount = true;
-                // ConfigureAwait(false) continues off the UI thread. Any failure is reported by
-                // the catch below, because async void cannot return it to the caller.
-                CoreWebView2Environment env = await CoreWebView2Environment.CreateAsync(null, dataDir, options).ConfigureAwait(continueOnCapturedContext: false);
-                await browser.EnsureCoreWebView2Async(env).ConfigureAwait(continueOnCapturedContext: false);
+                // Continues on the UI thread, where the browser control must be called. Any failure
+                // is reported by the catch below, because async void cannot return it to the caller.
+                CoreWebView2Environment env = await CoreWebView2Environment.CreateAsync(null, dataDir, options).ConfigureAwait(continueOnCapturedContext: true);
+                await browser.EnsureCoreWebView2Async(env).ConfigureAwait(continueOnCapturedContext: true);
             }
             catch (Exception ex)
             {
