@@ -408,7 +408,9 @@ namespace SoaGui {
                 if (FsB.PROMPT_WARNING("Are you sure you want to change this? (requires restart)", MessageBoxButtons.OKCancel)==DialogResult.Cancel) {
                     return;
                 }
-                setDpiMode((HighDpiMode)comboDpi.SelectedIndex);
+                if (setDpiMode((HighDpiMode)comboDpi.SelectedIndex)) {
+                    m_settingsChanged["Hidden"] = true;
+                }
             }
         }
 

@@ -28,7 +28,8 @@ public class TestMaster : FormMaster
 
     public TestMaster()
     {
-        UserSettings.InitializeSettings(new() { ["General"] = new GuiSettings() }, []);
+        var hidden = new HiddenGuiSettings();
+        UserSettings.InitializeSettings(new() { ["General"] = new GuiSettings(), ["Hidden"] = hidden }, [hidden]);
     }
     public override void SaveArchiSettings() { }
     // A work folder of the tests' own with the LOG subfolder the forms' browsers expect.
@@ -68,4 +69,10 @@ public class GuiSettings : ApplicationSettingsBase
 {
     [UserScopedSetting, DefaultSettingValue("False")]
     public bool EnableDpiSettingsChange { get => (bool)this[nameof(EnableDpiSettingsChange)]; set => this[nameof(EnableDpiSettingsChange)] = value; }
+}
+
+public class HiddenGuiSettings : ApplicationSettingsBase
+{
+    [UserScopedSetting, DefaultSettingValue("1")]
+    public int DpiMode { get => (int)this[nameof(DpiMode)]; set => this[nameof(DpiMode)] = value; }
 }
