@@ -101,8 +101,8 @@ namespace SoaGui
 
     private void collectDataFromChoice()
     {
-      // Binds to the LastUsed instance itself; collectUserInput then writes into it before
-      // validation, so a rejected edit still alters LastUsed in memory.
+      // The controls are read from LastUsed, and the edits then go into a new choice that
+      // collectUserInput fills in full, so a rejected edit leaves LastUsed as it was.
       m_editedCopy = ConnectorDisplayChoice.LastUsed;
       checkConsumersAsComp.Checked = m_editedCopy.ShowCompositeConsumers;
       radioCompositesOrApps.Checked       = m_editedCopy.ShowCompositeOrApps;
@@ -121,6 +121,7 @@ namespace SoaGui
       checkShowEndpoints.Checked = m_editedCopy.ShowMediatedEndpoints;
       radioConsumedSrv.Checked = !m_editedCopy.ShowConsumedAsLinks;
       radioConsumingRel.Checked = m_editedCopy.ShowConsumedAsLinks;
+      m_editedCopy = new();
     }
 
     private void checkShowApis_CheckedChanged(object sender, EventArgs e)
