@@ -83,11 +83,11 @@ namespace SoaGui {
         private void buttonOK_Click(object sender, EventArgs e) { }
 
         /// <summary>
-        /// When file-name checking is on, any close is refused while the trimmed text is empty or
-        /// holds a character invalid in file names.
+        /// When file-name checking is on, any close but Cancel is refused while the trimmed text is
+        /// empty or holds a character invalid in file names.
         /// </summary>
         private void FormTextInput_FormClosing(object sender, FormClosingEventArgs e) {
-            if (m_validateFileChars) {
+            if (m_validateFileChars && DialogResult != DialogResult.Cancel) {
                 string v = textIn.Text.Trim();
                 if ((string.IsNullOrEmpty(v)) || (v.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)) {
                     e.Cancel = true;
