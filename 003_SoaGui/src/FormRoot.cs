@@ -463,7 +463,7 @@ namespace SoaGui {
             }
 
             foreach (ApplEntity genApp in outlineApp.Originated) {
-                if (filter != null && !hasDeploymentsIn(outlineApp, dom, filter))
+                if (filter != null && !hasDeploymentsIn(genApp, dom, filter))
                     continue;
 
                 TreeNode genAppNode = FsB.TreeNodeSoaAssetAlt(outlineNode, genApp);
