@@ -314,7 +314,7 @@ namespace SoaGui
 						else if (inf.Item2 == typeof(ServiceEntity))
 							btService.BackColor = onColors[inf.Item2];
 						else if (inf.Item2 == typeof(LinkEntity))
-							btConsumersSrv.BackColor = onColors[inf.Item2];
+							btConsumersSrv.BackColor = checkConsumersAsComp.Checked ? onColors[typeof(CompositeApplEntity)] : onColors[inf.Item2];
 						else if (inf.Item2 == typeof(CompositeApplEntity))
 							btComposite.BackColor = onColors[inf.Item2];
 						break;
