@@ -117,6 +117,8 @@ namespace SoaGui {
                 return;
             }
             FsB.MasterForm.UserSettings.SettingGroups[settingsGroup].Reload();
+            m_settingsChanged[settingsGroup] = false;
+            propertyGrid1.SelectedObject = FsB.MasterForm.UserSettings.SettingGroups[settingsGroup];
         }
         void saveProperties(string workDir) {
             string newConfig = "";
