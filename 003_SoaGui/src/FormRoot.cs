@@ -59,6 +59,8 @@ namespace SoaGui {
         protected AssetTreeDisplayChoice m_apiOnlyAssetChoice;
         //********* supporting Grid Column selection filter 
         protected Dictionary<DataGridView, Filter> m_gridFilters = new Dictionary<DataGridView, Filter>();
+        // bold font of the connector type nodes, made once for the form
+        private Font m_boldFont;
 
 
         protected int m_dragX = -1;
@@ -788,7 +790,7 @@ namespace SoaGui {
                 if (linesImgIdx < 0)
                     linesImgIdx = 0;
 
-                Font boldFont = new Font(tree.Font, FontStyle.Bold);
+                Font boldFont = m_boldFont ??= new Font(tree.Font, FontStyle.Bold);
 
                 // Only the home organisation is used as the root. Connector type groups sit
                 // directly under it.
