@@ -117,6 +117,8 @@ namespace SoaGui {
                 return;
             }
             FsB.MasterForm.UserSettings.SettingGroups[settingsGroup].Reload();
+            m_settingsChanged[settingsGroup] = false;
+            propertyGrid1.SelectedObject = FsB.MasterForm.UserSettings.SettingGroups[settingsGroup];
         }
         void saveProperties(string workDir) {
             string newConfig = "";
@@ -408,7 +410,9 @@ namespace SoaGui {
                 if (FsB.PROMPT_WARNING("Are you sure you want to change this? (requires restart)", MessageBoxButtons.OKCancel)==DialogResult.Cancel) {
                     return;
                 }
-                setDpiMode((HighDpiMode)comboDpi.SelectedIndex);
+                if (setDpiMode((HighDpiMode)comboDpi.SelectedIndex)) {
+                    m_settingsChanged["Hidden"] = true;
+                }
             }
         }
 
