@@ -960,6 +960,9 @@ namespace SoaGui
     // typing a text switches from entity (drag and drop) searching back to string searching
     private void ComboInput_TextChanged(object sender, EventArgs e)
     {
+        // in string mode already, the user's method and property choices stay
+        if (m_entityToFind is null)
+            return;
         stringMatchDisplay();
         m_entityToFind = null;
     }

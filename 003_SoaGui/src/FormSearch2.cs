@@ -1102,6 +1102,7 @@ namespace SoaGui
         /// </summary>
         private void ComboInput_TextChanged(object sender, EventArgs e)
         {
+            if (null == m_entityToFind) { return; }     // text mode already: the chosen mode stays
             stringMatchDisplay();
             m_entityToFind = null;
         }
