@@ -233,7 +233,7 @@ namespace SoaGui
         // set all highlights OFF 
         FsB.ClearHighlight(m_tree);
         m_highlightedCntTree = 0;
-        // get real value of the maximum distance for searching
+        // get the maximum distance for searching, in percent of the longer text ("> 90%": 10)
         if (comboMethod.SelectedIndex == 3)
             m_maxDistance = (comboPercentage.SelectedIndex + 1) * 10;
         // go through the tree
@@ -363,9 +363,9 @@ namespace SoaGui
                         return false;
                     break;
                 case 3: // BY FUZZY MATCHING
-                    // Unlike matchCell, empty or whitespace values are not skipped here, so a
-                    // short search text can match empty labels within the distance limit.
-                    if (UtilString.LevenshteinDistance(value, textToFind) > m_maxDistance)
+                    // m_maxDistance is a percentage of the longer text: "> 90%" alike allows
+                    // fewer than 10 edits per 100 characters, so empty labels never match.
+                    if (UtilString.LevenshteinDistance(value, textToFind) * 100 >= m_maxDistance * Math.Max(value.Length, textToFind.Length))
                         return false;
                     break;
                 default:
@@ -485,12 +485,11 @@ namespace SoaGui
             case 2:     // USING REGULAR EXPRESSION
                 return Regex.IsMatch(textIn, textToCompare, RegexOptions.IgnoreCase);
             case 3:     // BY FUZZY MATCHING
-                // Without this check, any search text no longer than the limit would match every
-                // empty cell, because the distance to an empty string equals the text length.
-                if (string.IsNullOrWhiteSpace(textIn))    // otherwise pencil will be found in <empty>
+                if (string.IsNullOrWhiteSpace(textIn))
                     return false;
+                // the distance may reach less than m_maxDistance percent of the longer text
                 var dist = UtilString.LevenshteinDistance(textIn, textToCompare);
-                return dist <= this.m_maxDistance;
+                return dist * 100 < this.m_maxDistance * Math.Max(textIn.Length, textToCompare.Length);
             default:
                 return true;
         }
@@ -504,7 +503,7 @@ namespace SoaGui
             MessageBox.Show("Select a column first!");
             return;
         }
-        // get real value of the maximum distance for searching
+        // get the maximum distance for searching, in percent of the longer text ("> 90%": 10)
         if (comboMethod.SelectedIndex == 3)
             m_maxDistance = (comboPercentage.SelectedIndex + 1) * 10;
         // proceed with rest of processing

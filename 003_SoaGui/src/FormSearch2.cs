@@ -375,9 +375,9 @@ namespace SoaGui
                         }
                         break;
                     case 3:
-                        // A match needs an edit distance of at most m_maxDistance. That limit is
-                        // an absolute number of edits, not a percentage of the length.
-                        if (value.LevenshteinDistance(textToFind) <= m_maxDistance)  // heavy work, so just once here
+                        // A match needs an edit distance below m_maxDistance percent of the
+                        // longer text ("> 90%" alike: fewer than 10 edits per 100 characters).
+                        if (value.LevenshteinDistance(textToFind) * 100 < m_maxDistance * Math.Max(value.Length, textToFind.Length))  // heavy work, so just once here
                         {
                             FsB.HightlightNode(node, false);
                             return true;
@@ -524,7 +524,7 @@ namespace SoaGui
                     if (string.IsNullOrWhiteSpace(rowValue)) { return false; }
 
                     int dist = rowValue.LevenshteinDistance(textToCompare);
-                    return dist <= m_maxDistance;
+                    return dist * 100 < m_maxDistance * Math.Max(rowValue.Length, textToCompare.Length);
                 // An unknown method index counts every non-null cell as a match.
                 default:    // error node
                     return true;
