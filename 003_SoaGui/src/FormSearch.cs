@@ -532,7 +532,8 @@ namespace SoaGui
         // go through the grid 
         try
         {
-            string textToCompare = textToFind.ToLower();
+            // a regular expression keeps its case: "\D" lowered would be "\d"
+            string textToCompare = comboMethod.SelectedIndex == 2 ? textToFind : textToFind.ToLower();
             int searchType = comboMethod.SelectedIndex;
             foreach (DataGridViewRow row in m_grid.Rows)
             {

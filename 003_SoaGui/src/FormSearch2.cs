@@ -503,8 +503,9 @@ namespace SoaGui
         #region search for text in generic DataGridView
 
         /// <summary>
-        /// Both sides are lowercase when compared, because callers pass lowercased search text.
-        /// This makes even the exact mode case-insensitive. Null cells never match, and empty cells
+        /// Both sides are lowercase when compared, because callers pass lowercased search text
+        /// (a regular expression as typed, matched ignoring case). This makes even the exact mode
+        /// case-insensitive. Null cells never match, and empty cells
         /// never match fuzzily.
         /// </summary>
         private bool matchCell(int methodIdx, DataGridViewRow row, int colIndex, string textToCompare)
@@ -573,7 +574,8 @@ namespace SoaGui
             try
             {   // actual match
                 // The text is lowered once here, because matchCell lowercases only the cell value.
-                string txtBX = textToFind.ToLower();
+                // A regular expression keeps its case, since "\D" lowered would be "\d".
+                string txtBX = comboMethod.SelectedIndex == 2 ? textToFind : textToFind.ToLower();
 
                 var select = comboMethod.SelectedIndex;
 
