@@ -322,9 +322,10 @@ namespace SoaGui
         // that entry first, followed by m_treeTypes in the same order.
         if (typeSwitch != 0 && node.Tag.GetType() != m_treeTypes[typeIdx])
             return;
-        // Assumes every tagged node reaching this point is an Entity; a non-Entity tag gives a
-        // null entity and the property access throws outside treeSelectIfMatch's catch.
+        // A tag that is no Entity (a group node's role or type) has no name or description.
         var entity = node.Tag as Entity;
+        if (entity is null)
+            return;
         switch (propertySwitch)
         {
             case 1:     // match name/description
@@ -345,6 +346,9 @@ namespace SoaGui
     private bool treeSelectIfMatch (string value, int actionIndex, string textToFind, TreeNode node, out bool abort)
     {
         abort = false;
+        // an entity without a description (or name) has nothing to match
+        if (value is null)
+            return false;
         try
         {
             switch (actionIndex)

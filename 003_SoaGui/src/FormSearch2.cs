@@ -319,6 +319,7 @@ namespace SoaGui
                 return;
             }
             var entity = node.Tag as Entity;
+            if (null == entity) { return; }     // a group node's role or type has no name
 
             switch (propertySwitch)
             {
@@ -348,6 +349,7 @@ namespace SoaGui
         /// </summary>
         private bool treeSelectIfMatch(string value, int actionIndex, string textToFind, TreeNode node)
         {
+            if (null == value) { return false; }     // no description (or name) to match
             try
             {
                 switch (actionIndex)
