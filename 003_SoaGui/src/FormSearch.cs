@@ -73,9 +73,9 @@ namespace SoaGui
     //NB: in case tree searching, the searched control is the Nodes collection within a TreeView
     private string wildCardToRegex(string textToFind)
     {
-        // Only "." and "*" are translated; other regex metacharacters in the input keep their
-        // regex meaning, and the pattern is unanchored, so "ab*" also matches inside "xabc".
-        return textToFind.Replace(".", "\\.").Replace("*", ".*");
+        // Only "*" is translated; every other character, regex metacharacters included, stands
+        // for itself, and the pattern is unanchored, so "ab*" also matches inside "xabc".
+        return Regex.Escape(textToFind).Replace("\\*", ".*");
     }
 
     // test whether the given entity matches the entity being searched for (or is related to it)
@@ -290,17 +290,15 @@ namespace SoaGui
         else
             // search for matching the text within the node
             findInNode(node, textToFind, actionIndex, typeSwitch,  propertySwitch, out abort);
+        if (abort)
+            return;
         // search all the subnodes of the node
         foreach (TreeNode node1 in node.Nodes)
         {
-            // The abort flag is reported at each level it passes through on the way up, so one
-            // failure can produce several messages.
+            // The abort flag is passed up unreported; the caller's loop tells the user once.
             traverseChildNodes(node1, actionIndex, out abort, textToFind, typeSwitch, propertySwitch);
             if (abort)
-            {
-                FsB.INFORM("Search aborted due to error", null, this);
                 return;
-            }
         }
     }
 
@@ -329,9 +327,9 @@ namespace SoaGui
         switch (propertySwitch)
         {
             case 1:     // match name/description
-                // The description is tried only when the name did not match, so a node is
-                // highlighted at most once per pass.
-                if (treeSelectIfMatch(entity.Name, actionIndex, textToFind,  node, out abort) == false)
+                // The description is tried only when the name did not match (nor failed), so a
+                // node is highlighted at most once per pass.
+                if (treeSelectIfMatch(entity.Name, actionIndex, textToFind,  node, out abort) == false && abort == false)
                     treeSelectIfMatch(entity.Description, actionIndex, textToFind, node, out abort);
                 return;
             case 2:     // match name
@@ -803,8 +801,8 @@ namespace SoaGui
                 comboTypes.Items.Add(item);
             comboProperties.SelectedIndex = 0;      // set to search in all
             comboTypes.SelectedIndex = 0;
-            // The list always holds "<ANY TYPE>" at this point, so this branch is never entered.
-            if (comboTypes.Items.Count == 0)
+            // Only "<ANY TYPE>" is listed when no node carries an entity.
+            if (comboTypes.Items.Count == 1)
             {
                 MessageBox.Show("No entities referenced. Searching only in the displayed text");
                 comboProperties.Enabled = false;

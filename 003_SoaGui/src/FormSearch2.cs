@@ -61,15 +61,15 @@ namespace SoaGui
         }
 
         /// <summary>
-        /// This turns the wildcard text into a regular expression. Dots are escaped first, so "*"
+        /// This turns the wildcard text into a regular expression. All else is escaped first, so "*"
         /// is the only wildcard. Example: "app*.dll" becomes "app.*\.dll". The result is not
         /// anchored, so it matches anywhere inside the value. Other regex characters such as "?" or
-        /// "(" pass through unchanged.
+        /// "(" stand for themselves.
         /// </summary>
         private string wildCardToRegex(string textToFind)
         {
-            return textToFind.Replace(".", "\\.")
-                             .Replace("*", ".*");
+            return Regex.Escape(textToFind)
+                             .Replace("\\*", ".*");
         }
 
         #region search for entities in general
