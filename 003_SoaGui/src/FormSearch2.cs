@@ -208,7 +208,8 @@ namespace SoaGui
         /// <summary>
         /// With exactMatch, a node matches when its Tag is the dropped entity itself. When the
         /// dropped entity is an application, a link node whose consumer is that application also
-        /// matches. Without exactMatch the related-entity rules in matchEntity apply.
+        /// matches. Without exactMatch the entity itself and the related-entity rules in matchEntity
+        /// match.
         /// </summary>
         private bool findInNode(TreeNode node, bool exactMatch)
         {
@@ -226,7 +227,7 @@ namespace SoaGui
             }
 
             var entity = node.Tag as SoaEntity;
-            return matchEntity(entity);
+            return node.Tag == m_entityToFind || matchEntity(entity);
         }
         #endregion
 
