@@ -40,29 +40,42 @@ public class GridAndSearchTests
     }
 
     /// <summary>
-    /// Types a text in the search form, picks the method (1 wildcard, 3 fuzzy with the first
-    /// distance) and counts the tree nodes it highlights.
+    /// Picks the method (1 wildcard, 2 regular expression, 3 fuzzy with the given likeness), the
+    /// tree property (0 the node text, 2 names) and then types the text in the search form; counts
+    /// the tree nodes it highlights or the grid rows it selects.
     /// </summary>
-    private static int search(Form form, TreeView tree, string text, int method)
+    private static int search(Form form, Control searched, string text, int method, int property = 0, int likeness = 0)
     {
         T field<T>(string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        field<ComboBox>("comboInput").Text = text;
         field<ComboBox>("comboMethod").SelectedIndex = method;
+        field<ComboBox>("comboPercentage").SelectedIndex = likeness;
+        field<ComboBox>("comboProperties").SelectedIndex = property;
+        field<ComboBox>("comboInput").Text = text;
         if (field<object>("buttonSearch") is ToolStripItem item)
             item.PerformClick();
         else
             field<Button>("buttonSearch").PerformClick();
-        return FsB.HighlightedCount(tree);
+        return searched is TreeView tree ? FsB.HighlightedCount(tree) : ((DataGridView)searched).SelectedRows.Count;
     }
 
     [Fact]
-    public void Search_forms_match_tree_nodes_by_wildcard_and_by_edit_distance()
+    public void Search_forms_match_tree_nodes_and_grid_cells_by_wildcard_expression_and_likeness()
     {
         TestMaster master = TestMaster.Start();
+        ApplEntity app = SoaBrowser.AllApplications[0];
         var tree = new TreeView();
+        var grid = new DataGridView { AllowUserToAddRows = false, Top = 200 };
+        grid.Columns.Add("Name", "Name");
         foreach (string text in new[] { "Order Service", "Order Portal", "Customer Relationship Management" })
-            tree.Nodes.Add(new TreeNode(text) { Tag = SoaBrowser.AllApplications[0] });
+        {
+            tree.Nodes.Add(new TreeNode(text) { Tag = app });
+            grid.Rows.Add(text);
+        }
+        // a role node as in the connectors tree
+        tree.Nodes.Add(new TreeNode("PRODUCER") { Tag = ApplRole.Producer });
+        grid.Rows.Add("12345");
         master.Controls.Add(tree);
+        master.Controls.Add(grid);
         master.Show();
         try
         {
@@ -71,8 +84,16 @@ public class GridAndSearchTests
                 form.Show();
                 Assert.Equal(2, search(form, tree, "order*", 1));
                 Assert.Equal(1, search(form, tree, "*management", 1));
-                Assert.Equal(2, search(form, tree, "Order Servce", 3));
-                Assert.Equal(1, search(form, tree, "Customer Relation Management", 3));
+                Assert.Equal(1, search(form, tree, "Order Servce", 3));
+                Assert.Equal(1, search(form, tree, "Customer Relation Management", 3, 0, 1));
+                Assert.Equal(3, search(form, tree, app.Name, 0, 2));
+                form.Close();
+            }
+            foreach (Form form in new Form[] { new FormSearch(grid, master), new FormSearch2(grid, master) })
+            {
+                form.Show();
+                Assert.Equal(3, search(form, grid, @"^\D+$", 2));
+                Assert.Equal(1, search(form, grid, "Order Servce", 3));
                 form.Close();
             }
         }
