@@ -73,9 +73,9 @@ namespace SoaGui
     //NB: in case tree searching, the searched control is the Nodes collection within a TreeView
     private string wildCardToRegex(string textToFind)
     {
-        // Only "." and "*" are translated; other regex metacharacters in the input keep their
-        // regex meaning, and the pattern is unanchored, so "ab*" also matches inside "xabc".
-        return textToFind.Replace(".", "\\.").Replace("*", ".*");
+        // Only "*" is translated; every other character, regex metacharacters included, stands
+        // for itself, and the pattern is unanchored, so "ab*" also matches inside "xabc".
+        return Regex.Escape(textToFind).Replace("\\*", ".*");
     }
 
     // test whether the given entity matches the entity being searched for (or is related to it)
@@ -233,7 +233,7 @@ namespace SoaGui
         // set all highlights OFF 
         FsB.ClearHighlight(m_tree);
         m_highlightedCntTree = 0;
-        // get real value of the maximum distance for searching
+        // get the maximum distance for searching, in percent of the longer text ("> 90%": 10)
         if (comboMethod.SelectedIndex == 3)
             m_maxDistance = (comboPercentage.SelectedIndex + 1) * 10;
         // go through the tree
@@ -290,17 +290,15 @@ namespace SoaGui
         else
             // search for matching the text within the node
             findInNode(node, textToFind, actionIndex, typeSwitch,  propertySwitch, out abort);
+        if (abort)
+            return;
         // search all the subnodes of the node
         foreach (TreeNode node1 in node.Nodes)
         {
-            // The abort flag is reported at each level it passes through on the way up, so one
-            // failure can produce several messages.
+            // The abort flag is passed up unreported; the caller's loop tells the user once.
             traverseChildNodes(node1, actionIndex, out abort, textToFind, typeSwitch, propertySwitch);
             if (abort)
-            {
-                FsB.INFORM("Search aborted due to error", null, this);
                 return;
-            }
         }
     }
 
@@ -322,15 +320,16 @@ namespace SoaGui
         // that entry first, followed by m_treeTypes in the same order.
         if (typeSwitch != 0 && node.Tag.GetType() != m_treeTypes[typeIdx])
             return;
-        // Assumes every tagged node reaching this point is an Entity; a non-Entity tag gives a
-        // null entity and the property access throws outside treeSelectIfMatch's catch.
+        // A tag that is no Entity (a group node's role or type) has no name or description.
         var entity = node.Tag as Entity;
+        if (entity is null)
+            return;
         switch (propertySwitch)
         {
             case 1:     // match name/description
-                // The description is tried only when the name did not match, so a node is
-                // highlighted at most once per pass.
-                if (treeSelectIfMatch(entity.Name, actionIndex, textToFind,  node, out abort) == false)
+                // The description is tried only when the name did not match (nor failed), so a
+                // node is highlighted at most once per pass.
+                if (treeSelectIfMatch(entity.Name, actionIndex, textToFind,  node, out abort) == false && abort == false)
                     treeSelectIfMatch(entity.Description, actionIndex, textToFind, node, out abort);
                 return;
             case 2:     // match name
@@ -345,6 +344,9 @@ namespace SoaGui
     private bool treeSelectIfMatch (string value, int actionIndex, string textToFind, TreeNode node, out bool abort)
     {
         abort = false;
+        // an entity without a description (or name) has nothing to match
+        if (value is null)
+            return false;
         try
         {
             switch (actionIndex)
@@ -363,9 +365,9 @@ namespace SoaGui
                         return false;
                     break;
                 case 3: // BY FUZZY MATCHING
-                    // Unlike matchCell, empty or whitespace values are not skipped here, so a
-                    // short search text can match empty labels within the distance limit.
-                    if (UtilString.LevenshteinDistance(value, textToFind) > m_maxDistance)
+                    // m_maxDistance is a percentage of the longer text: "> 90%" alike allows
+                    // fewer than 10 edits per 100 characters, so empty labels never match.
+                    if (UtilString.LevenshteinDistance(value, textToFind) * 100 >= m_maxDistance * Math.Max(value.Length, textToFind.Length))
                         return false;
                     break;
                 default:
@@ -485,12 +487,11 @@ namespace SoaGui
             case 2:     // USING REGULAR EXPRESSION
                 return Regex.IsMatch(textIn, textToCompare, RegexOptions.IgnoreCase);
             case 3:     // BY FUZZY MATCHING
-                // Without this check, any search text no longer than the limit would match every
-                // empty cell, because the distance to an empty string equals the text length.
-                if (string.IsNullOrWhiteSpace(textIn))    // otherwise pencil will be found in <empty>
+                if (string.IsNullOrWhiteSpace(textIn))
                     return false;
+                // the distance may reach less than m_maxDistance percent of the longer text
                 var dist = UtilString.LevenshteinDistance(textIn, textToCompare);
-                return dist <= this.m_maxDistance;
+                return dist * 100 < this.m_maxDistance * Math.Max(textIn.Length, textToCompare.Length);
             default:
                 return true;
         }
@@ -504,7 +505,7 @@ namespace SoaGui
             MessageBox.Show("Select a column first!");
             return;
         }
-        // get real value of the maximum distance for searching
+        // get the maximum distance for searching, in percent of the longer text ("> 90%": 10)
         if (comboMethod.SelectedIndex == 3)
             m_maxDistance = (comboPercentage.SelectedIndex + 1) * 10;
         // proceed with rest of processing
@@ -533,7 +534,8 @@ namespace SoaGui
         // go through the grid 
         try
         {
-            string textToCompare = textToFind.ToLower();
+            // a regular expression keeps its case: "\D" lowered would be "\d"
+            string textToCompare = comboMethod.SelectedIndex == 2 ? textToFind : textToFind.ToLower();
             int searchType = comboMethod.SelectedIndex;
             foreach (DataGridViewRow row in m_grid.Rows)
             {
@@ -799,8 +801,8 @@ namespace SoaGui
                 comboTypes.Items.Add(item);
             comboProperties.SelectedIndex = 0;      // set to search in all
             comboTypes.SelectedIndex = 0;
-            // The list always holds "<ANY TYPE>" at this point, so this branch is never entered.
-            if (comboTypes.Items.Count == 0)
+            // Only "<ANY TYPE>" is listed when no node carries an entity.
+            if (comboTypes.Items.Count == 1)
             {
                 MessageBox.Show("No entities referenced. Searching only in the displayed text");
                 comboProperties.Enabled = false;
@@ -960,6 +962,9 @@ namespace SoaGui
     // typing a text switches from entity (drag and drop) searching back to string searching
     private void ComboInput_TextChanged(object sender, EventArgs e)
     {
+        // in string mode already, the user's method and property choices stay
+        if (m_entityToFind is null)
+            return;
         stringMatchDisplay();
         m_entityToFind = null;
     }

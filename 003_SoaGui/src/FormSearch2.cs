@@ -61,15 +61,15 @@ namespace SoaGui
         }
 
         /// <summary>
-        /// This turns the wildcard text into a regular expression. Dots are escaped first, so "*"
+        /// This turns the wildcard text into a regular expression. All else is escaped first, so "*"
         /// is the only wildcard. Example: "app*.dll" becomes "app.*\.dll". The result is not
         /// anchored, so it matches anywhere inside the value. Other regex characters such as "?" or
-        /// "(" pass through unchanged.
+        /// "(" stand for themselves.
         /// </summary>
         private string wildCardToRegex(string textToFind)
         {
-            return textToFind.Replace(".", "\\.")
-                             .Replace("*", ".*");
+            return Regex.Escape(textToFind)
+                             .Replace("\\*", ".*");
         }
 
         #region search for entities in general
@@ -208,7 +208,8 @@ namespace SoaGui
         /// <summary>
         /// With exactMatch, a node matches when its Tag is the dropped entity itself. When the
         /// dropped entity is an application, a link node whose consumer is that application also
-        /// matches. Without exactMatch the related-entity rules in matchEntity apply.
+        /// matches. Without exactMatch the entity itself and the related-entity rules in matchEntity
+        /// match.
         /// </summary>
         private bool findInNode(TreeNode node, bool exactMatch)
         {
@@ -226,7 +227,7 @@ namespace SoaGui
             }
 
             var entity = node.Tag as SoaEntity;
-            return matchEntity(entity);
+            return node.Tag == m_entityToFind || matchEntity(entity);
         }
         #endregion
 
@@ -319,6 +320,7 @@ namespace SoaGui
                 return;
             }
             var entity = node.Tag as Entity;
+            if (null == entity) { return; }     // a group node's role or type has no name
 
             switch (propertySwitch)
             {
@@ -348,6 +350,7 @@ namespace SoaGui
         /// </summary>
         private bool treeSelectIfMatch(string value, int actionIndex, string textToFind, TreeNode node)
         {
+            if (null == value) { return false; }     // no description (or name) to match
             try
             {
                 switch (actionIndex)
@@ -375,9 +378,9 @@ namespace SoaGui
                         }
                         break;
                     case 3:
-                        // A match needs an edit distance of at most m_maxDistance. That limit is
-                        // an absolute number of edits, not a percentage of the length.
-                        if (value.LevenshteinDistance(textToFind) <= m_maxDistance)  // heavy work, so just once here
+                        // A match needs an edit distance below m_maxDistance percent of the
+                        // longer text ("> 90%" alike: fewer than 10 edits per 100 characters).
+                        if (value.LevenshteinDistance(textToFind) * 100 < m_maxDistance * Math.Max(value.Length, textToFind.Length))  // heavy work, so just once here
                         {
                             FsB.HightlightNode(node, false);
                             return true;
@@ -503,8 +506,9 @@ namespace SoaGui
         #region search for text in generic DataGridView
 
         /// <summary>
-        /// Both sides are lowercase when compared, because callers pass lowercased search text.
-        /// This makes even the exact mode case-insensitive. Null cells never match, and empty cells
+        /// Both sides are lowercase when compared, because callers pass lowercased search text
+        /// (a regular expression as typed, matched ignoring case). This makes even the exact mode
+        /// case-insensitive. Null cells never match, and empty cells
         /// never match fuzzily.
         /// </summary>
         private bool matchCell(int methodIdx, DataGridViewRow row, int colIndex, string textToCompare)
@@ -524,7 +528,7 @@ namespace SoaGui
                     if (string.IsNullOrWhiteSpace(rowValue)) { return false; }
 
                     int dist = rowValue.LevenshteinDistance(textToCompare);
-                    return dist <= m_maxDistance;
+                    return dist * 100 < m_maxDistance * Math.Max(rowValue.Length, textToCompare.Length);
                 // An unknown method index counts every non-null cell as a match.
                 default:    // error node
                     return true;
@@ -573,7 +577,8 @@ namespace SoaGui
             try
             {   // actual match
                 // The text is lowered once here, because matchCell lowercases only the cell value.
-                string txtBX = textToFind.ToLower();
+                // A regular expression keeps its case, since "\D" lowered would be "\d".
+                string txtBX = comboMethod.SelectedIndex == 2 ? textToFind : textToFind.ToLower();
 
                 var select = comboMethod.SelectedIndex;
 
@@ -1102,6 +1107,7 @@ namespace SoaGui
         /// </summary>
         private void ComboInput_TextChanged(object sender, EventArgs e)
         {
+            if (null == m_entityToFind) { return; }     // text mode already: the chosen mode stays
             stringMatchDisplay();
             m_entityToFind = null;
         }
