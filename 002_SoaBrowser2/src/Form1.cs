@@ -232,11 +232,12 @@ public partial class Form1 : FormMaster
         StringCollection authList = HiddenSettings.Default.Authentications;
         m_authentications = new();
 
-        // A missing or empty stored list leaves the dictionary empty, with not even the default
-        // entry, because this return skips the fill-in loop below.
+        // A missing or empty stored list leaves only the default entry, added here because this
+        // return skips the fill-in loop below.
         if (authList == null || authList.Count == 0)
         {
             OutputLog.LOG("No authentication parameters in User Settings", OutputLog.LOG_TYPE.WARNING);
+            m_authentications.Add(DEF_AUTH_NAME, new SoaScapeAuth(DEF_AUTH_NAME));
             return;
         }
 

@@ -148,7 +148,7 @@ namespace SoaBrowser2 {
         showError("API url may not be empty and must start with \"http\"");
         return false;
       }
-      if (!apiUrl.StartsWith("http") && Uri.IsWellFormedUriString(apiUrl, UriKind.Absolute)) {
+      if (!apiUrl.StartsWith("http") || !Uri.IsWellFormedUriString(apiUrl, UriKind.Absolute)) {
         showError("Address must start with \"http\"");
         return false;
       }

@@ -37,6 +37,7 @@ public sealed class AppFixture : IDisposable
         DatabaseSettings.Default.DatabaseDirectory = Path.GetDirectoryName(SampleDb);
         HiddenSettings.Default.FormsLayout = null;
         HiddenSettings.Default.TreeDisplayChoices = null;
+        HiddenSettings.Default.Authentications = null;
 
         Thread ui = new Thread(() => typeof(Program).GetMethod("doOnStart", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
         ui.SetApartmentState(ApartmentState.STA);

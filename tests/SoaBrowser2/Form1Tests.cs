@@ -171,8 +171,26 @@ public class Form1Tests
             settings.SoaScapeWebUrl = "http://127.0.0.1:" + port + "/api";
             settings.PublishedDbUrl = "http://127.0.0.1:" + port + "/PublishedDB/Published.json";
             settings.CheckPublishedDB = true;
-            m_app.Call("setAuthParams", new SoaScapeAuth("default") { IntegratedAuth = true });
-            var met = m_app.Dialogs(() => item<ToolStripItem>("menuCheckPublished").PerformClick(), dlg => dlg.DialogResult = DialogResult.Yes);
+            // No credentials are stored yet (the fixture's first start), so the access dialog asks
+            // for them: OK on an address without "http://" is refused, then default credentials are
+            // taken with the right address.
+            string refused = null;
+            var met = m_app.Dialogs(() => item<ToolStripItem>("menuCheckPublished").PerformClick(), dlg =>
+            {
+                if (dlg is not FormAccessPub)
+                {
+                    dlg.DialogResult = DialogResult.Yes;
+                    return;
+                }
+                Control find(string name) => AppFixture.All(dlg).First(c => c.Name == name);
+                find("textWebApi").Text = "127.0.0.1:" + port + "/api";
+                ((Button)find("buttonOK")).PerformClick();
+                refused = find("labelErr").Text;
+                find("textWebApi").Text = settings.SoaScapeWebUrl;
+                ((RadioButton)find("radioDefaultCred")).Checked = true;
+                ((Button)find("buttonOK")).PerformClick();
+            });
+            Assert.Equal("Address must start with \"http\"", refused);
             Assert.Contains(met, m => m.text.Contains("DATABASE CHANGE") && m.text.Contains("Published.json published on SoaScapeWeb (created 2026-12-01T08:00:00)"));
             Assert.Equal("DB: Published.json", m_app.Ui(() => item<ToolStripStatusLabel>("labelDbName").Text));
             Assert.Equal("Using DB saved on: 2026-12-01T08:00:00", m_app.Ui(() => item<ToolStripLabel>("labelDateDB").Text));
