@@ -563,8 +563,8 @@ namespace SoaBrowser2
             // rebuilt.
             if (grid.Rows[e.RowIndex].Cells[e.ColumnIndex].GetType() == typeof(DataGridViewLinkCell))
             {
-                // Throws if the link cell has no value.
-                string url = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                // A link cell with no value becomes an empty text cell.
+                string url = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value?.ToString();
                 grid.Rows[e.RowIndex].Cells[e.ColumnIndex] = new DataGridViewTextBoxCell();
                 grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = url;
             }

@@ -520,15 +520,15 @@ public partial class Form1 : FormMaster
         try
         {
             Cursor.Current = Cursors.WaitCursor;
+            // The change handler is detached during filling so populating cells does not fire edit
+            // events; finally always reattaches it, so it is detached before anything can throw.
+            dataGridApplVersions.CellValueChanged -= dataGrid_CellValueChanged;
             List<ApplEntity> versions = getApplVersions(extended);
 
             // The first version supplies the column headers for the whole grid; an empty list
             // throws here and is handled by the catch below.
             List<GridEntry> headers = versions[0].GetGridFieldsDeplVers(false, checkNewLineApps.Checked);
 
-            // The change handler is detached during filling so populating cells does not fire edit
-            // events; finally always reattaches it.
-            dataGridApplVersions.CellValueChanged -= dataGrid_CellValueChanged;
             // Columns share the width equally in integer percent, for example 7 headers give 14
             // percent each.
             int percent = 100 / headers.Count;

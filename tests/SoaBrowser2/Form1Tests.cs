@@ -61,6 +61,39 @@ public class Form1Tests
         Assert.True(m_app.Ui(() => item<DataGridView>("dataGridComposites").Rows.Count) > 0);
         // The column filter found its button on the grid's tab and wrote the filter state on it.
         Assert.DoesNotContain("GridColumns", m_app.Ui(() => item<ToolStripButton>("buttonGridColumnsApps").Text));
+
+        // A database without application versions: the versions grid's refresh fails on the empty list.
+        string none = Path.Combine(m_app.WorkDir, "DB", "NoVersions.json");
+        File.WriteAllText(none, "{ \"Housekeeping\": { \"LastSaveTimeDate\": \"2026-01-01T00:00:00\" }, \"ServiceDomains\": [ { \"Id\": \"D\", \"Name\": \"TEST\" } ] }");
+        try
+        {
+            m_app.Ui(() => DatabaseSettings.Default.LastDatabase = none);
+            Assert.True((bool)m_app.Call("getDatabase", true, false));
+            click("buttonRefresh4");
+        }
+        finally
+        {
+            loadSample();
+        }
+        // Double-clicking a link cell makes it a text cell, also an empty one; the grid's change
+        // handler runs once for it.
+        var versions = item<DataGridView>("dataGridApplVersions");
+        int url = m_app.Ui(() => versions.Columns["url"].Index);
+        var names = cells("dataGridApplVersions", "name");
+        var output = new StringWriter();
+        TextWriter stdout = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            m_app.Call("dataGrid_CellContentDoubleClick", versions, new DataGridViewCellEventArgs(url, names.IndexOf("CRM")));
+        }
+        finally
+        {
+            Console.SetOut(stdout);
+        }
+        Assert.Single(output.ToString().Split('\n'), l => l.Contains("dataGridApplVersions CellValueChanged"));
+        m_app.Call("dataGrid_CellContentDoubleClick", versions, new DataGridViewCellEventArgs(url, names.IndexOf("Billing")));
+        Assert.IsType<DataGridViewTextBoxCell>(m_app.Ui(() => versions.Rows[names.IndexOf("Billing")].Cells[url]));
     }
 
     [Fact]
