@@ -18,8 +18,9 @@ internal static class Program
         if (Properties.Settings.Default.OneProgramInstance)
         {
             // The mutex is named after the namespace, so every copy of this program shares it; ok
-            // is false when another process already owns it.
-            _ = new System.Threading.Mutex(true, ThisNamespace(), out ok);
+            // is false when another process already owns it. The static field keeps it alive while
+            // the program runs.
+            s_instanceMutex = new System.Threading.Mutex(true, ThisNamespace(), out ok);
         }
 
         if (ok)
@@ -70,4 +71,5 @@ internal static class Program
         return T.Namespace!;
     }
     public static string DpiVal = "";
+    private static System.Threading.Mutex s_instanceMutex;
 }
