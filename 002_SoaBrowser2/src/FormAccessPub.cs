@@ -32,10 +32,11 @@ namespace SoaBrowser2 {
       InitializeComponent();
       ApiUrl = apiUrlIn;
       DbUrl = dbUrlIn;
-      IsPublishing = publishing;
       labelPrompt.Text = prompt;
       textWebApi.Text = apiUrlIn;
       textDb.Text = dbUrlIn;
+      // Set after the API box is filled, whose TextChanged would overwrite it.
+      IsPublishing = publishing;
       // An empty database address starts with the default derived from the API address.
       if (string.IsNullOrWhiteSpace(dbUrlIn)) {
         checkDefaultDbUrl.Checked = true;
