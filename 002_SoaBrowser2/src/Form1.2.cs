@@ -384,9 +384,8 @@ namespace SoaBrowser2
                 if (string.IsNullOrEmpty(workDir) || !Directory.Exists(workDir))
                 {
                     DialogResult res = DialogResult.OK;
-                    // Loops until an existing folder is chosen. The warning's result is
-                    // overwritten by the folder dialog, so Cancel on the warning alone does not
-                    // end the loop.
+                    // Loops until an existing folder is chosen. Cancel on the warning or on the
+                    // folder dialog ends the loop.
                     while (res == DialogResult.OK && !Directory.Exists(workDir))
                     {
                         string unknownDir = string.IsNullOrEmpty(workDir) ? "<setting missing>" : workDir;
@@ -394,6 +393,8 @@ namespace SoaBrowser2
                             + " You have to select or create it\r\n"
                             + "Cancel will terminate " + productName,
                             MessageBoxButtons.OKCancel);
+                        if (res != DialogResult.OK)
+                            break;
                         dlg.Reset();
                         dlg.RootFolder = Environment.SpecialFolder.MyComputer;
                         res = dlg.ShowDialog();
