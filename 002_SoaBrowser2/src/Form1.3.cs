@@ -90,9 +90,10 @@ namespace SoaBrowser2
                 foreach (DataGridViewRow dataGridRow in dataGridApplications.Rows)
                 {
                     ApplEntity appl = dataGridRow.Tag as ApplEntity;
-                    // Substring(0, 2) throws for names shorter than two characters. The catch
-                    // below then ends the loop for all rows that follow.
-                    if (appl.Name.Substring(0, 2).Equals("So"))
+                    // A row without an application is left as it is.
+                    if (appl == null)
+                        continue;
+                    if (appl.Name.StartsWith("So"))
                     {
                         Console.WriteLine(appl.Name);
                     }
@@ -412,11 +413,11 @@ namespace SoaBrowser2
         {
             string msg = "";
 
-            // An application with no versions passes this check and then fails at index 0 below.
-            if (appl.Originated.Count > 1)
+            // Exactly one version is required, as index 0 is read below.
+            if (appl.Originated.Count != 1)
             {
                 // This case does not exist in SoaScape because it is reconciled with Excel Registry
-                MessageBox.Show("Cannot split application with more than one version:\r\n" + appl.VerboseName);
+                MessageBox.Show("Cannot split application without exactly one version:\r\n" + appl.VerboseName);
                 return;
             }
 
@@ -453,10 +454,9 @@ namespace SoaBrowser2
                         .Find(da => da.ServiceDomain == dom);
                     if (deployedAppl != null)
                     {
-                        SoaBrowser.AddDeployedApplication(newAppVer, dom, deployedAppl.Alias, false);
-                        // The message reports the source deployment's tree name, while the new
-                        // deployment is created with the same alias in the same domain.
-                        msg += "Deployed Application created: '" + deployedAppl.VerboseTreeName + "'\r\n";
+                        ApplEntity newDeployedAppl = SoaBrowser.AddDeployedApplication(newAppVer, dom, deployedAppl.Alias, false);
+                        // The new deployment is created with the same alias in the same domain.
+                        msg += "Deployed Application created: '" + newDeployedAppl.VerboseTreeName + "'\r\n";
                     }
                 }
             }
