@@ -201,7 +201,7 @@ namespace SoaBrowser2
             // nothing.
             using (FormSaveExcel dlg = new FormSaveExcel())
             {
-                SaveFileDialog saveDlg = new SaveFileDialog();
+                using SaveFileDialog saveDlg = new SaveFileDialog();
                 saveDlg.Filter = "Excel Files (*.xlsx) | *.xlsx";
                 saveDlg.Title = "Select excel filename for saving Applications";
                 if (saveDlg.ShowDialog() != DialogResult.OK)
@@ -254,7 +254,7 @@ namespace SoaBrowser2
         }
         private void toolSaveSrvExcel_Click(object sender, EventArgs e)
         {
-            SaveFileDialog saveDlg = new SaveFileDialog();
+            using SaveFileDialog saveDlg = new SaveFileDialog();
             saveDlg.Filter = "Excel Files (*.xlsx) | *.xlsx";
             saveDlg.Title = "Select excel filename for saving APIs";
             if (saveDlg.ShowDialog() != DialogResult.OK)
@@ -348,7 +348,7 @@ namespace SoaBrowser2
             }
             while (string.IsNullOrEmpty(optionalFile) || !File.Exists(optionalFile))
             {
-                FormOpenDB formSelectDatabase = new FormOpenDB(DatabaseSettings.Default.LastDatabase,
+                using FormOpenDB formSelectDatabase = new FormOpenDB(DatabaseSettings.Default.LastDatabase,
                                                                DatabaseSettings.Default.PreviousDatabases,
                                                                DatabaseSettings.Default.DatabaseDirectory);
                 if (formSelectDatabase.ShowDialog(this) != DialogResult.OK)

@@ -399,7 +399,7 @@ namespace SoaBrowser2
             // order for the user.
             pairsGroup.Sort();
 
-            FormList form = new FormList(null, pairsGroup, "VERIFICATION: DIRECT ENDPOINTS 'CONSUMES'", true, false,
+            using FormList form = new FormList(null, pairsGroup, "VERIFICATION: DIRECT ENDPOINTS 'CONSUMES'", true, false,
                 null, true);
             form.InfoText = "The list shows 'consuming' relationship that are not mediated by an intermediary (a gateway)";
             form.Icon = (Icon) this.Icon.Clone();
@@ -479,7 +479,7 @@ namespace SoaBrowser2
             // against saving it.
             caption += bIsOk ? "successful" : "(partially) failed. Do not save the DB!";
 
-            FormDlg form = new FormDlg("Spawning of the new service providing application",
+            using FormDlg form = new FormDlg("Spawning of the new service providing application",
                 msg, caption, FormDlg.Style.Ok);
             form.ShowDialog(this);
         }
@@ -591,7 +591,7 @@ namespace SoaBrowser2
             }
             unconnected.Sort();
             List<Entity> apps = unconnected.Cast<Entity>().ToList();
-            FormList form = new FormList(null, apps, caption, true, true, null, false);
+            using FormList form = new FormList(null, apps, caption, true, true, null, false);
             form.InfoText = info;
             form.ShowDialog();
         }
