@@ -201,7 +201,7 @@ namespace SoaBrowser2
             // nothing.
             using (FormSaveExcel dlg = new FormSaveExcel())
             {
-                SaveFileDialog saveDlg = new SaveFileDialog();
+                using SaveFileDialog saveDlg = new SaveFileDialog();
                 saveDlg.Filter = "Excel Files (*.xlsx) | *.xlsx";
                 saveDlg.Title = "Select excel filename for saving Applications";
                 if (saveDlg.ShowDialog() != DialogResult.OK)
@@ -254,7 +254,7 @@ namespace SoaBrowser2
         }
         private void toolSaveSrvExcel_Click(object sender, EventArgs e)
         {
-            SaveFileDialog saveDlg = new SaveFileDialog();
+            using SaveFileDialog saveDlg = new SaveFileDialog();
             saveDlg.Filter = "Excel Files (*.xlsx) | *.xlsx";
             saveDlg.Title = "Select excel filename for saving APIs";
             if (saveDlg.ShowDialog() != DialogResult.OK)
@@ -348,7 +348,7 @@ namespace SoaBrowser2
             }
             while (string.IsNullOrEmpty(optionalFile) || !File.Exists(optionalFile))
             {
-                FormOpenDB formSelectDatabase = new FormOpenDB(DatabaseSettings.Default.LastDatabase,
+                using FormOpenDB formSelectDatabase = new FormOpenDB(DatabaseSettings.Default.LastDatabase,
                                                                DatabaseSettings.Default.PreviousDatabases,
                                                                DatabaseSettings.Default.DatabaseDirectory);
                 if (formSelectDatabase.ShowDialog(this) != DialogResult.OK)
@@ -384,9 +384,8 @@ namespace SoaBrowser2
                 if (string.IsNullOrEmpty(workDir) || !Directory.Exists(workDir))
                 {
                     DialogResult res = DialogResult.OK;
-                    // Loops until an existing folder is chosen. The warning's result is
-                    // overwritten by the folder dialog, so Cancel on the warning alone does not
-                    // end the loop.
+                    // Loops until an existing folder is chosen. Cancel on the warning or on the
+                    // folder dialog ends the loop.
                     while (res == DialogResult.OK && !Directory.Exists(workDir))
                     {
                         string unknownDir = string.IsNullOrEmpty(workDir) ? "<setting missing>" : workDir;
@@ -394,6 +393,8 @@ namespace SoaBrowser2
                             + " You have to select or create it\r\n"
                             + "Cancel will terminate " + productName,
                             MessageBoxButtons.OKCancel);
+                        if (res != DialogResult.OK)
+                            break;
                         dlg.Reset();
                         dlg.RootFolder = Environment.SpecialFolder.MyComputer;
                         res = dlg.ShowDialog();
@@ -563,8 +564,8 @@ namespace SoaBrowser2
             // rebuilt.
             if (grid.Rows[e.RowIndex].Cells[e.ColumnIndex].GetType() == typeof(DataGridViewLinkCell))
             {
-                // Throws if the link cell has no value.
-                string url = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                // A link cell with no value becomes an empty text cell.
+                string url = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value?.ToString();
                 grid.Rows[e.RowIndex].Cells[e.ColumnIndex] = new DataGridViewTextBoxCell();
                 grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = url;
             }

@@ -90,9 +90,10 @@ namespace SoaBrowser2
                 foreach (DataGridViewRow dataGridRow in dataGridApplications.Rows)
                 {
                     ApplEntity appl = dataGridRow.Tag as ApplEntity;
-                    // Substring(0, 2) throws for names shorter than two characters. The catch
-                    // below then ends the loop for all rows that follow.
-                    if (appl.Name.Substring(0, 2).Equals("So"))
+                    // A row without an application is left as it is.
+                    if (appl == null)
+                        continue;
+                    if (appl.Name.StartsWith("So"))
                     {
                         Console.WriteLine(appl.Name);
                     }
@@ -398,7 +399,7 @@ namespace SoaBrowser2
             // order for the user.
             pairsGroup.Sort();
 
-            FormList form = new FormList(null, pairsGroup, "VERIFICATION: DIRECT ENDPOINTS 'CONSUMES'", true, false,
+            using FormList form = new FormList(null, pairsGroup, "VERIFICATION: DIRECT ENDPOINTS 'CONSUMES'", true, false,
                 null, true);
             form.InfoText = "The list shows 'consuming' relationship that are not mediated by an intermediary (a gateway)";
             form.Icon = (Icon) this.Icon.Clone();
@@ -412,11 +413,11 @@ namespace SoaBrowser2
         {
             string msg = "";
 
-            // An application with no versions passes this check and then fails at index 0 below.
-            if (appl.Originated.Count > 1)
+            // Exactly one version is required, as index 0 is read below.
+            if (appl.Originated.Count != 1)
             {
                 // This case does not exist in SoaScape because it is reconciled with Excel Registry
-                MessageBox.Show("Cannot split application with more than one version:\r\n" + appl.VerboseName);
+                MessageBox.Show("Cannot split application without exactly one version:\r\n" + appl.VerboseName);
                 return;
             }
 
@@ -453,10 +454,9 @@ namespace SoaBrowser2
                         .Find(da => da.ServiceDomain == dom);
                     if (deployedAppl != null)
                     {
-                        SoaBrowser.AddDeployedApplication(newAppVer, dom, deployedAppl.Alias, false);
-                        // The message reports the source deployment's tree name, while the new
-                        // deployment is created with the same alias in the same domain.
-                        msg += "Deployed Application created: '" + deployedAppl.VerboseTreeName + "'\r\n";
+                        ApplEntity newDeployedAppl = SoaBrowser.AddDeployedApplication(newAppVer, dom, deployedAppl.Alias, false);
+                        // The new deployment is created with the same alias in the same domain.
+                        msg += "Deployed Application created: '" + newDeployedAppl.VerboseTreeName + "'\r\n";
                     }
                 }
             }
@@ -479,7 +479,7 @@ namespace SoaBrowser2
             // against saving it.
             caption += bIsOk ? "successful" : "(partially) failed. Do not save the DB!";
 
-            FormDlg form = new FormDlg("Spawning of the new service providing application",
+            using FormDlg form = new FormDlg("Spawning of the new service providing application",
                 msg, caption, FormDlg.Style.Ok);
             form.ShowDialog(this);
         }
@@ -591,7 +591,7 @@ namespace SoaBrowser2
             }
             unconnected.Sort();
             List<Entity> apps = unconnected.Cast<Entity>().ToList();
-            FormList form = new FormList(null, apps, caption, true, true, null, false);
+            using FormList form = new FormList(null, apps, caption, true, true, null, false);
             form.InfoText = info;
             form.ShowDialog();
         }

@@ -232,11 +232,12 @@ public partial class Form1 : FormMaster
         StringCollection authList = HiddenSettings.Default.Authentications;
         m_authentications = new();
 
-        // A missing or empty stored list leaves the dictionary empty, with not even the default
-        // entry, because this return skips the fill-in loop below.
+        // A missing or empty stored list leaves only the default entry, added here because this
+        // return skips the fill-in loop below.
         if (authList == null || authList.Count == 0)
         {
             OutputLog.LOG("No authentication parameters in User Settings", OutputLog.LOG_TYPE.WARNING);
+            m_authentications.Add(DEF_AUTH_NAME, new SoaScapeAuth(DEF_AUTH_NAME));
             return;
         }
 
@@ -519,15 +520,15 @@ public partial class Form1 : FormMaster
         try
         {
             Cursor.Current = Cursors.WaitCursor;
+            // The change handler is detached during filling so populating cells does not fire edit
+            // events; finally always reattaches it, so it is detached before anything can throw.
+            dataGridApplVersions.CellValueChanged -= dataGrid_CellValueChanged;
             List<ApplEntity> versions = getApplVersions(extended);
 
             // The first version supplies the column headers for the whole grid; an empty list
             // throws here and is handled by the catch below.
             List<GridEntry> headers = versions[0].GetGridFieldsDeplVers(false, checkNewLineApps.Checked);
 
-            // The change handler is detached during filling so populating cells does not fire edit
-            // events; finally always reattaches it.
-            dataGridApplVersions.CellValueChanged -= dataGrid_CellValueChanged;
             // Columns share the width equally in integer percent, for example 7 headers give 14
             // percent each.
             int percent = 100 / headers.Count;

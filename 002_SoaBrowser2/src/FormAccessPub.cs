@@ -32,10 +32,11 @@ namespace SoaBrowser2 {
       InitializeComponent();
       ApiUrl = apiUrlIn;
       DbUrl = dbUrlIn;
-      IsPublishing = publishing;
       labelPrompt.Text = prompt;
       textWebApi.Text = apiUrlIn;
       textDb.Text = dbUrlIn;
+      // Set after the API box is filled, whose TextChanged would overwrite it.
+      IsPublishing = publishing;
       // An empty database address starts with the default derived from the API address.
       if (string.IsNullOrWhiteSpace(dbUrlIn)) {
         checkDefaultDbUrl.Checked = true;
@@ -148,7 +149,7 @@ namespace SoaBrowser2 {
         showError("API url may not be empty and must start with \"http\"");
         return false;
       }
-      if (!apiUrl.StartsWith("http") && Uri.IsWellFormedUriString(apiUrl, UriKind.Absolute)) {
+      if (!apiUrl.StartsWith("http") || !Uri.IsWellFormedUriString(apiUrl, UriKind.Absolute)) {
         showError("Address must start with \"http\"");
         return false;
       }

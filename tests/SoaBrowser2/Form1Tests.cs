@@ -61,6 +61,39 @@ public class Form1Tests
         Assert.True(m_app.Ui(() => item<DataGridView>("dataGridComposites").Rows.Count) > 0);
         // The column filter found its button on the grid's tab and wrote the filter state on it.
         Assert.DoesNotContain("GridColumns", m_app.Ui(() => item<ToolStripButton>("buttonGridColumnsApps").Text));
+
+        // A database without application versions: the versions grid's refresh fails on the empty list.
+        string none = Path.Combine(m_app.WorkDir, "DB", "NoVersions.json");
+        File.WriteAllText(none, "{ \"Housekeeping\": { \"LastSaveTimeDate\": \"2026-01-01T00:00:00\" }, \"ServiceDomains\": [ { \"Id\": \"D\", \"Name\": \"TEST\" } ] }");
+        try
+        {
+            m_app.Ui(() => DatabaseSettings.Default.LastDatabase = none);
+            Assert.True((bool)m_app.Call("getDatabase", true, false));
+            click("buttonRefresh4");
+        }
+        finally
+        {
+            loadSample();
+        }
+        // Double-clicking a link cell makes it a text cell, also an empty one; the grid's change
+        // handler runs once for it.
+        var versions = item<DataGridView>("dataGridApplVersions");
+        int url = m_app.Ui(() => versions.Columns["url"].Index);
+        var names = cells("dataGridApplVersions", "name");
+        var output = new StringWriter();
+        TextWriter stdout = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            m_app.Call("dataGrid_CellContentDoubleClick", versions, new DataGridViewCellEventArgs(url, names.IndexOf("CRM")));
+        }
+        finally
+        {
+            Console.SetOut(stdout);
+        }
+        Assert.Single(output.ToString().Split('\n'), l => l.Contains("dataGridApplVersions CellValueChanged"));
+        m_app.Call("dataGrid_CellContentDoubleClick", versions, new DataGridViewCellEventArgs(url, names.IndexOf("Billing")));
+        Assert.IsType<DataGridViewTextBoxCell>(m_app.Ui(() => versions.Rows[names.IndexOf("Billing")].Cells[url]));
     }
 
     [Fact]
@@ -171,8 +204,26 @@ public class Form1Tests
             settings.SoaScapeWebUrl = "http://127.0.0.1:" + port + "/api";
             settings.PublishedDbUrl = "http://127.0.0.1:" + port + "/PublishedDB/Published.json";
             settings.CheckPublishedDB = true;
-            m_app.Call("setAuthParams", new SoaScapeAuth("default") { IntegratedAuth = true });
-            var met = m_app.Dialogs(() => item<ToolStripItem>("menuCheckPublished").PerformClick(), dlg => dlg.DialogResult = DialogResult.Yes);
+            // No credentials are stored yet (the fixture's first start), so the access dialog asks
+            // for them: OK on an address without "http://" is refused, then default credentials are
+            // taken with the right address.
+            string refused = null;
+            var met = m_app.Dialogs(() => item<ToolStripItem>("menuCheckPublished").PerformClick(), dlg =>
+            {
+                if (dlg is not FormAccessPub)
+                {
+                    dlg.DialogResult = DialogResult.Yes;
+                    return;
+                }
+                Control find(string name) => AppFixture.All(dlg).First(c => c.Name == name);
+                find("textWebApi").Text = "127.0.0.1:" + port + "/api";
+                ((Button)find("buttonOK")).PerformClick();
+                refused = find("labelErr").Text;
+                find("textWebApi").Text = settings.SoaScapeWebUrl;
+                ((RadioButton)find("radioDefaultCred")).Checked = true;
+                ((Button)find("buttonOK")).PerformClick();
+            });
+            Assert.Equal("Address must start with \"http\"", refused);
             Assert.Contains(met, m => m.text.Contains("DATABASE CHANGE") && m.text.Contains("Published.json published on SoaScapeWeb (created 2026-12-01T08:00:00)"));
             Assert.Equal("DB: Published.json", m_app.Ui(() => item<ToolStripStatusLabel>("labelDbName").Text));
             Assert.Equal("Using DB saved on: 2026-12-01T08:00:00", m_app.Ui(() => item<ToolStripLabel>("labelDateDB").Text));
