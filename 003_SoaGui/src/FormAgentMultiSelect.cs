@@ -285,9 +285,9 @@ namespace SoaGui
             }
             else
             {
-                // With no runtime entities, the first entity decides the realm. Any application in
-                // another realm is then rejected by the realm check further down.
-                m_realm = entitiesToShow[0].EntityRealm;
+                // With no runtime entities, the first entity, if any, decides the realm. Any
+                // application in another realm is then rejected by the realm check further down.
+                m_realm = entitiesToShow.Count > 0 ? entitiesToShow[0].EntityRealm : m_realm;
                 this.checkDomain.Checked = false;
             }
 
@@ -464,7 +464,7 @@ namespace SoaGui
                     addAgent(agent, out err);
                 }
             }
-            else if (e.Data.GetDataPresent(typeof(SoaEntity)))
+            else if (e.Data.GetDataPresent(typeof(AgentEntity)))
             {
                 agent = (AgentEntity)e.Data.GetData(typeof(AgentEntity));
                 if (verifyAgent(agent, out err))
@@ -503,19 +503,20 @@ namespace SoaGui
         int m_currentIdx = -1;
 
         /// <summary>
-        /// Records the current top-level list as a new undo state and makes it current. A list with
-        /// the same entities as the top of the stack, in any order, is not recorded again, so
-        /// re-dropping or reordering adds no step.
+        /// Records the current top-level list as a new undo state and makes it current; the states
+        /// undone before it are dropped. A list with the same entities as the current state, in any
+        /// order, is not recorded again, so re-dropping or reordering adds no step.
         /// </summary>
         private void pushUndoStack()
         {
             var currentInput = getUserInput();
-            // if stack is not empty and top is identical, don't do anything
-            if (m_undoStack.Count > 0 && currentInput.OrderBy(t => t).SequenceEqual(m_undoStack[m_undoStack.Count - 1].OrderBy(t => t)))
+            // if stack is not empty and the current state is identical, don't do anything
+            if (m_undoStack.Count > 0 && currentInput.OrderBy(t => t).SequenceEqual(m_undoStack[m_currentIdx].OrderBy(t => t)))
             {
                 return;
             }
 
+            m_undoStack.RemoveRange(m_currentIdx + 1, m_undoStack.Count - m_currentIdx - 1);
             m_undoStack.Add(currentInput);
             m_currentIdx = m_undoStack.Count - 1;
         }

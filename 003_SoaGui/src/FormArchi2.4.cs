@@ -780,7 +780,7 @@ namespace SoaGui
             {
                 form.EnforceTree(Realm.Design, null);
             }
-            FormAgentMultiSelect agentSelectForm = FsB.DoMenuSelectAgents(sender, this);
+            FormAgentMultiSelect agentSelectForm = FsB.DoMenuSelectAgents(sender, this, true);
             agentSelectForm.SetArchi(m_exSettingsCurrent, importing);
             // When importing, the matched system components and application processes are offered
             // as preselected agents. Both keys must exist in MatchedComponentElements, because the

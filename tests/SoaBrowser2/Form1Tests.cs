@@ -268,6 +268,50 @@ public class Form1Tests
     }
 
     [Fact]
+    public void ArchiMate_SubsetExportTakesTheDroppedUnitsWithUndo()
+    {
+        string db = Path.Combine(m_app.WorkDir, "DB", "NewUnit.json");
+        File.WriteAllText(db, File.ReadAllText(m_app.SampleDb).Replace("{ \"Id\": \"BU_SHARED\"", "{ \"Id\": \"BU_NEW\", \"Name\": \"New Unit\", \"Applications\": [] }, { \"Id\": \"BU_SHARED\""));
+        m_app.Ui(() => DatabaseSettings.Default.LastDatabase = db);
+        Assert.True((bool)m_app.Call("getDatabase", true, false));
+        m_app.Dialogs(() => item<ToolStripItem>("menuArchi").PerformClick());
+        Form archi = m_app.Ui(() => Application.OpenForms.OfType<FormArchi2>().First());
+        try
+        {
+            m_app.Dialogs(() => ((ToolStripItem)typeof(FormArchi2).GetField("menuExportXmlSubset", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(archi)).PerformClick());
+            Form select = m_app.Ui(() => Application.OpenForms.OfType<FormAgentMultiSelect>().Single());
+            TreeView tree = m_app.Ui(() => AppFixture.All(select).OfType<TreeView>().Single());
+            BusinessUnitEntity unit(string name) => m_app.Ui(() => SoaBrowser.AllOrganizations.SelectMany(o => o.BusinessUnits).First(b => b.Name == name));
+            // Dropped as Form1's tree drags (a node) or as an agent entity.
+            void drop(IDataObject data) => Assert.Empty(m_app.Dialogs(() => typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tree, [new DragEventArgs(data, 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link)])));
+            void undo() => m_app.Ui(() => AppFixture.All(select).OfType<Button>().First(b => b.Name == "buttonUndo").PerformClick());
+            List<string> shown() => m_app.Ui(() => tree.Nodes.Cast<TreeNode>().Select(n => ((Entity)n.Tag).Name).ToList());
+
+            var entity = new DataObject();
+            entity.SetData(typeof(AgentEntity), unit("New Unit"));
+            drop(entity);
+            drop(new DataObject(new TreeNode { Tag = unit("Sales") }));
+            drop(new DataObject(new TreeNode { Tag = unit("Logistics") }));
+            undo();
+            drop(new DataObject(new TreeNode { Tag = unit("Finance") }));
+            undo();
+            Assert.Equal(["New Unit", "Sales"], shown());
+
+            // Only a unit without applications: the export goes on to its verification.
+            undo();
+            m_app.Ui(() => AppFixture.All(select).OfType<CheckBox>().First(c => c.Name == "checkContext").Checked = false);
+            var met = m_app.Dialogs(() => AppFixture.All(select).OfType<Button>().First(b => b.Name == "buttonDoneConfirm").PerformClick());
+            Assert.Contains(met, m => m.text.Contains("The subset selects no applications."));
+        }
+        finally
+        {
+            m_app.Ui(() => archi.Close());
+            loadSample();
+        }
+    }
+
+    [Fact]
     public void InfoAndDocumentation_ShowTheDatabaseAndThePages()
     {
         var met = m_app.Dialogs(() => item<ToolStripItem>("menuInfo").PerformClick());
