@@ -435,7 +435,7 @@ namespace SoaGui
 		{
 			// Move selection up - wrapping around
 			if (comboModelExp.Items.Count == 0) return;
-			if (comboModelExp.SelectedIndex == 0)
+			if (comboModelExp.SelectedIndex <= 0)
 			{
 				comboModelExp.SelectedIndex = comboModelExp.Items.Count - 1;
 			}

@@ -260,6 +260,10 @@ public class Form1Tests
             m_app.Dialogs(() => AppFixture.All(archi).OfType<Button>().First(b => b.Name == "buttonContinue").PerformClick());
             Assert.True(ArchiMateExchange.ArchiReconciler.TallyMatchedElements() > 0);
             Assert.Equal(0, ArchiMateExchange.ArchiReconciler.TallyNewElements() + ArchiMateExchange.ArchiReconciler.TallyUnmatchedElements());
+            // Up with no representation selected wraps to the last one.
+            ComboBox reps = m_app.Ui(() => AppFixture.All(archi).OfType<ComboBox>().First(c => c.Name == "comboModelExp"));
+            m_app.Ui(() => { reps.SelectedIndex = -1; AppFixture.All(archi).OfType<Button>().First(b => b.Name == "btnExpUp").PerformClick(); });
+            Assert.Equal(m_app.Ui(() => reps.Items.Count - 1), m_app.Ui(() => reps.SelectedIndex));
         }
         finally
         {
