@@ -529,7 +529,7 @@ namespace SoaGui
                     m_exSettingsCurrent.Runtime = false;
                     if (checkRestrictToDomain.Checked)
                     {
-                        m_exSettingsCurrent.ServiceDomain = getCurrentDomain(false).Name;
+                        m_exSettingsCurrent.ServiceDomain = getCurrentDomain(false)?.Name ?? "";
                         comboServiceDomains.Enabled = true;
                     }
                     else
@@ -556,7 +556,7 @@ namespace SoaGui
                     // and endpoints. The restrict-to-domain box is disabled because a domain is
                     // mandatory here.
                     m_exSettingsCurrent.Runtime = true;
-                    m_exSettingsCurrent.ServiceDomain = getCurrentDomain(false).Name;
+                    m_exSettingsCurrent.ServiceDomain = getCurrentDomain(false)?.Name ?? "";
                     m_exSettingsCurrent.InfraIncluded = true;
                     m_exSettingsCurrent.IntermediariesIncluded = true;
                     m_exSettingsCurrent.ApiRep.EndpointsIncluded = true;
@@ -677,7 +677,7 @@ namespace SoaGui
             bool ok;
             // Fails either when verification itself fails or when it reports that the choices are
             // not ok. In both cases s carries the reason.
-            if (!ArchiReconciler.VerifyExportChoices(m_exSettingsCurrent, out string s, out ok, VERSION.Archi5_10))
+            if (!ArchiReconciler.VerifyExportChoices(m_exSettingsCurrent, out string s, out ok, getArchiVersion()))
             {
                 OutputLog.LOG_NOTIFY("Cannot export. \r\n" + s, LOG_TYPE.STATUS);
                 return false;
@@ -843,7 +843,7 @@ namespace SoaGui
                 m_exSettingsCurrent.Runtime = false;
                 if (checkRestrictToDomain.Checked)
                 {
-                    m_exSettingsCurrent.ServiceDomain = getCurrentDomain(false).Name;
+                    m_exSettingsCurrent.ServiceDomain = getCurrentDomain(false)?.Name ?? "";
                 }
                 else
                 {
@@ -854,7 +854,7 @@ namespace SoaGui
             else
             {
                 m_exSettingsCurrent.Runtime = true;
-                m_exSettingsCurrent.ServiceDomain = getCurrentDomain(false).Name;
+                m_exSettingsCurrent.ServiceDomain = getCurrentDomain(false)?.Name ?? "";
             }
         }
 

@@ -824,7 +824,7 @@ namespace SoaGui
 			if (this.radioOutline.Checked)
 			{
 				comboServiceDomains.Enabled = checkRestrictToDomain.Checked;
-				m_exSettingsCurrent.ServiceDomain = getCurrentDomain(true).Name;
+				m_exSettingsCurrent.ServiceDomain = getCurrentDomain(true)?.Name ?? "";
 			}
 		}
 

@@ -223,8 +223,8 @@ namespace SoaGui
          checkOwnership.Checked = m_exSettingsCurrent.ApplRep.OwnershipIncluded;
 
          // A service domain named in the definition but absent from the repository turns the
-         // definition into an outline one: Runtime, domain, infrastructure and intermediaries are
-         // all cleared before the controls below read them.
+         // definition into an outline one: Runtime, domain, infrastructure, intermediaries and
+         // endpoints are all cleared before the controls below read them.
          if (!string.IsNullOrWhiteSpace(m_exSettingsCurrent.ServiceDomain))
          {
             if (SoaBrowser.GetServiceDomain(m_exSettingsCurrent.ServiceDomain) == null)
@@ -235,6 +235,7 @@ namespace SoaGui
                m_exSettingsCurrent.ServiceDomain = "";
                m_exSettingsCurrent.InfraIncluded = false; 
                m_exSettingsCurrent.IntermediariesIncluded = false;
+               m_exSettingsCurrent.ApiRep.EndpointsIncluded = false;
             }
             else
             {
