@@ -70,6 +70,7 @@ namespace SoaGui
             if (img == null)
             {
                 OutputLog.LOG("Resource not found " + processLine, OutputLog.LOG_TYPE.ERROR);
+                ResumeLayout();
                 return;
             }
 
@@ -239,6 +240,8 @@ namespace SoaGui
             if (img1 != null && img2 != null)
             {
                 control.Image = mergeBitmaps(img1, img2);
+                img1.Dispose();
+                img2.Dispose();
             }
             else if (img1 != null)
             {
