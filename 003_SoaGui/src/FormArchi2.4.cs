@@ -70,6 +70,7 @@ namespace SoaGui
             if (img == null)
             {
                 OutputLog.LOG("Resource not found " + processLine, OutputLog.LOG_TYPE.ERROR);
+                ResumeLayout();
                 return;
             }
 
@@ -239,6 +240,8 @@ namespace SoaGui
             if (img1 != null && img2 != null)
             {
                 control.Image = mergeBitmaps(img1, img2);
+                img1.Dispose();
+                img2.Dispose();
             }
             else if (img1 != null)
             {
@@ -780,7 +783,7 @@ namespace SoaGui
             {
                 form.EnforceTree(Realm.Design, null);
             }
-            FormAgentMultiSelect agentSelectForm = FsB.DoMenuSelectAgents(sender, this);
+            FormAgentMultiSelect agentSelectForm = FsB.DoMenuSelectAgents(sender, this, true);
             agentSelectForm.SetArchi(m_exSettingsCurrent, importing);
             // When importing, the matched system components and application processes are offered
             // as preselected agents. Both keys must exist in MatchedComponentElements, because the
