@@ -38,6 +38,9 @@ public sealed class AppFixture : IDisposable
         HiddenSettings.Default.FormsLayout = null;
         HiddenSettings.Default.TreeDisplayChoices = null;
         HiddenSettings.Default.Authentications = null;
+        // Mono's file dialog opens in the folder it last used (~/.mono/mwf_config); where that is
+        // gone, it falls back to ~/Desktop and, where that is missing too, shows an error box.
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")?.GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", WorkDir });
 
         Thread ui = new Thread(() => typeof(Program).GetMethod("doOnStart", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
         ui.SetApartmentState(ApartmentState.STA);
