@@ -1114,7 +1114,7 @@ namespace Layer7PolicyPlugin
             combiCert.AddAssertions(new[] { ipRanges, certAssert });
 
             // Fills all eight slots; the bound must stay equal to the m_presetAlgs length.
-            for (int idx = 0; idx < 8; idx++)
+            for (int idx = 0; idx < c_presetCount; idx++)
                 m_presetAlgs[idx] = new AccessAlgorithm();
 
             m_presetAlgs[0].AddAssertion(AccessAssertion.NewMatchingCondition(MatchingCode.DenyAlways));
@@ -1195,6 +1195,6 @@ namespace Layer7PolicyPlugin
             return message;
         }
 
-        AccessAlgorithm[] m_presetAlgs = new AccessAlgorithm[8];
+        AccessAlgorithm[] m_presetAlgs = new AccessAlgorithm[c_presetCount];
     }
 }
