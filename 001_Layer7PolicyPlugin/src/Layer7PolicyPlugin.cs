@@ -760,8 +760,7 @@ namespace Layer7PolicyPlugin
         }
         private XmlNodeList getAllNodes(string name, XmlNode root, XmlNamespaceManager nsMgr)
         {
-            var nodes = root.SelectNodes("//L7p:" + name, nsMgr);
-            return nodes;
+            return root.SelectNodes("//L7p:" + name, nsMgr);
         }
 
         /// <summary>
