@@ -384,7 +384,7 @@ namespace Layer7PolicyPlugin
                 }
 
                 string epName = "";
-                string ipRanges = "";
+                string base64Value = "";
                 XmlNodeList setVariableNodes = getAllNodes("SetVariable", root, nsMgr);
                 int nodeCount = setVariableNodes.Count;
                 int idx = 0;
@@ -392,16 +392,16 @@ namespace Layer7PolicyPlugin
                 {
                     idx++;
                     epName = "";
-                    ipRanges = "";
+                    base64Value = "";
                     foreach (XmlNode child in aNode.ChildNodes)
                     {
                         // The Base64 value is captured before the variable name is known. This
                         // relies on Base64Expression coming before VariableToSet among the
                         // children, as in the sample under getSslLogic. If the order were
-                        // reversed, ipRanges would still be empty when the switch runs.
+                        // reversed, base64Value would still be empty when the switch runs.
                         if (child.Name.Contains("Base64Expression"))
-                            ipRanges = child.Attributes["stringValue"].InnerText;
-                        // ipRanges is reset per SetVariable node, so a VariableToSet never sees
+                            base64Value = child.Attributes["stringValue"].InnerText;
+                        // base64Value is reset per SetVariable node, so a VariableToSet never sees
                         // the expression of a previous node.
                         if (!child.Name.Contains("VariableToSet"))
                             continue;
@@ -412,17 +412,17 @@ namespace Layer7PolicyPlugin
                                 // A decode failure leaves decoded as an empty string, and the
                                 // process* methods return early on empty input, so a bad value
                                 // only adds an entry to the error stack.
-                                _ = base64Decode(ipRanges, out decoded);
+                                _ = base64Decode(base64Value, out decoded);
                                 avAssert |= RestrictionType.IpWhiteList;
                                 processIpWhiteList(accessInfo, decoded);
                                 break;
                             case IpRangeVar:
-                                _ = base64Decode(ipRanges, out decoded);
+                                _ = base64Decode(base64Value, out decoded);
                                 avAssert |= RestrictionType.IpRangeWhiteList;
                                 processIpRange(accessInfo, decoded);
                                 break;
                             case CertificateVar: // SSL= client certificate in request
-                                _ = base64Decode(ipRanges, out decoded);
+                                _ = base64Decode(base64Value, out decoded);
 
                                 // Client certificates count only when SSL is CLIENT or COMBI;
                                 // under any other SSL value, CERTS_CLIENT is decoded but ignored.
@@ -433,7 +433,7 @@ namespace Layer7PolicyPlugin
                                 }
                                 break;
                             case "CERTS_ACCESS":
-                                _ = base64Decode(ipRanges, out decoded);
+                                _ = base64Decode(base64Value, out decoded);
                                 avAssert |= RestrictionType.CertificateSubjectDN;
                                 // Under SSL=CLIENT, CERTS_ACCESS entries are only reported as a
                                 // warning. Otherwise they go into CertKeyList2, which drives the
@@ -450,7 +450,7 @@ namespace Layer7PolicyPlugin
                                 break;
 
                             case "CLIENT_CERT_IP":
-                                _ = base64Decode(ipRanges, out decoded);
+                                _ = base64Decode(base64Value, out decoded);
                                 avAssert |= RestrictionType.IpWhiteList;
                                 // IPs from CLIENT_CERT_IP always go to IpList2. The warning is
                                 // added only when the SSL mode would not use them.
@@ -465,7 +465,7 @@ namespace Layer7PolicyPlugin
                                 // An undecodable value leaves combiLogic as NoValue and does not
                                 // mark IpRangeWhiteList. Any decoded value other than CLIENT or NO
                                 // marks the assertion but also keeps NoValue.
-                                var res = base64Decode(ipRanges, out decoded);
+                                var res = base64Decode(base64Value, out decoded);
                                 if (!res)
                                 {
                                     break;
@@ -477,14 +477,14 @@ namespace Layer7PolicyPlugin
                                     combiLogic = IP_RG_COMBIVAR.NO;
                                 break;
                             case "IP_RANGES_ALLOWED":
-                                _ = base64Decode(ipRanges, out decoded);
+                                _ = base64Decode(base64Value, out decoded);
                                 // Matching is case sensitive, so "allowed" or "yes" leave the
                                 // endpoint closed.
                                 accessInfo.IsOpen = decoded.Equals("ALLOWED") || decoded.Equals("YES");
                                 break;
                             default:
                                 if (saveTrace)
-                                    _ = base64Decode(ipRanges, out decoded);
+                                    _ = base64Decode(base64Value, out decoded);
                                 break;
                         }
                         // Every VariableToSet name seen is added to the recorder's variable list,
