@@ -383,7 +383,7 @@ namespace Layer7PolicyPlugin
                         traceVars.Add(var, "");
                 }
 
-                string epName = "";
+                string varName = "";
                 string base64Value = "";
                 XmlNodeList setVariableNodes = getAllNodes("SetVariable", root, nsMgr);
                 int nodeCount = setVariableNodes.Count;
@@ -391,7 +391,7 @@ namespace Layer7PolicyPlugin
                 foreach (XmlNode aNode in setVariableNodes)
                 {
                     idx++;
-                    epName = "";
+                    varName = "";
                     base64Value = "";
                     foreach (XmlNode child in aNode.ChildNodes)
                     {
@@ -405,8 +405,8 @@ namespace Layer7PolicyPlugin
                         // the expression of a previous node.
                         if (!child.Name.Contains("VariableToSet"))
                             continue;
-                        epName = child.Attributes["stringValue"].Value;
-                        switch (epName)
+                        varName = child.Attributes["stringValue"].Value;
+                        switch (varName)
                         {
                             case IpVar:
                                 // A decode failure leaves decoded as an empty string, and the
@@ -493,11 +493,11 @@ namespace Layer7PolicyPlugin
                         if (saveTrace)
                         {
                             // find vars and mark if found!
-                            if (!traceVars.ContainsKey(epName))
-                                traceRecorder.PolicyVariables.Add(epName);
+                            if (!traceVars.ContainsKey(varName))
+                                traceRecorder.PolicyVariables.Add(varName);
                             // \r creates an entry in the Cell that cannot be removed again
                             //
-                            traceVars[epName] = "\"" + decoded.Replace('\r', '~').Replace('\n', ' ').Replace(traceRecorder.DM, ' ') + "\"";
+                            traceVars[varName] = "\"" + decoded.Replace('\r', '~').Replace('\n', ' ').Replace(traceRecorder.DM, ' ') + "\"";
                         }
                     }
                 }
