@@ -996,13 +996,13 @@ namespace Layer7PolicyPlugin
                     accessInfo.PluginIgnoredMask |= RestrictionType.IpRangeWhiteList;
                     continue;
                 }
-                IpRangeRestriction certKey = new IpRangeRestriction();
-                accessInfo.IpRangeList.Add(certKey);
-                certKey.IpRange = ipr;
+                IpRangeRestriction rangeRestr = new IpRangeRestriction();
+                accessInfo.IpRangeList.Add(rangeRestr);
+                rangeRestr.IpRange = ipr;
                 if (track.Length > 1)
-                    certKey.Comment = track[1];
+                    rangeRestr.Comment = track[1];
                 else
-                    certKey.Comment = "";
+                    rangeRestr.Comment = "";
             }
         }
         /// <summary>
