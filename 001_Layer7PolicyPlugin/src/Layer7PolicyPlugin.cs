@@ -693,9 +693,9 @@ namespace Layer7PolicyPlugin
             }
         }
 
-        private void addMultipleRoutingsWarning(EndpointAccessInfo accessInfo, SpecialRouting conversion)
+        private void addMultipleRoutingsWarning(EndpointAccessInfo accessInfo, SpecialRouting routing)
         {
-            accessInfo.Warnings.Add("Ignored Alternative Routing >>" + conversion.ToString());
+            accessInfo.Warnings.Add("Ignored Alternative Routing >>" + routing.ToString());
         }
 
         /// <summary>
