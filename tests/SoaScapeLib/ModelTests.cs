@@ -152,7 +152,7 @@ public class ModelTests
     [Fact]
     public void Tools_menu_analyses_find_the_suspects()
     {
-        // Form1.3.cs: unconnected, serviceless, non-mediated, unconsumed, without composite.
+        // Form1.MenusAndVerifications.cs: unconnected, serviceless, non-mediated, unconsumed, without composite.
         Assert.Equal(["Archive Viewer", "Email Relay", "Ledger"],
             Names(SoaBrowser.AllApplications.FindAll(a => a.ConsumedByApplications.Count == 0 && a.ConsumedServices.Count == 0)));
         Assert.Equal(["Archive Viewer", "Email Relay"],
@@ -183,7 +183,7 @@ public class ModelTests
     [Fact]
     public void Splitting_an_application_creates_the_chain_and_moves_its_services()
     {
-        // The steps of Form1.3.cs splitApplication.
+        // The steps of Form1.MenusAndVerifications.cs splitApplication.
         ApplEntity crm = App("CRM");
         ApplEntity newAppl = SoaBrowser.AddApplication(crm.BusinessUnit, crm.Name + " (service provider)", false);
         ApplEntity newVer = SoaBrowser.AddApplicationVersion(newAppl, crm.Originated[0].Version, false);
