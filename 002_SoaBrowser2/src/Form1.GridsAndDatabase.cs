@@ -232,7 +232,7 @@ namespace SoaBrowser2
                 if (saveCompositeList)
                 {
                     List<ComponentEntity> compositeList
-                      = SoaBrowser.AllComposites.FindAll(c => !c.IsRedundant).ConvertAll<ComponentEntity>(a => (ComponentEntity)a);
+                      = SoaBrowser.AllComposites.FindAll(c => !c.IsRedundant).ConvertAll<ComponentEntity>(a => a);
                     if (!doSaveExcel(compositeList, includeProperties, filename + "(comp).xlsx", useNewLine))
                         return;
                 }
@@ -240,13 +240,13 @@ namespace SoaBrowser2
             foreach (ServiceDomainEntity domain in domainList)
             {
                 string domainFilename = filename + "_" + domain.Name;
-                List<ComponentEntity> appList = domain.DeployedApplications.ConvertAll<ComponentEntity>(a => (ComponentEntity)a);
+                List<ComponentEntity> appList = domain.DeployedApplications.ConvertAll<ComponentEntity>(a => a);
                 if (!doSaveExcel(appList, includeProperties, domainFilename + ".xlsx", useNewLine))
                     return;
                 if (saveCompositeList)
                 {
                     List<ComponentEntity> compositeList
-                      = SoaBrowser.AllComposites.FindAll(c => !c.IsRedundant && c.IsDeployedInDomain(domain)).ConvertAll<ComponentEntity>(a => (ComponentEntity)a);
+                      = SoaBrowser.AllComposites.FindAll(c => !c.IsRedundant && c.IsDeployedInDomain(domain)).ConvertAll<ComponentEntity>(a => a);
                     if (!doSaveExcel(compositeList, includeProperties, domainFilename + "(comp).xlsx", useNewLine))
                         return;
                 }
@@ -522,7 +522,7 @@ namespace SoaBrowser2
             if (e.ColumnIndex < 0)
                 return;
             DataGridViewColumn column = grid.Columns[e.ColumnIndex];
-            Console.WriteLine(((DataGridView)sender).Name + " CellMouseUp " + column.CellType.ToString());
+            Console.WriteLine(grid.Name + " CellMouseUp " + column.CellType.ToString());
             // Ends the edit as soon as the mouse is released over a checkbox, so the new value is
             // committed and CellValueChanged fires right away rather than when the cell loses
             // focus.
