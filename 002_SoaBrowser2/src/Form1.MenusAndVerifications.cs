@@ -569,8 +569,7 @@ namespace SoaBrowser2
             menuAppsWithoutComp.Enabled = ApplEntity.HasAddOnProperties;
             // This overwrites the value set on the line above. The menu is enabled only when
             // composites exist.
-            bool bEnabled = SoaBrowser.AllComposites.Count > 0;
-            menuAppsWithoutComp.Enabled = bEnabled;
+            menuAppsWithoutComp.Enabled = SoaBrowser.AllComposites.Count > 0;
         }
 
         #endregion

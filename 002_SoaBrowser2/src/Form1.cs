@@ -400,8 +400,7 @@ public partial class Form1 : FormMaster
     {
         InitializeComponent();
 
-        Font font = new Font("Segoe UI", 9F);
-        Font = font;
+        Font = new Font("Segoe UI", 9F);
     }
 
 

@@ -168,7 +168,6 @@ namespace SoaBrowser2 {
           return false;
         }
       }
-      string apiSuffix = apiUrl;
 
       // A new auth object replaces the one passed in, so fields not set below are not carried over
       // from it.
@@ -193,13 +192,13 @@ namespace SoaBrowser2 {
 
       // The reachability probe uses the credentials and certificate just built, so a failure may
       // come from either the address or the sign-in.
-      if (!new DbComparator().CheckWebAccessibility(apiSuffix, AuthenticationParams)) {
-        showError("Address '" + apiSuffix + "' is not accessible");
+      if (!new DbComparator().CheckWebAccessibility(apiUrl, AuthenticationParams)) {
+        showError("Address '" + apiUrl + "' is not accessible");
         return false;
       }
-      ApiUrl = apiSuffix;
+      ApiUrl = apiUrl;
       if (checkDefaultDbUrl.Checked) {
-        var tUri = new Uri(apiSuffix);
+        var tUri = new Uri(apiUrl);
         string baseUrl = tUri.GetLeftPart(UriPartial.Authority);
         // GetLeftPart(Authority) returns no trailing slash, so one is added before the path is
         // joined.

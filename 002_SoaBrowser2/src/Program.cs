@@ -67,8 +67,7 @@ internal static class Program
     }
     public static string ThisNamespace()
     {
-        var T = typeof(Program);
-        return T.Namespace!;
+        return typeof(Program).Namespace!;
     }
     public static string DpiVal = "";
     private static System.Threading.Mutex s_instanceMutex;
