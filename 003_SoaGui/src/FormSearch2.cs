@@ -520,8 +520,8 @@ namespace SoaGui
                 case 0:     // exact match
                     return rowValue.ToString().Equals(textToCompare);
                 case 1:     // wildcards
-                    var orgbs = wildCardToRegex(textToCompare);
-                    return Regex.IsMatch(rowValue, orgbs, RegexOptions.IgnoreCase);
+                    var pattern = wildCardToRegex(textToCompare);
+                    return Regex.IsMatch(rowValue, pattern, RegexOptions.IgnoreCase);
                 case 2:     // regular expression
                     return Regex.IsMatch(rowValue, textToCompare, RegexOptions.IgnoreCase);
                 case 3:     // fuzzy match
@@ -578,7 +578,7 @@ namespace SoaGui
             {   // actual match
                 // The text is lowered once here, because matchCell lowercases only the cell value.
                 // A regular expression keeps its case, since "\D" lowered would be "\d".
-                string txtBX = comboMethod.SelectedIndex == 2 ? textToFind : textToFind.ToLower();
+                string textToCompare = comboMethod.SelectedIndex == 2 ? textToFind : textToFind.ToLower();
 
                 var select = comboMethod.SelectedIndex;
 
@@ -587,7 +587,7 @@ namespace SoaGui
                     bool found = false;
                     if (columnIdx >= 0) // specific collumn
                     {
-                        found = matchCell(select, row, columnIdx, txtBX);
+                        found = matchCell(select, row, columnIdx, textToCompare);
                         if (found)
                         {
                             // Single matching cells are selected as well as the whole row. This
@@ -600,7 +600,7 @@ namespace SoaGui
                     {
                         foreach (DataGridViewColumn col in m_grid.Columns)
                         {
-                            if (matchCell(select, row, col.Index, txtBX))
+                            if (matchCell(select, row, col.Index, textToCompare))
                             {
                                 found = true;
                                 row.Cells[col.Index].Selected = true;

@@ -2005,8 +2005,8 @@ namespace SoaGui
 
             Point renderedDataGridViewCell = grid.PointToClient(new Point(e.X, e.Y));
             int rowAtDropPoint = grid.HitTest(renderedDataGridViewCell.X, renderedDataGridViewCell.Y).RowIndex;
-            int dafafridColum = grid.HitTest(renderedDataGridViewCell.X, renderedDataGridViewCell.Y).ColumnIndex;
-            cellCoordinates = new Point(dafafridColum, rowAtDropPoint);
+            int columnAtDropPoint = grid.HitTest(renderedDataGridViewCell.X, renderedDataGridViewCell.Y).ColumnIndex;
+            cellCoordinates = new Point(columnAtDropPoint, rowAtDropPoint);
 
             // A drop outside any row, including on the header, gives a negative row index and
             // returns null.
