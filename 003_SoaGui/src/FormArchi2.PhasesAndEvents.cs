@@ -33,7 +33,7 @@ namespace SoaGui
             // The four phase markers span a 1400-pixel strip centred in panelProcess. Example: a
             // panel width of 1600 gives startX 100. Phase k's marker centre is then startX +
             // decalIndic + k * deltaX, which is 149, 475, 801 and 1127.
-            int startX = (((int)panelProcess.Width) - 1400) / 2;
+            int startX = (panelProcess.Width - 1400) / 2;
             int startY = 60;
             int deltaX = 326;
 
@@ -41,14 +41,14 @@ namespace SoaGui
 
             // display images
 
-            label1Flow.Left = startX + decalIndic - (int)label1Flow.Width / 2;
+            label1Flow.Left = startX + decalIndic - label1Flow.Width / 2;
             if (label1Flow.Left <= 0) label1Flow.Left = 1;
 
             // Each label is centred under its marker. Example: with startX 100 and a label width
             // of 100, label2 goes to 100 - 50 + 326 + 49 = 425.
-            label2Flow.Left = startX - (int)label2Flow.Width / 2 + 1 * deltaX + decalIndic;
-            label3Flow.Left = startX - (int)label3Flow.Width / 2 + 2 * deltaX + decalIndic;
-            label4Flow.Left = startX - (int)label4Flow.Width / 2 + 3 * deltaX + decalIndic;
+            label2Flow.Left = startX - label2Flow.Width / 2 + 1 * deltaX + decalIndic;
+            label3Flow.Left = startX - label3Flow.Width / 2 + 2 * deltaX + decalIndic;
+            label4Flow.Left = startX - label4Flow.Width / 2 + 3 * deltaX + decalIndic;
 
             string processLine = "processLine" + m_phase.ToString();
             string resHint = "Archi_phase" + m_phase.ToString();

@@ -400,7 +400,7 @@ namespace SoaGui
             // Integer percentage per column, e.g. 7 fields give 100 / 7 = 14 each, leaving 2
             // unassigned. headerFields must not be empty or this divides by zero.
             int width = 100 / headerFields.Count;
-            UtilGrid.PrepareGridForLoad(gridArchiRelations, new_count, headerFields, (int)width, 999);
+            UtilGrid.PrepareGridForLoad(gridArchiRelations, new_count, headerFields, width, 999);
 
             // Matched relations come first and new ones after, so row colour alone tells the
             // groups apart: light yellow for matched, pink with dark red text for new.

@@ -480,7 +480,7 @@ namespace SoaGui
         switch (methodIdx)
         {
             case 0:     // EXACT match
-                return textIn.ToString().Equals(textToCompare);
+                return textIn.Equals(textToCompare);
             case 1:     // USING SIMPLE WILD CARDS
                 string pattern = wildCardToRegex(textToCompare);
                 return Regex.IsMatch(textIn, pattern, RegexOptions.IgnoreCase);

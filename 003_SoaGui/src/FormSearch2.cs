@@ -518,7 +518,7 @@ namespace SoaGui
             switch (methodIdx)
             {
                 case 0:     // exact match
-                    return rowValue.ToString().Equals(textToCompare);
+                    return rowValue.Equals(textToCompare);
                 case 1:     // wildcards
                     var pattern = wildCardToRegex(textToCompare);
                     return Regex.IsMatch(rowValue, pattern, RegexOptions.IgnoreCase);

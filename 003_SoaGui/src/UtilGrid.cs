@@ -213,7 +213,7 @@ public partial class UtilGrid
                     {
                         // The whole expression is already integer, so the cast changes nothing;
                         // 800*20/100 gives a 160 pixel floor.
-                        grid.Columns[pos].MinimumWidth = (int) (grid.Width * pctXsize / 100);    // A value that we can probably count on, and yet be able to accept
+                        grid.Columns[pos].MinimumWidth = grid.Width * pctXsize / 100;    // A value that we can probably count on, and yet be able to accept
                     }
                     grid.Columns[pos].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                     grid.Columns[pos].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
