@@ -2012,8 +2012,7 @@ namespace SoaGui
             // returns null.
             if (rowAtDropPoint < 0)
                 return null;
-            DataGridViewRow destinationRow = grid.Rows[rowAtDropPoint];
-            return destinationRow;
+            return grid.Rows[rowAtDropPoint];
         }
 
         public static DataGridViewRow GetDestinationRow(DataGridView grid, DragEventArgs e)
@@ -2024,8 +2023,7 @@ namespace SoaGui
 
             if (rowAtDropPoint < 0)
                 return null;
-            DataGridViewRow destinationRow = grid.Rows[rowAtDropPoint];
-            return destinationRow;
+            return grid.Rows[rowAtDropPoint];
         }
 
         public static Entity GetSingleSelectedEntity(DataGridView grid)
