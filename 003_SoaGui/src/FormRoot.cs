@@ -142,7 +142,7 @@ namespace SoaGui {
         /// </summary>
         /// <param name="dom"></param>
         public virtual void ForceDomainToShow(ServiceDomainEntity dom) {
-            throw new Exception("Must be implemented by subclass. ");
+            throw new Exception(FsB.IMPLEMENTED_BY_SUBCLASS);
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace SoaGui {
                                                   ToolStripDropDownButton targetButton,
                                                   EventHandler handler,
                                                   bool removeFirst = true) {
-            throw new Exception("Must be implemented by subclass. ");
+            throw new Exception(FsB.IMPLEMENTED_BY_SUBCLASS);
         }
 
         #region protected methods
