@@ -968,8 +968,8 @@ namespace SoaGui {
                         // apps enabled, and then by InfraBuBranch. Otherwise they are skipped.
                         if (bu.Infrastructure) {
                             if (showInfraApps && policySource) {
-                                TreeNode infraBuNodeuNode = FsB.TreeNodeSoaAssetAlt(orgNode, bu, generic);
-                                InfraBuBranch(bu, dc, infraBuNodeuNode);
+                                TreeNode infraBuNode = FsB.TreeNodeSoaAssetAlt(orgNode, bu, generic);
+                                InfraBuBranch(bu, dc, infraBuNode);
                             }
                             continue;
                         }
@@ -1037,13 +1037,13 @@ namespace SoaGui {
         /// Domains are visited in the order of the global domain list, restricted to the chosen
         /// domains.
         /// </summary>
-        private void InfraBuBranch(BusinessUnitEntity bu, AssetTreeDisplayChoice dc, TreeNode infraBuNodeuNode) {
+        private void InfraBuBranch(BusinessUnitEntity bu, AssetTreeDisplayChoice dc, TreeNode infraBuNode) {
             foreach (ServiceDomainEntity dom in SoaBrowser.AllServiceDomains) {
                 if (dc.DomainsChoice.Contains(dom)) {
                     var apps = bu.DeployedAppsInDomain(dom, Realm.Deployed);
                     List<EndpointEntity> infraEndpoints = allInfraEndpointsInDomain(dom, apps);
                     foreach (var app in apps) {
-                        TreeNode deployedAppNode = FsB.TreeNodeSoaAssetAlt(infraBuNodeuNode, app, true);
+                        TreeNode deployedAppNode = FsB.TreeNodeSoaAssetAlt(infraBuNode, app, true);
                         // An endpoint belongs to an infrastructure app when its intermediary name
                         // equals the app name, ignoring case.
                         foreach (var eptApp in infraEndpoints.FindAll(ep => ep.Intermediary.Name.Equals(app.Name,

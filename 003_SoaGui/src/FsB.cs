@@ -134,11 +134,11 @@ namespace SoaGui
                     {
                         if (e.IsSoaEntity)
                         {
-                            SoaEntity soye = e as SoaEntity;
+                            SoaEntity soaEntity = e as SoaEntity;
                             // Answering No here skips only this infrastructure entity. The rest of
                             // the batch continues.
-                            if (soye.Infrastructure)
-                                if (MessageBox.Show("Are you sure? Deleting auto-generated INFRASRUCTURE entity " + soye.VerboseName, "CONFIRM DELETING " + clNames, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No)
+                            if (soaEntity.Infrastructure)
+                                if (MessageBox.Show("Are you sure? Deleting auto-generated INFRASRUCTURE entity " + soaEntity.VerboseName, "CONFIRM DELETING " + clNames, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No)
                                     continue;
                         }
                         // lastEntity is recorded before Delete so that the exception handler can
