@@ -134,11 +134,11 @@ namespace SoaGui
                     {
                         if (e.IsSoaEntity)
                         {
-                            SoaEntity soye = e as SoaEntity;
+                            SoaEntity soaEntity = e as SoaEntity;
                             // Answering No here skips only this infrastructure entity. The rest of
                             // the batch continues.
-                            if (soye.Infrastructure)
-                                if (MessageBox.Show("Are you sure? Deleting auto-generated INFRASRUCTURE entity " + soye.VerboseName, "CONFIRM DELETING " + clNames, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No)
+                            if (soaEntity.Infrastructure)
+                                if (MessageBox.Show("Are you sure? Deleting auto-generated INFRASRUCTURE entity " + soaEntity.VerboseName, "CONFIRM DELETING " + clNames, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No)
                                     continue;
                         }
                         // lastEntity is recorded before Delete so that the exception handler can
@@ -2005,15 +2005,14 @@ namespace SoaGui
 
             Point renderedDataGridViewCell = grid.PointToClient(new Point(e.X, e.Y));
             int rowAtDropPoint = grid.HitTest(renderedDataGridViewCell.X, renderedDataGridViewCell.Y).RowIndex;
-            int dafafridColum = grid.HitTest(renderedDataGridViewCell.X, renderedDataGridViewCell.Y).ColumnIndex;
-            cellCoordinates = new Point(dafafridColum, rowAtDropPoint);
+            int columnAtDropPoint = grid.HitTest(renderedDataGridViewCell.X, renderedDataGridViewCell.Y).ColumnIndex;
+            cellCoordinates = new Point(columnAtDropPoint, rowAtDropPoint);
 
             // A drop outside any row, including on the header, gives a negative row index and
             // returns null.
             if (rowAtDropPoint < 0)
                 return null;
-            DataGridViewRow destinationRow = grid.Rows[rowAtDropPoint];
-            return destinationRow;
+            return grid.Rows[rowAtDropPoint];
         }
 
         public static DataGridViewRow GetDestinationRow(DataGridView grid, DragEventArgs e)
@@ -2024,8 +2023,7 @@ namespace SoaGui
 
             if (rowAtDropPoint < 0)
                 return null;
-            DataGridViewRow destinationRow = grid.Rows[rowAtDropPoint];
-            return destinationRow;
+            return grid.Rows[rowAtDropPoint];
         }
 
         public static Entity GetSingleSelectedEntity(DataGridView grid)
