@@ -12,7 +12,7 @@ namespace Tests.Layer7
 
         static string Keys(List<AccessRestriction> list) => string.Join(",", list.Select(r => r.Key + "|" + r.Comment));
 
-        // Job 1: initialise with an exclusions JSON file.
+        // Initialise with an exclusions JSON file.
         [Fact]
         public void InitializeReadsExclusionsFile()
         {
@@ -48,7 +48,7 @@ namespace Tests.Layer7
             Assert.Contains("No exclusion file specified.", info);
         }
 
-        // Job 2: process a policy.
+        // Process a policy.
         [Fact]
         public void ProcessFillsListsDropsExclusionsAndWarnsDuplicates()
         {
@@ -131,7 +131,7 @@ namespace Tests.Layer7
             Assert.Equal(new[] { "https://a/", "https://b/" }, info.MultipleHttpRoutings);
         }
 
-        // Job 3: preset algorithms, then processing with a trace recorder.
+        // Preset algorithms, then processing with a trace recorder.
         [Fact]
         public void TraceRecordsAlgorithmAndVariables()
         {
@@ -176,7 +176,7 @@ namespace Tests.Layer7
             Assert.False(plugin.ReloadExclusionsFile(out err, file + ".missing"));
         }
 
-        // Job 4: edit the exclusions in the dialog, save, reload; a failing call shows its err.
+        // Edit the exclusions in the dialog, save, reload; a failing call shows its err.
         [Fact]
         public void DialogEditsSavesAndReloads()
         {
